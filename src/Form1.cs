@@ -1,0 +1,625 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using MRG.Controls.UI;
+using Paravit;
+
+namespace BrisaFen
+{
+    public partial class Form1 : Form
+    {
+        static Form1()
+        {
+            X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            PdName = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(29258);
+        }
+
+        private void UpdateTitle()
+        {
+            PdName = pd.pd_title;
+            Text = Form1.PdName + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(33282) + D4DRHC8Wa5 + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(33292);
+        }
+
+        private void AssignTreeImageList()
+        {
+            htoMcXv2i6.ImageList = kqhMZllL9g;
+        }
+
+        private void BeginTreeUpdate()
+        {
+            htoMcXv2i6.BeginUpdate();
+        }
+
+        private void EndTreeUpdate()
+        {
+            htoMcXv2i6.EndUpdate();
+        }
+
+        [Serializable]
+        private sealed class StaticHandlers
+        {
+            public static readonly Form1.StaticHandlers Instance;
+
+            public static System.Net.Security.RemoteCertificateValidationCallback CertificateValidationCallback;
+
+            public static FormClosedEventHandler FirstClosedHandler;
+
+            public static FormClosedEventHandler SecondClosedHandler;
+
+            public static FormClosedEventHandler ThirdClosedHandler;
+
+            static StaticHandlers()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+                Form1.StaticHandlers.Instance = new StaticHandlers();
+            }
+
+            public StaticHandlers()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal bool ValidateCertificate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
+            {
+                return sslPolicyErrors == System.Net.Security.SslPolicyErrors.None;
+            }
+
+            internal void OnFirstFormClosed(object sender, FormClosedEventArgs args)
+            {
+            }
+
+            internal void OnSecondFormClosed(object sender, FormClosedEventArgs args)
+            {
+            }
+
+            internal void OnThirdFormClosed(object sender, FormClosedEventArgs args)
+            {
+            }
+        }
+
+        private sealed class EvaluationDialogState
+        {
+            public EvaluationsDlg Dialog;
+
+            public Form1 Owner;
+
+            public EvaluationDialogState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void OnDialogClosed(object sender, FormClosedEventArgs args)
+            {
+                if (Dialog.license_revalidate)
+                {
+                    Owner.zv6NHhYV6o();
+                }
+            }
+        }
+
+        private sealed class SourceTreeLoader
+        {
+            public int ImageIndex;
+
+            public Form1 Owner;
+
+            public SourceTreeLoader()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void LoadSourceNodes()
+            {
+                ImageIndex = 11;
+                foreach (sourceFileList source in Owner.sourceFileListData)
+                {
+                    Owner.AddParent(source, Owner.htoMcXv2i6);
+                }
+            }
+
+            internal void HideStatusAndExpand()
+            {
+                Owner.pKbMveODdL.Visible = false;
+                Owner.htoMcXv2i6.ExpandAll();
+            }
+        }
+
+        private sealed class RootNodeBuilder
+        {
+            public TreeView Tree;
+
+            public sourceFileList Source;
+
+            public TreeNode RootNode;
+
+            public int ImageIndex;
+
+            public TreeNode CurrentNode;
+
+            public RootNodeBuilder()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void FindOrAddRootNode()
+            {
+                TreeNode[] found = Tree.Nodes.Find(Source.SourceFolderPath, true);
+                if (found.Length == 0)
+                {
+                    RootNode = Tree.Nodes.Add(Source.SourceFolderPath, Source.SourceFolderPath, ImageIndex, ImageIndex);
+                    return;
+                }
+                RootNode = found[0];
+            }
+        }
+
+        private sealed class ChildNodeKey
+        {
+            public string NodeKey;
+
+            public Form1.RootNodeBuilder Builder;
+
+            public ChildNodeKey()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+        }
+
+        private sealed class ChildNodeBuilder
+        {
+            public string NodeText;
+
+            public Form1.ChildNodeKey Key;
+
+            public ChildNodeBuilder()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void FindOrAddChildNode()
+            {
+                TreeNode[] found = Key.Builder.RootNode.Nodes.Find(Key.NodeKey, true);
+                if (found.Length == 0)
+                {
+                    if (Key.Builder.CurrentNode == null)
+                    {
+                        Key.Builder.CurrentNode = Key.Builder.RootNode.Nodes.Add(Key.NodeKey, NodeText, Key.Builder.ImageIndex, Key.Builder.ImageIndex);
+                        Key.Builder.CurrentNode.Checked = true;
+                        Key.Builder.Source.treeNode = Key.Builder.CurrentNode;
+                        sourceFileList source = Key.Builder.Source;
+                        TreeNode treeNode = Key.Builder.CurrentNode;
+                        source.treeNodePath = treeNode.FullPath;
+                    }
+                    else
+                    {
+                        Key.Builder.CurrentNode = Key.Builder.CurrentNode.Nodes.Add(Key.NodeKey, NodeText, Key.Builder.ImageIndex, Key.Builder.ImageIndex);
+                        Key.Builder.CurrentNode.Checked = true;
+                        Key.Builder.Source.treeNode = Key.Builder.CurrentNode;
+                        sourceFileList sourceFileList = Key.Builder.Source;
+                        TreeNode treeNode = Key.Builder.CurrentNode;
+                        sourceFileList.treeNodePath = treeNode.FullPath;
+                    }
+                }
+                else
+                {
+                    Key.Builder.CurrentNode = found[0];
+                }
+                Key.Builder.CurrentNode.Expand();
+            }
+        }
+
+        private sealed class FolderTreeState
+        {
+            public Form1 Owner;
+
+            public string RootText;
+
+            public TreeNode RootNode;
+
+            public FolderTreeState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void ResetTree()
+            {
+                Owner.htoMcXv2i6.Nodes.Clear();
+                RootNode = Owner.htoMcXv2i6.Nodes.Add(RootText);
+                RootNode.Checked = true;
+            }
+
+            internal void ExpandRoot()
+            {
+                if (RootNode != null)
+                {
+                    RootNode.ExpandAll();
+                    Owner.htoMcXv2i6.SelectedNode = RootNode;
+                }
+                Owner.pKbMveODdL.Text = "";
+            }
+        }
+
+        private sealed class FolderFileNode
+        {
+            public FileInfo File;
+
+            public Form1.FolderTreeState State;
+
+            public FolderFileNode()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void AddFileNode()
+            {
+                TreeNode node = State.RootNode.Nodes.Add(File.Name, File.Name, 11, 11);
+                node.Checked = true;
+                folder_tree_node folderNode = new folder_tree_node();
+                folderNode.rootPath = State.Owner.fsFolderLocation;
+                folderNode.TreePath = node.FullPath;
+                folderNode.type = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35554);
+                folderNode.currentNode = node;
+                State.Owner.FolderTreeList.Add(folderNode);
+                State.Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35570);
+                State.Owner.guCM3Ct7NG.Refresh();
+            }
+        }
+
+        private sealed class SubfolderState
+        {
+            public TreeNode ParentNode;
+
+            public Form1 Owner;
+
+            public SubfolderState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+        }
+
+        private sealed class SubfolderFileNode
+        {
+            public FileInfo File;
+
+            public Form1.SubfolderState State;
+
+            public SubfolderFileNode()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void AddFileNode()
+            {
+                TreeNode node = State.ParentNode.Nodes.Add(File.Name, File.Name, 11, 11);
+                node.Checked = true;
+                folder_tree_node folderNode = new folder_tree_node();
+                folderNode.rootPath = State.Owner.fsFolderLocation;
+                folderNode.TreePath = node.FullPath;
+                folderNode.type = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35554);
+                folderNode.currentNode = node;
+                State.Owner.FolderTreeList.Add(folderNode);
+                State.Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35570);
+                State.Owner.guCM3Ct7NG.Refresh();
+            }
+        }
+
+        private sealed class ProgressState
+        {
+            public Form1 Owner;
+
+            public int Current;
+
+            public string FileName;
+
+            public ProgressState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void ResetProgress()
+            {
+                Owner.aT2MjRDnOu.Value = 0;
+                if (FileName != null)
+                {
+                    Owner.pKbMveODdL.Text = "";
+                }
+            }
+        }
+
+        private sealed class ProgressUpdater
+        {
+            public int Total;
+
+            public Form1.ProgressState State;
+
+            public MethodInvoker CountInvoker;
+
+            public MethodInvoker FileInvoker;
+
+            public ProgressUpdater()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void PrepareProgress()
+            {
+                if (Total > 99)
+                {
+                    ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
+                    State.Owner.aT2MjRDnOu.Maximum = Total;
+                    State.Owner.aT2MjRDnOu.Value = 0;
+                    return;
+                }
+                ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
+                State.Owner.aT2MjRDnOu.Maximum = 100;
+                State.Owner.aT2MjRDnOu.Value = 0;
+            }
+
+            internal void ShowCount()
+            {
+                State.Owner.pKbMveODdL.Text = State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString();
+                State.Owner.aT2MjRDnOu.Value = State.Current;
+            }
+
+            internal void ShowFileProgress()
+            {
+                State.Owner.aT2MjRDnOu.Value = State.Current;
+                if (State.FileName != null)
+                {
+                    State.Owner.pKbMveODdL.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35672) + State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11430) + State.FileName.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11442);
+                }
+            }
+        }
+
+        private sealed class HeaderAdder
+        {
+            public clsMessageHeader Header;
+
+            public Form1.ProgressUpdater Updater;
+
+            public HeaderAdder()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void AddHeader()
+            {
+                Updater.State.Owner.aT2MjRDnOu.Value = Updater.State.Current;
+                ((ObjectListView)Updater.State.Owner.KroAIdmrvd).AddObject(Header);
+            }
+        }
+
+        private sealed class MailboxProgressState
+        {
+            public Form1 Owner;
+
+            public int Current;
+
+            public string FileName;
+
+            public MailboxProgressState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void ResetProgress()
+            {
+                Owner.aT2MjRDnOu.Value = 0;
+            }
+        }
+
+        private sealed class MailboxProgressUpdater
+        {
+            public int Total;
+
+            public Form1.MailboxProgressState State;
+
+            public MethodInvoker CountInvoker;
+
+            public MethodInvoker FileInvoker;
+
+            public MailboxProgressUpdater()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void PrepareProgress()
+            {
+                if (Total > 99)
+                {
+                    ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
+                    State.Owner.aT2MjRDnOu.Maximum = Total;
+                    State.Owner.aT2MjRDnOu.Value = 0;
+                    return;
+                }
+                ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
+                State.Owner.aT2MjRDnOu.Maximum = 100;
+                State.Owner.aT2MjRDnOu.Value = 0;
+            }
+
+            internal void ShowCount()
+            {
+                State.Owner.pKbMveODdL.Text = State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString();
+                State.Owner.aT2MjRDnOu.Value = State.Current;
+            }
+
+            internal void ShowFileProgress()
+            {
+                State.Owner.aT2MjRDnOu.Value = State.Current;
+                if (State.FileName != null)
+                {
+                    State.Owner.pKbMveODdL.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35672) + State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11430) + State.FileName.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11442);
+                }
+            }
+        }
+
+        private sealed class MailboxHeaderAdder
+        {
+            public clsMessageHeader Header;
+
+            public Form1.MailboxProgressUpdater Updater;
+
+            public MailboxHeaderAdder()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void AddHeader()
+            {
+                Updater.State.Owner.aT2MjRDnOu.Value = Updater.State.Current;
+                ((ObjectListView)Updater.State.Owner.KroAIdmrvd).AddObject(Header);
+            }
+        }
+
+        private sealed class BrowseDialogState
+        {
+            public Form1 Owner;
+
+            public BrowseLoadDialog Dialog;
+
+            public BrowseDialogState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void OnBrowseDialogClosed(object sender, FormClosedEventArgs args)
+            {
+                if (Dialog != null && !Dialog.CancelProcess)
+                {
+                    Owner.TjCR2wlQgb = Dialog.tempPath;
+                    Owner.AQbAvmpspI = false;
+                    Owner.sourceFileListData = Dialog.sourceFileListData;
+                    Owner.htoMcXv2i6.Nodes.Clear();
+                    try
+                    {
+                        Owner.Qr8RoRiwbh = false;
+                        try
+                        {
+                            System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
+                            worker.DoWork += new DoWorkEventHandler(Owner.BTVNIkh9c5);
+                            worker.RunWorkerAsync();
+                        }
+                        catch
+                        {
+                        }
+                        Owner.pKbMveODdL.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(44816);
+                        Owner.pKbMveODdL.Visible = true;
+                        Dialog = null;
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+        }
+
+        private sealed class LoadingState
+        {
+            public Form1 Owner;
+
+            public TreeNode SelectedNode;
+
+            public LoadingState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void BeginLoading()
+            {
+                Owner.htoMcXv2i6.Enabled = false;
+                Owner.xeDMP2EB9U.Visible = true;
+                Owner.pKbMveODdL.Visible = true;
+                SelectedNode = Owner.htoMcXv2i6.SelectedNode;
+                Owner.xSMMGKHE7C.Visible = true;
+                Owner.y87MaK8nNm.Active = true;
+                ((ObjectListView)Owner.KroAIdmrvd).ClearObjects();
+                Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(41378);
+                Owner.guCM3Ct7NG.Refresh();
+            }
+
+            internal void EndLoading()
+            {
+                Owner.xSMMGKHE7C.Visible = false;
+                Owner.y87MaK8nNm.Active = false;
+                Owner.htoMcXv2i6.Enabled = true;
+                Owner.pKbMveODdL.Visible = false;
+                Owner.aT2MjRDnOu.Value = 0;
+                Owner.xeDMP2EB9U.Visible = false;
+            }
+        }
+
+        private sealed class HeaderCountUpdater
+        {
+            public Form1 Owner;
+
+            public clsMessageHeader Header;
+
+            public int Count;
+
+            public MethodInvoker Invoker;
+
+            public HeaderCountUpdater()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void AddHeaderAndCount()
+            {
+                ((ObjectListView)Owner.KroAIdmrvd).AddObject(Header);
+                Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(41600) + Count.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(41634);
+                Owner.guCM3Ct7NG.Refresh();
+            }
+        }
+
+        private sealed class LoginDialogState
+        {
+            public LoginOffice365 LoginDialog;
+
+            public Form1 Owner;
+
+            public LoginDialogState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void OnLoginClosed(object sender, FormClosedEventArgs args)
+            {
+                if (LoginDialog != null)
+                {
+                    Owner.exchange_client = LoginDialog.exchange_client;
+                    Owner.lltARV6RqE = LoginDialog.MailBoxList;
+                    Owner.usertype = LoginDialog.usertype;
+                    Owner.defaultusername = LoginDialog.username;
+                    Owner.connecting_thread = LoginDialog.connecting_thread;
+                    Owner.lltARV6RqE = LoginDialog.MailBoxList;
+                }
+                LoginDialog = null;
+            }
+        }
+
+        private sealed class RegistrationDialogState
+        {
+            public Registration RegistrationDialog;
+
+            public Form1 Owner;
+
+            public RegistrationDialogState()
+            {
+                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
+            }
+
+            internal void OnRegistrationClosed(object sender, FormClosedEventArgs args)
+            {
+                if (RegistrationDialog.license_revalidate)
+                {
+                    Owner.zv6NHhYV6o();
+                }
+            }
+        }
+
+        private delegate bool IsWow64ProcessDelegate([In] nint handle, out bool isWow64Process);
+    }
+}

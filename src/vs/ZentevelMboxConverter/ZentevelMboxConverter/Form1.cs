@@ -1,0 +1,977 @@
+using Paravit;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+namespace BrisaFen
+{
+    public partial class Form1 : Form
+    {
+        private void outlookBar1_ButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
+        {
+            int btnIndex = zDxAl3hahQ.Buttons.IndexOf(e.SelectedButton);
+
+            switch (btnIndex)
+            {
+
+                case 0:
+                    {
+                        CX6RjUxj8W("MBOX Converter");
+                        pf0AhDnnQI.Text = CommonLabel.menu_home;
+                        break;
+                    }
+
+                case 1:
+                    {
+                        CX6RjUxj8W("Dropbox");
+                        pf0AhDnnQI.Text = CommonLabel.menu_dropdox_upload;
+                        break;
+                    }
+
+                case 2:
+                    {
+                        CX6RjUxj8W("Box");
+                        pf0AhDnnQI.Text = CommonLabel.menu_box_upload;
+                        break;
+                    }
+
+                case 3:
+                    {
+                        CX6RjUxj8W("File Manager");
+                        pf0AhDnnQI.Text = CommonLabel.menu_file_manager;
+                        break;
+                    }
+
+                case 4:
+                    {
+                        CX6RjUxj8W("Status");
+                        pf0AhDnnQI.Text = CommonLabel.menu_status;
+                        break;
+                    }
+
+                case 5:
+                    {
+                        CX6RjUxj8W("Help");
+                        pf0AhDnnQI.Text = CommonLabel.menu_help;
+                        break;
+                    }
+
+                default:
+                    {
+                        CX6RjUxj8W("MBOX Converter");
+                        pf0AhDnnQI.Text = CommonLabel.menu_home;
+                        break;
+                    }
+            }
+
+        }
+
+        private void loadMessagesWorker_DoWork(object sender, DoWorkEventArgs args)
+        {
+            TreeNode treenode = null;
+            if (htoMcXv2i6.InvokeRequired)
+            {
+                htoMcXv2i6.Invoke(new MethodInvoker(delegate {
+                    xeDMP2EB9U.Visible = true;
+                    guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails;
+                    guCM3Ct7NG.Refresh();
+                    xSMMGKHE7C.Visible = true;
+                    y87MaK8nNm.Active = true;
+                    htoMcXv2i6.Enabled = false;
+                    treenode = htoMcXv2i6.SelectedNode;
+                    KroAIdmrvd.ClearObjects();
+                }));                   
+            }
+            else
+            {
+                xeDMP2EB9U.Visible = true;
+                guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails;
+                guCM3Ct7NG.Refresh();
+                xSMMGKHE7C.Visible = true;
+                y87MaK8nNm.Active = true;
+                htoMcXv2i6.Enabled = false;
+                treenode = htoMcXv2i6.SelectedNode;
+                KroAIdmrvd.ClearObjects();
+            }
+
+            pPSRQNlJhj = null;
+            gu4RO7ilyQ = "";
+
+            string valuepath = treenode.FullPath;
+            foreach (sourceFileList pstfile in sourceFileListData)
+            {
+                if (pstfile.treeNode == treenode)
+                {
+                    pPSRQNlJhj = pstfile;
+                    break;
+                }
+            }
+
+            if (pPSRQNlJhj != null)
+            {
+                readMessages(pPSRQNlJhj);
+            }
+
+            if (htoMcXv2i6.InvokeRequired)
+            {
+               htoMcXv2i6.Invoke(new MethodInvoker(delegate
+               {
+                   xSMMGKHE7C.Visible = false;
+                   y87MaK8nNm.Active = false;
+                   htoMcXv2i6.Enabled = true;
+                   xeDMP2EB9U.Visible = false;
+               }));
+                return;
+            }
+            xSMMGKHE7C.Visible = false;
+            y87MaK8nNm.Active = false;
+            htoMcXv2i6.Enabled = true;
+            xeDMP2EB9U.Visible = false;
+        }
+
+        void DeleteTempfolder(string path)
+        {
+            try
+            {
+                DirectoryInfo dir = new DirectoryInfo(path);
+
+                foreach (FileInfo fi in dir.GetFiles())
+                {
+                    fi.Delete();
+                }
+
+                foreach (DirectoryInfo di in dir.GetDirectories())
+                {
+                    DeleteTempfolder(di.FullName);
+                    di.Delete();
+                }
+            }
+            catch (Exception)
+            {
+
+                
+            }
+           
+        }
+        DateTime convert_date_time(string sdate)
+        {
+            string refind = "";
+            refind = "(\\d\\d(\\d\\d)?[\\s-/\\.]((J(\\a|[c-r])|Jun)[a-r]*|M(a[ryi]|aa)|Ma|je|jin|april|a(u|p[^r])|avgust|s([e-u]|ep)[a-r|-a]*|o(k|kt)[a-r]*|nov([a-r]*)*|(de[z|s]([a-r]*)*|dec))[a-r]*[\\s-/\\.]([0123]?[1-9]|[123][0-9]))";
+            Match m = Regex.Match(sdate, refind, RegexOptions.IgnoreCase);
+            if (m.Success)
+            {
+                DateTime dt1 = new DateTime();
+                if (DateTime.TryParse(m.Value.ToString(), out dt1))
+                {
+                    return dt1;
+                }
+                else
+                {
+                    return DateTime.Now;
+                }
+            }
+            else
+            {
+                return DateTime.Now;
+            }
+        }
+        private void readMessages(sourceFileList currentPstfile)
+        {
+            try
+            {
+
+                cmsAXhEeuM = false;
+               
+                if (File.Exists(currentPstfile.FilePath))
+                {
+                    StreamReader streamread = File.OpenText(currentPstfile.FilePath);
+
+                    string str;
+                    bool flagpart = true;
+                    //Temp Parth
+                    string TemppstFileFolderPath = System.IO.Path.GetTempPath() + @"\Proconvertertemp";
+                    if (System.IO.Directory.Exists(TemppstFileFolderPath))
+                    {
+                        DeleteTempfolder(TemppstFileFolderPath);
+                    }
+                    System.IO.Directory.CreateDirectory(TemppstFileFolderPath);
+                    StringBuilder MessageContentBuilder = new StringBuilder();
+                    int messageIndex = 0;
+                    clsMessageHeader messageHeader = null;
+                    while (!streamread.EndOfStream)
+                    {
+
+                        str = streamread.ReadLine();
+                        if (str.StartsWith("From ") || streamread.EndOfStream)
+                        {
+                            if (!flagpart)
+                            {
+                                string Message_Content = MessageContentBuilder.ToString();
+                                if (cmsAXhEeuM)
+                                {
+                                    break;
+                                }
+                                string index_number = messageIndex.ToString("000000000");
+                                string temppstFilePath = TemppstFileFolderPath + index_number + ".eml";
+                                File.WriteAllText(temppstFilePath, Message_Content);
+
+
+
+                                string _from = "";
+                                string _to = "";
+                                string _cc = "";
+                                string _bcc = "";
+
+                                string subject = "";
+                                string dt = "";
+
+                                Mime mime = new Mime();
+                                mime = Mime.Parse(temppstFilePath);
+                                messageHeader = new clsMessageHeader();
+
+                                MimeEntity[] entities = mime.MimeEntities;
+                                if (entities != null)
+                                {
+                                    foreach (MimeEntity msg in entities)
+                                    {
+                                        if (msg.From != null)
+                                        {
+                                            try
+                                            {
+                                                AddressList fromaddr = msg.From;
+
+                                                for (int i = 0; i < fromaddr.Count; i++)
+                                                {
+                                                    if (fromaddr[i] != null)
+                                                    {
+                                                        try
+                                                        {
+                                                            MailboxAddress mailadr = (MailboxAddress)fromaddr[i];
+                                                            if (mailadr != null)
+                                                            {
+
+                                                                _from += mailadr.MailboxString + ";";
+                                                            }
+                                                        }
+                                                        catch (Exception)
+                                                        {
+                                                        }
+                                                    }
+
+                                                }
+                                            }
+                                            catch (Exception)
+                                            {
+                                            }
+                                        }
+
+
+                                        if (msg.Cc != null)
+                                        {
+                                            try
+                                            {
+                                                AddressList cccaddr = msg.Cc;
+                                                for (int i = 0; i < cccaddr.Count; i++)
+                                                {
+                                                    if (cccaddr[i] != null)
+                                                    {
+                                                        try
+                                                        {
+                                                            MailboxAddress mailadr = (MailboxAddress)cccaddr[i];
+                                                            if (mailadr != null)
+                                                            {
+                                                                _cc += mailadr.MailboxString + ";";
+                                                            }
+                                                        }
+                                                        catch (Exception)
+                                                        {
+                                                        }
+
+                                                    }
+                                                }
+                                            }
+                                            catch (Exception)
+                                            {
+                                            }
+                                        }
+
+                                        if (msg.Bcc != null)
+                                        {
+                                            try
+                                            {
+                                                AddressList bccaddr = msg.Bcc;
+                                                for (int i = 0; i < bccaddr.Count; i++)
+                                                {
+                                                    if (bccaddr[i] != null)
+                                                    {
+                                                        try
+                                                        {
+                                                            MailboxAddress mailadr = (MailboxAddress)bccaddr[i];
+                                                            if (mailadr != null)
+                                                            {
+                                                                _bcc += mailadr.MailboxString + ";";
+                                                            }
+                                                        }
+                                                        catch (Exception)
+                                                        {
+                                                        }
+
+                                                    }
+                                                }
+                                            }
+                                            catch (Exception)
+                                            {
+                                            }
+                                        }
+
+
+                                        if (msg.To != null)
+                                        {
+                                            try
+                                            {
+                                                AddressList toaddr = msg.To;
+                                                for (int i = 0; i < toaddr.Count; i++)
+                                                {
+                                                    if (toaddr[i] != null)
+                                                    {
+                                                        try
+                                                        {
+                                                            MailboxAddress mailadr = (MailboxAddress)toaddr[i];
+                                                            if (mailadr != null)
+                                                            {
+                                                                string tempaddr = mailadr.MailboxString;
+                                                                tempaddr = tempaddr.Replace(">", "");
+                                                                if (toaddr.Count == 1)
+                                                                {
+                                                                    _to = tempaddr;
+                                                                }
+                                                                else
+                                                                {
+                                                                    _to += tempaddr + ";";
+                                                                }
+
+                                                            }
+
+                                                        }
+                                                        catch (Exception)
+                                                        {
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                            catch
+                                            {
+                                            }
+                                        }
+
+
+                                        if (msg.Subject != null)
+                                        {
+                                            subject = msg.Subject;
+                                        }
+
+                                    }
+
+                                    dt = mime.MainEntity.Date.ToString();
+                                    if (dt.ToString() == (new DateTime()).ToString())
+                                    {
+                                        dt = convert_date_time(Message_Content).ToString();
+                                    }
+                                }
+
+                                messageHeader.Att = false;
+                                foreach (MimeEntity att in mime.Attachments)
+                                {
+                                    if (att.ContentDisposition_FileName != null || att.ContentType_Name != null)
+                                    {
+                                        messageHeader.Att = true;
+                                    }
+                                }
+
+                                _from = _from.Replace(">", "");
+                                _from = _from.Replace("<", "");
+                                _from = _from.Replace("\"", "");
+                                _from = _from.Replace(";", "");
+                                messageHeader.no = messageIndex;
+                                messageHeader.cPath = temppstFilePath;
+                                messageHeader.Date = dt.ToString();
+                                messageHeader.From = _from;
+                                messageHeader.Subject = subject;
+                                messageHeader.szTo = _to;
+                                messageHeader.szCc = _cc;
+                                messageHeader.cPath = temppstFilePath;
+
+                                if (KroAIdmrvd.InvokeRequired)
+                                {
+                                    KroAIdmrvd.Invoke(new MethodInvoker(delegate {
+                                        KroAIdmrvd.AddObject(messageHeader);
+                                        guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails + " (" + messageIndex.ToString() + " emails)....";
+                                        guCM3Ct7NG.Refresh();
+                                    }));
+
+                                }
+                                else
+                                {
+                                    KroAIdmrvd.AddObject(messageHeader);
+                                    guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails + " (" + messageIndex.ToString() + " emails)....";
+                                    guCM3Ct7NG.Refresh();
+                                }
+                                CvTRmQEvS6.Add(messageHeader);
+
+                                MessageContentBuilder.Remove(0, MessageContentBuilder.Length);
+                                messageIndex++;
+                                flagpart = false;
+                                continue;
+                            }
+                        }
+
+                        MessageContentBuilder.AppendLine(str);
+                        flagpart = false;
+
+
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message);
+            }
+
+        }
+
+        public static bool EraseDirectory(string folderPath, bool recursive)
+        {
+            try
+            {
+                //Indicates function should proceed if given directory does not exist
+                if (!Directory.Exists(folderPath))
+                    return false;
+
+                try
+                {
+                    //Remove Files From the Folder
+                    string[] files = Directory.GetFiles(folderPath);
+                    foreach (string file in files)
+                    {
+                        try
+                        {
+                            File.Delete(file);
+                        }
+                        catch
+                        {
+                        }
+
+                    }
+                }
+                catch { }
+
+                //Remove Files and Folders From the folder
+                if (recursive)
+                {
+                    try
+                    {
+                        string[] folders = Directory.GetDirectories(folderPath);
+                        foreach (string folder in folders)
+                        {
+                            try
+                            {
+                                EraseDirectory(folder, recursive);
+                            }
+                            catch
+                            {
+                            }
+                        }
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                //Delete the Empty Folder
+                try
+                {
+                    Directory.Delete(folderPath);
+                }
+                catch
+                {
+                }
+
+            }
+            catch
+            {
+                return false;
+            }
+            return true;
+        }
+
+
+
+
+        private void treeViewPST_AfterSelect_1(object sender, TreeViewEventArgs e)
+        {
+            try
+            {
+                TreeNode node = this.htoMcXv2i6.SelectedNode;
+                string valPath = "";
+                gu4RO7ilyQ = "";
+                valPath = node.FullPath;
+                qpBRk4aK7V = valPath;
+
+                System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
+                bw.DoWork += new System.ComponentModel.DoWorkEventHandler(loadMessagesWorker_DoWork);
+                bw.RunWorkerAsync();
+
+            }
+            catch (Exception ex)
+            {
+                MessageBox.Show(ex.Message.ToString(), pd.pd_title);
+            }
+
+        }
+        private bool _WriteFindFileContent(string FilePath, byte[] arr)
+        {
+
+            try
+            {
+                System.IO.FileStream f = new System.IO.FileStream(FilePath, System.IO.FileMode.Create, System.IO.FileAccess.Write);
+                f.Write(arr, 0, arr.Length);
+                f.Close();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine("File Write Error : {0}", ex.ToString());
+            }
+            return false;
+        }
+
+        private static string AttachmentFileName(string name)
+        {
+            int sep = name.LastIndexOfAny(new[] { '\\', '/' });
+            string fileName = sep >= 0 ? name.Substring(sep + 1) : name;
+            if (fileName.Trim().Trim('.').Length == 0 || fileName.IndexOf(':') >= 0)
+            {
+                fileName = fileName.Replace(':', '_').Replace('.', '_');
+            }
+            return fileName;
+        }
+
+        private string _ConvertRichTextToString(string text)
+        {
+            string p = "";
+            try
+            {
+                System.Windows.Forms.RichTextBox richTextBox1 = new System.Windows.Forms.RichTextBox();
+                richTextBox1.Rtf = text;
+                p = richTextBox1.Text;
+            }
+            catch
+            {
+
+            }
+            return p;
+        }
+
+        private void Message_lsitview_MouseClick(object sender, EventArgs e)
+        {
+            object item = KroAIdmrvd.SelectedObject;
+            if (item == null)
+            {
+                return;
+            }
+
+            string htmlfilepath = "";
+            clsMessageHeader ObjItem = (clsMessageHeader)item;
+            if (ObjItem != null)
+            {
+                Mime mime=new Mime();
+                if (ObjItem.mimedata == null)
+                {
+                    if (File.Exists(ObjItem.cPath))
+                    {
+                        mime = Mime.Parse(ObjItem.cPath);
+                    }
+                    
+                }
+                else
+                {
+                   mime = ObjItem.mimedata;
+                }
+               
+                
+                try
+                {
+                    owuMNPNWdS.Text = ObjItem.From;
+                    fjhMSmQZd8.Text = ObjItem.Subject;
+                    EC4MWqwONj.Text = ObjItem.Date;
+                    yCmM0CKFaY.Text = ObjItem.szTo;
+                    JkhM7hHPl1.Text = ObjItem.szCc;
+
+                    kt4AukucDr.Items.Clear();
+
+                    int len = mime.Attachments.Length;
+
+                    for (int i = 0; i < len; i++)
+                    {
+                        if (mime.Attachments[i].ContentDisposition_FileName != null)
+                        {
+                            string strFileName = mime.Attachments[i].ContentDisposition_FileName.ToString();
+                          
+                            strFileName = strFileName.Replace("\"", "");
+
+                            string temppath = TjCR2wlQgb + AttachmentFileName(strFileName);
+                            try
+                            {
+                                if (mime.Attachments[i].Data != null)
+                                {
+                                    _WriteFindFileContent(temppath, mime.Attachments[i].Data);
+                                }
+
+                            }
+                            catch (Exception)
+                            {
+                                try
+                                {
+                                    if (mime.Attachments[i].DataEncoded != null)
+                                    {
+                                        _WriteFindFileContent(temppath, mime.Attachments[i].DataEncoded);
+                                    }
+
+                                }
+                                catch (Exception)
+                                {
+                                }
+                            }
+
+                            try
+                            {
+                                kt4AukucDr.Items.Add(strFileName, lNfRhvYjiu.AddFileIcon(temppath));
+                            }
+                            catch (Exception)
+                            {
+                            }
+                            continue;
+                        }
+
+                        if (mime.Attachments[i].ContentType_Name != null)
+                        {
+                            string contentType_Name = mime.Attachments[i].ContentType_Name.ToString();
+                            
+                            contentType_Name = contentType_Name.Replace("\"", "");
+                            string temppath = TjCR2wlQgb + AttachmentFileName(contentType_Name);
+                            try
+                            {
+                                if (mime.Attachments[i].Data != null)
+                                {
+                                    _WriteFindFileContent(temppath, mime.Attachments[i].Data);
+                                }
+
+                            }
+                            catch (Exception)
+                            {
+                                try
+                                {
+                                    if (mime.Attachments[i].DataEncoded != null)
+                                    {
+                                        _WriteFindFileContent(temppath, mime.Attachments[i].DataEncoded);
+                                    }
+
+                                }
+                                catch (Exception)
+                                {
+                                }
+                            }
+
+                            try
+                            {
+                                kt4AukucDr.Items.Add(contentType_Name, lNfRhvYjiu.AddFileIcon(temppath));
+                            }
+                            catch (Exception) { }
+                            continue;
+                        }
+                    }
+
+                    if (mime.BodyHtml != null)
+                    {
+
+                        htmlfilepath = TjCR2wlQgb + "konversionetemps.html";
+                        if (File.Exists(htmlfilepath))
+                        {
+                            File.Delete(htmlfilepath);
+                        }
+                        using (StreamWriter objStreamWriter = new StreamWriter(htmlfilepath, false, System.Text.Encoding.UTF8))
+                        {
+                            objStreamWriter.Write(mime.BodyHtml.ToString());
+                            objStreamWriter.Close();
+                        }
+                    }
+                    else if (mime.BodyText != null)
+                    {
+                        htmlfilepath = TjCR2wlQgb + "konversionetemps.txt";
+                        if (File.Exists(htmlfilepath))
+                        {
+                            File.Delete(htmlfilepath);
+                        }
+                        using (StreamWriter objStreamWriter = new StreamWriter(htmlfilepath, false, System.Text.Encoding.UTF8))
+                        {
+                            objStreamWriter.Write(mime.BodyText.ToString());
+                            objStreamWriter.Close();
+                        }
+                    }
+                    else
+                    {
+                        htmlfilepath = TjCR2wlQgb + "konversionetemps.txt";
+                        if (File.Exists(htmlfilepath))
+                        {
+                            File.Delete(htmlfilepath);
+                        }
+
+                        int k = mime.MimeEntities.Length;
+
+                        if (k > 0)
+                        {
+                            for (int i = 0; i < k; i++)
+                            {
+                                
+                                MimeEntity mms = mime.MimeEntities[i];
+
+                                if (mms.Data != null)
+                                {
+                                    byte[] s1 = mms.Data;
+                                    _WriteFindFileContent(htmlfilepath, s1);
+                                }
+
+                            }
+
+                        }
+                        else
+                        {
+                            using (StreamWriter objStreamWriter = new StreamWriter(htmlfilepath, false, System.Text.Encoding.UTF8))
+                            {
+                                objStreamWriter.Write("");
+                                objStreamWriter.Close();
+                            }
+                        }
+                    }
+                }
+                catch (Exception)
+                {
+                }
+
+
+
+                if (htmlfilepath != "")
+                {
+                    if (File.Exists(htmlfilepath))
+                    {
+                        VG2AwaBe2G.Url = new Uri(htmlfilepath);
+                    }
+                }
+
+
+            }
+
+        }
+
+        void aboutLinkLabel_Click(object sender, EventArgs e)
+        {
+
+            System.Diagnostics.Process.Start(pd.pd_about_url);
+        }
+
+        void saveToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            SaveData sd = new SaveData();
+            sd.Owner = this;
+            sd.tempPath = TjCR2wlQgb;           
+            sd.treeView = htoMcXv2i6;
+            sd.SoftwareAs = D4DRHC8Wa5;
+            sd.FolderList = AfHRn8sLfc;
+            sd.pd = pd;
+            sd.sourceFileListData = this.sourceFileListData;
+            sd.DestinationStoreName = Y3DRpxmHUJ;
+            sd.StartPosition = FormStartPosition.CenterParent;
+            sd.FormClosed += (xs, xe) => { };
+            sd.ShowDialog();
+        }
+
+
+
+        void upgradeNowLinkLabel_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_buyurl);
+        }
+
+        void onlineHelpLinkLabel_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_support_url);
+        }
+
+
+
+        void buttonSave_Click(object sender, EventArgs e)
+        {
+            MA9NzRmrot(null, null);
+        }
+
+        void toolpstToexhangeStripMenuItem_Click(object sender, EventArgs e)
+        {
+            saveToolStripMenuItem_Click(null, null);
+        }
+
+
+
+
+
+        void toolStripMenuItem4_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        #region menu
+
+
+        void aboutToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_about_url);
+        }
+
+        void buyNowToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_buyurl);
+        }
+
+        void helpToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            System.Diagnostics.Process.Start(pd.pd_helpurl);
+        }
+
+
+
+        #endregion
+        private void showLogin()
+        {
+            LoginOffice365 login_window = null;
+
+            if (login_window == null)
+            {
+                login_window = new LoginOffice365();
+                login_window.Owner = this;
+                login_window.SERVER = "OFFICE365_SERVER";
+                login_window.StartPosition = FormStartPosition.CenterScreen;
+                login_window.FormClosed += (xs, xe) =>
+                {
+                };
+                login_window.ShowDialog();
+            }
+        }
+
+        void buttonConvert_Click(object sender, EventArgs e)
+        {
+            if (htoMcXv2i6.Nodes.Count == 0)
+            {
+                return;
+            }
+            if (connecting_thread == false)
+            {
+                showLogin();
+            }
+            if (connecting_thread == false)
+            {
+                return;
+            }
+            Office365 office365Conversions = new Office365();
+            office365Conversions.Owner = this;
+            office365Conversions.tempPath = TjCR2wlQgb;            
+            office365Conversions.treeView = htoMcXv2i6;
+            office365Conversions.SoftwareAs = D4DRHC8Wa5;
+            office365Conversions.SourceOLMPath = MWeAjLI2EI;
+            office365Conversions.FolderList = AfHRn8sLfc;
+            office365Conversions.exservices = exchange_client;
+            office365Conversions.connecting_thread = connecting_thread;
+            office365Conversions.MailBoxList = lltARV6RqE;
+            office365Conversions.username = defaultusername;
+            office365Conversions.usertype = usertype;
+            office365Conversions.pd = pd;
+            office365Conversions.Plan = lc.Plan;
+            office365Conversions.sourceFileListData = this.sourceFileListData;
+            office365Conversions.DestinationStoreName = Y3DRpxmHUJ;
+            office365Conversions.StartPosition = FormStartPosition.CenterParent;
+            office365Conversions.FormClosed += (xs, xe) => { };
+            office365Conversions.ShowDialog();
+        }
+
+        void button13_Click(object sender, EventArgs e)
+        {
+            this.S3rAcC7Gn5 = true;
+        }
+
+        void OnFormClosing(object sender, FormClosingEventArgs e)
+        {
+            if (System.Windows.Forms.MessageBox.Show("Do you want to exit?", pd.pd_title, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == System.Windows.Forms.DialogResult.No)
+            {
+                e.Cancel = true;
+            }
+        }
+
+
+
+        void toolStripMenuItem5_Click(object sender, EventArgs e)
+        {
+        }
+
+
+
+        void toolStripMenuItem2_Click(object sender, EventArgs e)
+        {
+            if (htoMcXv2i6.Nodes.Count == 0)
+            {
+                return;
+            }
+            GMailMigration gmm = new GMailMigration();
+            gmm.Owner = this;
+            gmm.tempPath = TjCR2wlQgb;
+            gmm.treeView = htoMcXv2i6;
+            gmm.SoftwareAs = D4DRHC8Wa5;
+            gmm.SourceOLMPath = MWeAjLI2EI;
+            gmm.FolderList = AfHRn8sLfc;
+            gmm.pd = pd;
+            gmm.Plan = lc.Plan;
+            gmm.sourceFileListData = this.sourceFileListData;
+            gmm.DestinationStoreName = Y3DRpxmHUJ;
+            gmm.StartPosition = FormStartPosition.CenterParent;
+            gmm.FormClosed += (xs, xe) => { };
+            gmm.ShowDialog();
+        }
+
+        void toolStripDropDownButton1_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
+        {
+
+        }
+	private void ToolStripMenuItemLicense_Click(object sender, EventArgs e)
+        {
+            Registration registra = new Registration();
+            registra.StartPosition = FormStartPosition.CenterParent;
+            registra.pd = pd;
+            registra.lc = lc;
+            registra.FormClosed += (xs, xe) =>
+            {
+
+            };
+            registra.ShowDialog();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && SRXA96EQtT != null)
+            {
+                SRXA96EQtT.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+    }
+}

@@ -37,9 +37,9 @@ namespace BrisaFen
             this.btnExport = new System.Windows.Forms.Button();
             this.btnSelectMboxFolder = new System.Windows.Forms.Button();
             this.btnClearMessages = new System.Windows.Forms.Button();
-            this.olvMessages = new Welbelix.FastObjectListView();
-            this.FileName = ((Welbelix.OLVColumn)(new Welbelix.OLVColumn()));
-            this.FilePath = ((Welbelix.OLVColumn)(new Welbelix.OLVColumn()));
+            this.olvMessages = new Paravit.FastObjectListView();
+            this.FileName = ((Paravit.OLVColumn)(new Paravit.OLVColumn()));
+            this.FilePath = ((Paravit.OLVColumn)(new Paravit.OLVColumn()));
             this.plSelectMessages = new System.Windows.Forms.Panel();
             this.plHeader = new System.Windows.Forms.PictureBox();
             this.lblHeader = new System.Windows.Forms.Label();
@@ -318,9 +318,9 @@ namespace BrisaFen
         private System.Windows.Forms.Button btnExport;
         private System.Windows.Forms.Button btnSelectMboxFolder;
         private System.Windows.Forms.Button btnClearMessages;
-        private Welbelix.FastObjectListView olvMessages;
-        private Welbelix.OLVColumn FileName;
-        private Welbelix.OLVColumn FilePath;
+        private Paravit.FastObjectListView olvMessages;
+        private Paravit.OLVColumn FileName;
+        private Paravit.OLVColumn FilePath;
         private System.Windows.Forms.Panel plSelectMessages;
         private System.Windows.Forms.PictureBox plHeader;
         private System.Windows.Forms.Label lblHeader;

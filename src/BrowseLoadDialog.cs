@@ -1,5 +1,5 @@
 using MRG.Controls.UI;
-using Welbelix;
+using Paravit;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -99,7 +99,7 @@ namespace BrisaFen
                                 file.FilePath = TextFile;
                                 file.FileName = FileName;
                                 file.SourceFolderPath = TextFile.Replace(GetLastPathSegment(TextFile), "");
-                                if (!string.IsNullOrEmpty(file.SourceFolderPath) && (file.SourceFolderPath).Substring((file.SourceFolderPath).Length - 1, 1) == @"\")
+                                if (!string.IsNullOrEmpty(file.SourceFolderPath) && (file.SourceFolderPath).Substring((file.SourceFolderPath).Length - 1, 1) == Path.DirectorySeparatorChar.ToString())
                                 {
                                     file.SourceFolderPath = (file.SourceFolderPath).Substring(0, (file.SourceFolderPath).Length - 1);
                                 }
@@ -182,7 +182,7 @@ namespace BrisaFen
 
         private void Form_Load(object sender, EventArgs e)
         {
-            tempPath = System.IO.Path.GetTempPath() + @"Download\";
+            tempPath = System.IO.Path.GetTempPath() + "Download" + Path.DirectorySeparatorChar;
             txtDownloadFolder.Text = tempPath;
 
             System.IO.Directory.CreateDirectory(tempPath);
@@ -255,7 +255,7 @@ namespace BrisaFen
                             file1.FilePath = Filepath;
                             file1.FileName = FileName;
                             file1.SourceFolderPath = SelectedFolder;
-                            if (!string.IsNullOrEmpty(file1.SourceFolderPath) && (file1.SourceFolderPath).Substring((file1.SourceFolderPath).Length - 1, 1) == @"\")
+                            if (!string.IsNullOrEmpty(file1.SourceFolderPath) && (file1.SourceFolderPath).Substring((file1.SourceFolderPath).Length - 1, 1) == Path.DirectorySeparatorChar.ToString())
                             {
                                 file1.SourceFolderPath = (file1.SourceFolderPath).Substring(0, (file1.SourceFolderPath).Length - 1);
                             }
@@ -303,7 +303,7 @@ namespace BrisaFen
                                         file1.FilePath = Filepath;
                                         file1.FileName = FileName;
                                         file1.SourceFolderPath = SelectedFolder;
-                                        if (!string.IsNullOrEmpty(file1.SourceFolderPath) && (file1.SourceFolderPath).Substring((file1.SourceFolderPath).Length - 1, 1) == @"\")
+                                        if (!string.IsNullOrEmpty(file1.SourceFolderPath) && (file1.SourceFolderPath).Substring((file1.SourceFolderPath).Length - 1, 1) == Path.DirectorySeparatorChar.ToString())
                                         {
                                             file1.SourceFolderPath = (file1.SourceFolderPath).Substring(0, (file1.SourceFolderPath).Length - 1);
                                         }

@@ -500,7 +500,7 @@ namespace BrisaFen
                 string firstMValue = "licensefor.";
 
                 firstMValue = HdkNdIAYgi(firstMValue);
-                string secValue = gvHN16OMS9(firstMValue);
+                string secValue = Decrypt(firstMValue);
                 var licenXml = new System.IO.MemoryStream(System.Text.Encoding.UTF8.GetBytes(secValue));
                 licenXml.Seek(0, System.IO.SeekOrigin.Begin);
                 asD.SetLicense(licenXml);
@@ -517,11 +517,8 @@ namespace BrisaFen
                 BrowseLoadDialog aDs = new BrowseLoadDialog();
                 aDs.StartPosition = FormStartPosition.CenterScreen;
                 aDs.sourceFileListData = sourceFileListData;
-                aDs.FormClosed += delegate (object send, FormClosedEventArgs em)
-                {
-                    //处理加载过后的状态操作
-
-                };
+                //处理加载过后的状态操作
+                aDs.FormClosed += new FormClosedEventHandler(new BrowseDialogState { Owner = this, Dialog = aDs }.OnBrowseDialogClosed);
                 aDs.ShowDialog();
             }
             catch (Exception ex)
@@ -532,16 +529,16 @@ namespace BrisaFen
         }
         private void TreeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
-            htoMcXv2i6.Invoke((MethodInvoker)(xggRC2ce9R));
+            htoMcXv2i6.Invoke((MethodInvoker)(BeginTreeUpdate));
             if (e.Node.Checked)
             {
-                sHrNVsiT0j(e.Node, true);
+                checkChildNodeSelection(e.Node, true);
             }
             else
             {
-                sHrNVsiT0j(e.Node, false);
+                checkChildNodeSelection(e.Node, false);
             }
-            htoMcXv2i6.Invoke((MethodInvoker)(nnbREgulxH));
+            htoMcXv2i6.Invoke((MethodInvoker)(EndTreeUpdate));
             
         }
         private void LoadDataToTreeViewC(string spath)

@@ -1342,6 +1342,7 @@ namespace BrisaFen
 			this.trv_DestinationToView.HideSelection = false;
 			this.trv_DestinationToView.ImageIndex = 0;
 			this.trv_DestinationToView.ImageList = this.imageListTV;
+			this.trv_DestinationToView.PathSeparator = Path.DirectorySeparatorChar.ToString();
 			this.trv_DestinationToView.Location = new Point(4, 19);
 			this.trv_DestinationToView.Margin = new System.Windows.Forms.Padding(4);
 			this.trv_DestinationToView.Name = ConvertDownlodaedPstoMBOX.DecodeFrom64("dHJlZVZpZXcyX0NNVA==");

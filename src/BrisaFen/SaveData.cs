@@ -11,16 +11,12 @@ using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using PstFile;
 using Paravit;
 using Aspose.Email.Storage.Pst;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email;
-using SaveDataOption;
-using Packer;
 using LibraryTunnel;
-using ExportToLotus;
 using NSFLibExporter;
 using PDFCreate;
 using MRG.Controls.UI;
@@ -400,7 +396,7 @@ namespace BrisaFen
         #region OPTIMIZE
         private string pathconnect(string PathA, string PathB)
         {
-            string[] ff = PathB.Split('\\');
+            string[] ff = PathB.Split(Path.DirectorySeparatorChar);
             foreach (string f in ff)
             {
                 if (!string.IsNullOrEmpty(f))
@@ -1298,6 +1294,12 @@ namespace BrisaFen
                                                     filename123 = pathconnect(path12, hide.ToString() + ".mhtml");
                                                     converto.Save(filename123, Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
                                                 }
+                                                else if (mailFormat == "txt")
+                                                {
+                                                    filename123 = pathconnect(path12, hide.ToString() + ".txt");
+                                                    string body = converto.BodyHtml != null ? ConvertHtmlToText(converto.BodyHtml) : converto.Body;
+                                                    File.WriteAllText(filename123, "From: " + converto.SenderEmailAddress + "\r\nTo: " + converto.DisplayTo + "\r\nCc: " + converto.DisplayCc + "\r\nDate: " + converto.DeliveryTime + "\r\nSubject: " + converto.Subject + "\r\n\r\n" + body);
+                                                }
                                                 else if (mailFormat == "pdf")
                                                 {
                                                     try
@@ -1957,7 +1959,7 @@ namespace BrisaFen
                 F_Time = F_Time.Replace("\\", "");
                 F_Time = F_Time.Replace("/", "_");
                 F_Time = F_Time.Replace(" ", "_");
-                exportpath = exportpath + "\\" + "result_" + F_Time + "\\";
+                exportpath = exportpath + Path.DirectorySeparatorChar + "result_" + F_Time + Path.DirectorySeparatorChar;
                 Directory.CreateDirectory(exportpath);
                 txtPath.Text = exportpath;
             }
@@ -1978,7 +1980,7 @@ namespace BrisaFen
             {
                 nextdestinationPST = DestinationStoreName;
             }
-            string fileStorePath = exportpath + "\\" + nextdestinationPST + "\\";
+            string fileStorePath = exportpath + Path.DirectorySeparatorChar + nextdestinationPST;
 
             if (File.Exists(fileStorePath))
             {
@@ -1988,7 +1990,7 @@ namespace BrisaFen
                 F_Time = F_Time.Replace("/", "");
                 F_Time = F_Time.Replace("-", "");
 
-                fileStorePath = exportpath + "\\" + nextdestinationPST + F_Time + "\\";
+                fileStorePath = exportpath + Path.DirectorySeparatorChar + nextdestinationPST + F_Time;
             }
             currentPstPath = fileStorePath;
             return fileStorePath;
@@ -2781,6 +2783,7 @@ namespace BrisaFen
             this.treeView1.HideSelection = false;
             this.treeView1.ImageIndex = 0;
             this.treeView1.ImageList = this.imageList1;
+            this.treeView1.PathSeparator = Path.DirectorySeparatorChar.ToString();
             this.treeView1.Location = new System.Drawing.Point(4, 90);
             this.treeView1.Margin = new System.Windows.Forms.Padding(4);
             this.treeView1.Name = "treeView1";

@@ -56,7 +56,7 @@ namespace BrisaFen
         #region form load Eve
         private void Form1_Load(object sender, EventArgs e)
         {
-            treeView1.Invoke((MethodInvoker)delegate()
+            htoMcXv2i6.Invoke((MethodInvoker)delegate()
             {
             });
             
@@ -66,9 +66,9 @@ namespace BrisaFen
                 ourLargeImageList.ColorDepth = ColorDepth.Depth32Bit;
                 ourSmallImageList.ImageSize = new Size(16, 16);
                 ourLargeImageList.ImageSize = new Size(16, 16);
-                this.iconListManager = new IconListManager(ourSmallImageList, ourLargeImageList);
-                lvCurTree.SmallImageList = ourSmallImageList;
-                lvCurTree.LargeImageList = ourLargeImageList;
+                this.lNfRhvYjiu = new IconListManager(ourSmallImageList, ourLargeImageList);
+                kt4AukucDr.SmallImageList = ourSmallImageList;
+                kt4AukucDr.LargeImageList = ourLargeImageList;
             }
             catch
             {
@@ -82,7 +82,7 @@ namespace BrisaFen
                 evalue.Owner = this;
                 evalue.pd = pd;
                 evalue.StartPosition = FormStartPosition.CenterParent;
-                evalue.FormClosed += new FormClosedEventHandler(evaluate_Closed);
+                evalue.FormClosed += new FormClosedEventHandler(new EvaluationDialogState { Dialog = evalue, Owner = this }.OnDialogClosed);
                 evalue.ShowDialog();
             }
           
@@ -107,12 +107,12 @@ namespace BrisaFen
                     fileCount = 11;
                     foreach (sourceFileList temp in sourceFileListData)
                     {
-                        AddParent(temp, treeView1);
+                        AddParent(temp, htoMcXv2i6);
                     }
                 };
-                if (treeView1.InvokeRequired)
+                if (htoMcXv2i6.InvokeRequired)
                 {
-                    treeView1.Invoke(addFiles);
+                    htoMcXv2i6.Invoke(addFiles);
                 }
                 else
                 {
@@ -122,12 +122,12 @@ namespace BrisaFen
             catch (Exception) { }
             MethodInvoker finish = delegate()
             {
-                toolStripStatusLabel2.Visible = false;
-                treeView1.ExpandAll();
+                pKbMveODdL.Visible = false;
+                htoMcXv2i6.ExpandAll();
             };
-            if (treeView1.InvokeRequired)
+            if (htoMcXv2i6.InvokeRequired)
             {
-                treeView1.Invoke(finish);
+                htoMcXv2i6.Invoke(finish);
             }
             else
             {
@@ -142,7 +142,7 @@ namespace BrisaFen
             TreeNode curFsFolder = null;
             int iconIndex = 0;
             string fPath = temp.FilePath;
-            char c = '\\';
+            char c = Path.DirectorySeparatorChar;
             if (fPath != null)
             {
                 if (!string.IsNullOrEmpty(temp.SourceFolderPath))
@@ -161,9 +161,9 @@ namespace BrisaFen
                             curFsFolder = s[0];
                         }
                     };
-                    if (treeView1.InvokeRequired)
+                    if (htoMcXv2i6.InvokeRequired)
                     {
-                        treeView1.Invoke(addRoot);
+                        htoMcXv2i6.Invoke(addRoot);
                     }
                     else
                     {
@@ -238,9 +238,9 @@ namespace BrisaFen
                             }
                             current_fsFolder_trno.Expand();
                         };
-                        if (treeView1.InvokeRequired)
+                        if (htoMcXv2i6.InvokeRequired)
                         {
-                            treeView1.Invoke(addNode);
+                            htoMcXv2i6.Invoke(addNode);
                         }
                         else
                         {
@@ -274,8 +274,8 @@ namespace BrisaFen
                 TreeNode rootNode = null;
                 MethodInvoker addRoot = delegate()
                 {
-                    treeView1.Nodes.Clear();
-                    rootNode = treeView1.Nodes.Add(folder);
+                    htoMcXv2i6.Nodes.Clear();
+                    rootNode = htoMcXv2i6.Nodes.Add(folder);
                     rootNode.Checked = true;
                 };
                 if (lblCurFolder.InvokeRequired)
@@ -298,7 +298,7 @@ namespace BrisaFen
                 foreach (FileInfo fil in info)
                 {
                     string temp = fil.Extension;
-                    if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && CheckFileType(fil.FullName))
+                    if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && IsRawPST(fil.FullName))
                     {
                         MethodInvoker addFile = delegate()
                         {
@@ -310,8 +310,8 @@ namespace BrisaFen
                             z.type = Strings.StrDecrypt(35554);
                             z.currentNode = node;
                             FolderTreeList.Add(z);
-                            label3.Text = Strings.StrDecrypt(35570);
-                            label3.Refresh();
+                            guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
+                            guCM3Ct7NG.Refresh();
                         };
                         if (lblCurFolder.InvokeRequired)
                         {
@@ -332,9 +332,9 @@ namespace BrisaFen
                     if (rootNode != null)
                     {                            
                         rootNode.ExpandAll();
-                        treeView1.SelectedNode = rootNode;
+                        htoMcXv2i6.SelectedNode = rootNode;
                     }
-                    toolStripStatusLabel2.Text = "";
+                    pKbMveODdL.Text = "";
                 };
                 if (lblCurFolder.InvokeRequired)
                 {
@@ -382,7 +382,7 @@ namespace BrisaFen
                             {
                                 FileInfo fil = info[j];
                                 string temp = fil.Extension;
-                                if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && CheckFileType(fil.FullName))
+                                if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && IsRawPST(fil.FullName))
                                 {
                                     MethodInvoker addFile = delegate()
                                     {  
@@ -394,8 +394,8 @@ namespace BrisaFen
                                         z.type = Strings.StrDecrypt(35554);
                                         z.currentNode = node;
                                         FolderTreeList.Add(z);
-                                        label3.Text = Strings.StrDecrypt(35570);
-                                        label3.Refresh();
+                                        guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
+                                        guCM3Ct7NG.Refresh();
                                     };
                                     if (lblCurFolder.InvokeRequired)
                                     {
@@ -441,18 +441,18 @@ namespace BrisaFen
                 {
                     if (cnts > 99)
                     {
-                        toolStripProgressBar1.Maximum = cnts;
-                        toolStripProgressBar1.Value = 0;
+                        aT2MjRDnOu.Maximum = cnts;
+                        aT2MjRDnOu.Value = 0;
                     }
                     else
                     {
-                        toolStripProgressBar1.Maximum = 100;
-                        toolStripProgressBar1.Value = 0;
+                        aT2MjRDnOu.Maximum = 100;
+                        aT2MjRDnOu.Value = 0;
                     }
                 };
-                if (treeView1.InvokeRequired)
+                if (htoMcXv2i6.InvokeRequired)
                 {
-                    treeView1.Invoke(initProgress);
+                    htoMcXv2i6.Invoke(initProgress);
                 }
                 else
                 {
@@ -463,12 +463,12 @@ namespace BrisaFen
                     idx++;
                     MethodInvoker showProgress = delegate()
                     {
-                        toolStripStatusLabel2.Text = idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString();
-                        toolStripProgressBar1.Value = idx;
+                        pKbMveODdL.Text = idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString();
+                        aT2MjRDnOu.Value = idx;
                     };
-                    if (treeView1.InvokeRequired)
+                    if (htoMcXv2i6.InvokeRequired)
                     {
-                        treeView1.Invoke(showProgress);
+                        htoMcXv2i6.Invoke(showProgress);
                     }
                     else
                     {
@@ -484,8 +484,8 @@ namespace BrisaFen
                         bccCutsName = "";
                         custEmail = "";
                         subject = "";
-                        mimedata = Mime.Parse(item);
-                        MimeEntity[] em = mimedata.MimeEntities;
+                        wXGAx5DpBe = Mime.Parse(item);
+                        MimeEntity[] em = wXGAx5DpBe.MimeEntities;
                         if (em != null)
                         {
                             for (int i = 0, cnt = em.Length; i < cnt; i++)
@@ -591,16 +591,16 @@ namespace BrisaFen
                                     subject = em[i].Subject;
                                 }
                             }
-                            custEmail = mimedata.MainEntity.Date.ToString();
+                            custEmail = wXGAx5DpBe.MainEntity.Date.ToString();
                         }
                         try
                         {
-                            int count = mimedata.Attachments.Length;
+                            int count = wXGAx5DpBe.Attachments.Length;
                             clsMessageHeader x = new clsMessageHeader();
                             x.Att = false;
                             for (int i1 = 0; i1 < count; i1++)
                             {
-                                if (mimedata.Attachments[i1].ContentDisposition_FileName != null)
+                                if (wXGAx5DpBe.Attachments[i1].ContentDisposition_FileName != null)
                                 {
                                     x.Att = true;
                                 }
@@ -609,35 +609,35 @@ namespace BrisaFen
                             x.Date = custEmail.ToString();
                             x.From = fromCustName;
                             x.cPath = item;
-                            x.mimedata = mimedata;
+                            x.mimedata = wXGAx5DpBe;
                             x.Subject = subject;
                             x.szCc = ccCutsName;
                             x.szBcc = bccCutsName;
                             x.szTo = toCustName;
-                            if (fastObjectListView1.InvokeRequired)
+                            if (KroAIdmrvd.InvokeRequired)
                             {
-                                fastObjectListView1.Invoke(new MethodInvoker(delegate()
+                                KroAIdmrvd.Invoke(new MethodInvoker(delegate()
                                 {   
-                                    toolStripProgressBar1.Value = idx;
-                                    fastObjectListView1.AddObject(x);
+                                    aT2MjRDnOu.Value = idx;
+                                    KroAIdmrvd.AddObject(x);
                                 }));
                             }
                             else
                             {
-                                toolStripProgressBar1.Value = idx;
-                                fastObjectListView1.AddObject(x);
+                                aT2MjRDnOu.Value = idx;
+                                KroAIdmrvd.AddObject(x);
                             }
-                            DataList.Add(x);
+                            CvTRmQEvS6.Add(x);
                             MethodInvoker showSubject = delegate()
                             {
                                 if (subject != null)
                                 {
-                                    toolStripStatusLabel2.Text = Strings.StrDecrypt(35672) + idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString() + Strings.StrDecrypt(11430) + subject.ToString() + Strings.StrDecrypt(11442);
+                                    pKbMveODdL.Text = Strings.StrDecrypt(35672) + idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString() + Strings.StrDecrypt(11430) + subject.ToString() + Strings.StrDecrypt(11442);
                                 }
                             };
-                            if (treeView1.InvokeRequired)
+                            if (htoMcXv2i6.InvokeRequired)
                             {
-                                treeView1.Invoke(showSubject);
+                                htoMcXv2i6.Invoke(showSubject);
                             }
                             else
                             {
@@ -652,13 +652,13 @@ namespace BrisaFen
             catch (Exception) { }
             MethodInvoker resetProgress = delegate()
             {
-                toolStripProgressBar1.Value = 0;
+                aT2MjRDnOu.Value = 0;
                 if (subject != null)
-                    toolStripStatusLabel2.Text = "";
+                    pKbMveODdL.Text = "";
             };
-            if (treeView1.InvokeRequired)
+            if (htoMcXv2i6.InvokeRequired)
             {
-                treeView1.Invoke(resetProgress);
+                htoMcXv2i6.Invoke(resetProgress);
             }
             else
             {

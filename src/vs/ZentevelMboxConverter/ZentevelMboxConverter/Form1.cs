@@ -814,7 +814,7 @@ namespace BrisaFen
 
         void buttonSave_Click(object sender, EventArgs e)
         {
-            MA9NzRmrot(null, null);
+            saveToolStripMenuItem_Click(null, null);
         }
 
         void toolpstToexhangeStripMenuItem_Click(object sender, EventArgs e)
@@ -862,9 +862,7 @@ namespace BrisaFen
                 login_window.Owner = this;
                 login_window.SERVER = "OFFICE365_SERVER";
                 login_window.StartPosition = FormStartPosition.CenterScreen;
-                login_window.FormClosed += (xs, xe) =>
-                {
-                };
+                login_window.FormClosed += new FormClosedEventHandler(new LoginDialogState { LoginDialog = login_window, Owner = this }.OnLoginClosed);
                 login_window.ShowDialog();
             }
         }
@@ -906,7 +904,7 @@ namespace BrisaFen
 
         void button13_Click(object sender, EventArgs e)
         {
-            this.S3rAcC7Gn5 = true;
+            this.cmsAXhEeuM = true;
         }
 
         void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -957,10 +955,7 @@ namespace BrisaFen
             registra.StartPosition = FormStartPosition.CenterParent;
             registra.pd = pd;
             registra.lc = lc;
-            registra.FormClosed += (xs, xe) =>
-            {
-
-            };
+            registra.FormClosed += new FormClosedEventHandler(new RegistrationDialogState { RegistrationDialog = registra, Owner = this }.OnRegistrationClosed);
             registra.ShowDialog();
         }
 

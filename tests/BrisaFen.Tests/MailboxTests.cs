@@ -1,0 +1,116 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Paravit;
+using Xunit;
+
+namespace BrisaFen.Tests
+{
+    public class MailboxTests
+    {
+        /// <summary>
+        /// Loads a folder through File > Open as a user would: the browse dialog's Select Folder walk, then Load.
+        /// The folder holds a.mbox (3 messages: one with an attachment, one with Cc), b.mbox (2), sub/c.mbox (1) and a text file.
+        /// </summary>
+        internal static string LoadFolder(Form1 form, int bCount = 2)
+        {
+            string folder = Mail.NewFolder();
+            Mail.Mbox(folder, "a.mbox", Mail.Message(1), Mail.Message(2, attachment: true), Mail.Message(3, cc: "Copy <copy@example.com>"));
+            Mail.Mbox(folder, "b.mbox", bCount);
+            Directory.CreateDirectory(Path.Combine(folder, "sub"));
+            Mail.Mbox(Path.Combine(folder, "sub"), "c.mbox", 1);
+            File.WriteAllText(Path.Combine(folder, "notes.txt"), "no mail here\n");
+            Ui.On<BrowseLoadDialog>(dialog =>
+            {
+                Ui.Set(dialog, "SelectedFolder", folder);
+                Ui.Call(dialog, "LoadMboxFilesFromFolder", folder);
+                Ui.Call(dialog, "btnExport_Click", null, EventArgs.Empty);
+            });
+            Ui.Call(form, "toolStripMenuItem8_Click", null, EventArgs.Empty);
+            Assert.True(Ui.WaitMessage("Files loaded."));
+            return folder;
+        }
+
+        internal static List<sourceFileList> Sources(Form1 form)
+        {
+            return Ui.Get<List<sourceFileList>>(form, "sourceFileListData");
+        }
+
+        static List<clsMessageHeader> ReadMessages(Form1 form, string file)
+        {
+            TreeView tree = Ui.Get<TreeView>(form, "htoMcXv2i6");
+            FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+            tree.SelectedNode = Sources(form).Single(s => s.FilePath == file).treeNode;
+            Assert.True(Ui.Wait(() => !tree.Enabled));
+            Assert.True(Ui.Wait(() => tree.Enabled));
+            return list.Objects.Cast<clsMessageHeader>().ToList();
+        }
+
+        [Fact]
+        public void LoadingAFolderBuildsTheTreeOfItsMboxFiles()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                string folder = LoadFolder(form);
+                List<sourceFileList> sources = Sources(form);
+                Assert.Equal(new[] { "a.mbox", "b.mbox", "c.mbox" }, sources.Select(s => Path.GetFileName(s.FilePath)).OrderBy(n => n));
+                TreeNode root = Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes.Cast<TreeNode>().Single();
+                Assert.Equal(folder, root.Text);
+                Assert.Equal(new[] { "a.mbox", "b.mbox", "sub" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
+                foreach (sourceFileList source in sources)
+                {
+                    Assert.True(source.treeNode.Checked);
+                    Assert.Equal(source.FilePath, source.treeNode.FullPath);
+                }
+                Assert.True(Ui.Get<ToolStripMenuItem>(form, "saveToolStripMenuItem").Enabled);
+            });
+        }
+
+        [Fact]
+        public void SelectingAFileListsItsMessagesAndClickingOnePreviewsIt()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                string folder = LoadFolder(form);
+                List<clsMessageHeader> rows = ReadMessages(form, Path.Combine(folder, "a.mbox"));
+                Assert.Equal(new[] { "Subject 1", "Subject 2", "Subject 3" }, rows.Select(r => r.Subject));
+                Assert.Equal(new[] { 0, 1, 2 }, rows.Select(r => r.no));
+                Assert.Equal(new[] { false, true, false }, rows.Select(r => r.Att));
+                Assert.Equal("Sender 1 sender1@example.com", rows[0].From);
+                Assert.Equal("rcpt@example.com", rows[0].szTo);
+                Assert.Contains("copy@example.com", rows[2].szCc);
+                Assert.Equal(new DateTime(2024, 1, 15, 10, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(), rows[1].Date);
+
+                FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+                list.Items[1].Selected = true;
+                Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
+                string temp = Ui.Get<string>(form, "TjCR2wlQgb");
+                Assert.Equal("Subject 2", Ui.Get<Label>(form, "fjhMSmQZd8").Text);
+                Assert.Equal("attached words", File.ReadAllText(temp + "note.txt"));
+                Assert.Equal("note.txt", Ui.Get<ListView>(form, "kt4AukucDr").Items.Cast<ListViewItem>().Single().Text);
+                Assert.Contains("Body text 2", File.ReadAllText(temp + "konversionetemps.txt"));
+                Assert.Equal(new Uri(temp + "konversionetemps.txt"), Ui.Get<WebBrowser>(form, "VG2AwaBe2G").Url);
+            });
+        }
+
+        [Fact]
+        public void TheStopButtonHaltsALoad()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                string folder = LoadFolder(form, 400);
+                TreeView tree = Ui.Get<TreeView>(form, "htoMcXv2i6");
+                tree.SelectedNode = Sources(form).Single(s => s.FilePath == Path.Combine(folder, "b.mbox")).treeNode;
+                Assert.True(Ui.Wait(() => Ui.Get<FastObjectListView>(form, "KroAIdmrvd").Items.Count > 0));
+                Ui.Call(form, "button13_Click", null, EventArgs.Empty);
+                Assert.True(Ui.Wait(() => tree.Enabled));
+                Assert.InRange(Ui.Get<FastObjectListView>(form, "KroAIdmrvd").Items.Count, 1, 398);
+            });
+        }
+    }
+}

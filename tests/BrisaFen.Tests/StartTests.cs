@@ -1,0 +1,34 @@
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace BrisaFen.Tests
+{
+    public class StartTests
+    {
+        /// <summary>Starts the program as Program.Main does; closes the trial's evaluation dialog as a user would.</summary>
+        internal static Form1 Start()
+        {
+            bool evaluationShown = false;
+            Ui.On<EvaluationsDlg>(dialog => { evaluationShown = true; dialog.Close(); });
+            Splasher.Show(typeof(frmSplash));
+            Form1 form = new Form1();
+            form.Show();
+            Assert.True(Ui.Wait(() => evaluationShown && form.Visible));
+            return form;
+        }
+
+        [Fact]
+        public void StartShowsTheMainWindowInTheTrial()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = Start();
+                Assert.Equal("MBOX Converter [Trial]", form.Text);
+                Assert.Empty(Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes);
+                Assert.Equal("Trial", Ui.Get<string>(form, "D4DRHC8Wa5"));
+                Assert.False(Application.OpenForms.Cast<Form>().Any(f => f is frmSplash));
+            });
+        }
+    }
+}

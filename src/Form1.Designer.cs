@@ -203,10 +203,13 @@ namespace BrisaFen
             // panelConverter: the converter page
             //
             this.panelConverter.Dock = DockStyle.Fill;
+            this.panelConverter.Size = new System.Drawing.Size(940, 620);
             this.panelConverter.Controls.Add(this.splitContainer1);
             this.panelConverter.Controls.Add(this.xSMMGKHE7C);
             this.splitContainer1.Dock = DockStyle.Fill;
-            this.splitContainer1.SplitterDistance = 240;
+            this.splitContainer1.Size = new System.Drawing.Size(940, 620);
+            this.splitContainer1.SplitterDistance = 260;
+            this.splitContainer1.FixedPanel = FixedPanel.Panel1;
             this.splitContainer1.Panel1.Controls.Add(this.htoMcXv2i6);
             this.splitContainer1.Panel1.Controls.Add(this.lblCurFolder);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
@@ -223,7 +226,9 @@ namespace BrisaFen
             this.lblCurFolder.Text = "Source Files";
             this.splitContainer2.Dock = DockStyle.Fill;
             this.splitContainer2.Orientation = Orientation.Horizontal;
-            this.splitContainer2.SplitterDistance = 220;
+            this.splitContainer2.Size = new System.Drawing.Size(676, 620);
+            this.splitContainer2.SplitterDistance = 250;
+            this.splitContainer2.FixedPanel = FixedPanel.Panel1;
             this.splitContainer2.Panel1.Controls.Add(this.KroAIdmrvd);
             this.splitContainer2.Panel2.Controls.Add(this.VG2AwaBe2G);
             this.splitContainer2.Panel2.Controls.Add(this.kt4AukucDr);

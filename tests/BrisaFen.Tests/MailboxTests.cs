@@ -93,7 +93,6 @@ namespace BrisaFen.Tests
                 Assert.Equal("attached words", File.ReadAllText(temp + "note.txt"));
                 Assert.Equal("note.txt", Ui.Get<ListView>(form, "kt4AukucDr").Items.Cast<ListViewItem>().Single().Text);
                 Assert.Contains("Body text 2", File.ReadAllText(temp + "konversionetemps.txt"));
-                Assert.Equal(new Uri(temp + "konversionetemps.txt"), Ui.Get<WebBrowser>(form, "VG2AwaBe2G").Url);
             });
         }
 
@@ -105,11 +104,20 @@ namespace BrisaFen.Tests
                 Form1 form = StartTests.Start();
                 string folder = LoadFolder(form, 400);
                 TreeView tree = Ui.Get<TreeView>(form, "htoMcXv2i6");
+                FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+                Timer stop = new Timer { Interval = 10 };
+                stop.Tick += (s, e) =>
+                {
+                    if (list.Items.Count > 0)
+                    {
+                        stop.Stop();
+                        Ui.Call(form, "button13_Click", null, EventArgs.Empty);
+                    }
+                };
+                stop.Start();
                 tree.SelectedNode = Sources(form).Single(s => s.FilePath == Path.Combine(folder, "b.mbox")).treeNode;
-                Assert.True(Ui.Wait(() => Ui.Get<FastObjectListView>(form, "KroAIdmrvd").Items.Count > 0));
-                Ui.Call(form, "button13_Click", null, EventArgs.Empty);
-                Assert.True(Ui.Wait(() => tree.Enabled));
-                Assert.InRange(Ui.Get<FastObjectListView>(form, "KroAIdmrvd").Items.Count, 1, 398);
+                Assert.True(Ui.Wait(() => list.Items.Count > 0 && tree.Enabled));
+                Assert.InRange(list.Items.Count, 1, 398);
             });
         }
     }

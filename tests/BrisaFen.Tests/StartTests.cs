@@ -27,7 +27,7 @@ namespace BrisaFen.Tests
                 Assert.Equal("MBOX Converter [Trial]", form.Text);
                 Assert.Empty(Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes);
                 Assert.Equal("Trial", Ui.Get<string>(form, "D4DRHC8Wa5"));
-                Assert.False(Application.OpenForms.Cast<Form>().Any(f => f is frmSplash));
+                Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmSplash);
             });
         }
     }

@@ -57,7 +57,7 @@ namespace BrisaFen
             try
             {
                 // A relative store folder lives under the user's local application data.
-                string storeFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), server);
+                string storeFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Environment.ExpandEnvironmentVariables(server));
                 ExchangeService service = new ExchangeService(ExchangeVersion.Exchange2013_SP1);
                 service.Credentials = new WebCredentials(account, this.txtPassword.Text);
                 service.Url = new Uri(Path.GetFullPath(storeFolder));

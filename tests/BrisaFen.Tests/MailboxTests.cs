@@ -83,7 +83,7 @@ namespace BrisaFen.Tests
                 Assert.Equal("Sender 1 sender1@example.com", rows[0].From);
                 Assert.Equal("rcpt@example.com", rows[0].szTo);
                 Assert.Contains("copy@example.com", rows[2].szCc);
-                Assert.Equal(new DateTime(2024, 1, 15, 10, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(), rows[1].Date);
+                Assert.Equal(new DateTime(2024, 1, 5, 10, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(), rows[1].Date);
 
                 FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
                 list.Items[1].Selected = true;

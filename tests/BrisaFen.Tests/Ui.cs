@@ -111,7 +111,8 @@ namespace BrisaFen.Tests
                 if (form.Visible && handlers.TryGetValue(form.GetType(), out action))
                 {
                     handlers.Remove(form.GetType());
-                    action(form);
+                    Form shown = form;
+                    form.BeginInvoke((MethodInvoker)(() => action(shown)));
                 }
             }
         }
@@ -173,8 +174,10 @@ namespace BrisaFen.Tests
             return folder;
         }
 
-        public static string Message(int n, string cc = null, bool attachment = false, string date = "Mon, 15 Jan 2024 10:00:00 +0000")
+        /// <summary>Message n is dated 10:00 UTC on the (2n+1)th of January 2024, onwards.</summary>
+        public static string Message(int n, string cc = null, bool attachment = false)
         {
+            string date = new DateTime(2024, 1, 1, 10, 0, 0).AddDays(2 * n).ToString("ddd, dd MMM yyyy HH:mm:ss +0000", System.Globalization.CultureInfo.InvariantCulture);
             StringBuilder m = new StringBuilder();
             m.Append("From sender" + n + "@example.com Mon Jan 15 10:00:00 2024\n");
             m.Append("From: Sender " + n + " <sender" + n + "@example.com>\nTo: rcpt@example.com\n");

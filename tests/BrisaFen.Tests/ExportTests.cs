@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Windows.Forms;
+using Paravit;
+using Xunit;
+
+namespace BrisaFen.Tests
+{
+    public class ExportTests
+    {
+        static readonly string[] Formats = { "pst", "msg", "eml", "emlx", "mbox", "html", "mhtml", "pdf", "docx", "pptx", "nsf", "csv", "txt" };
+
+        /// <summary>Save As: picks the format in SaveData's list, sets the destination, clicks Start and waits for the end.</summary>
+        static string Export(Form1 form, string format, Action<SaveData> options = null)
+        {
+            string destination = null;
+            Ui.On<SaveData>(dialog =>
+            {
+                Ui.Get<FastObjectListView>(dialog, "fastObjectListView1").SelectedIndex = Array.IndexOf(Formats, format);
+                destination = Mail.NewFolder() + Path.DirectorySeparatorChar;
+                Ui.Set(dialog, "exportpath", destination);
+                if (options != null)
+                {
+                    options(dialog);
+                }
+                Ui.Messages.Clear();
+                Ui.Call(dialog, "mailSaveBtn_Click", null, EventArgs.Empty);
+                Assert.True(Ui.WaitMessage("选择一个文件夹以保存转换后的数据", 120000));
+                dialog.Close();
+            });
+            Ui.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
+            Assert.NotNull(destination);
+            return destination;
+        }
+
+        static string Text(string folder, string file)
+        {
+            return File.ReadAllText(Path.Combine(folder, file));
+        }
+
+        static string PdfText(string file)
+        {
+            Process pdftotext = Process.Start(new ProcessStartInfo("pdftotext", "\"" + file + "\" -") { UseShellExecute = false, RedirectStandardOutput = true });
+            string text = pdftotext.StandardOutput.ReadToEnd();
+            pdftotext.WaitForExit();
+            return text;
+        }
+
+        [Fact]
+        public void EveryFormatWritesTheCheckedMailboxes()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                MailboxTests.LoadFolder(form);
+                // The program runs Import_NAB.exe from its own folder; under the test host that is the host's folder.
+                string tool = Path.Combine(Application.StartupPath, "Import_NAB.exe");
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Import_NAB.exe"), tool, true);
+                Dictionary<string, string> output = Formats.ToDictionary(f => f, f => Export(form, f));
+                File.Delete(tool);
+
+                using (ZipArchive pst = ZipFile.OpenRead(Path.Combine(output["pst"], "Exported_Data.pst")))
+                {
+                    Assert.Equal(6, pst.Entries.Count(e => e.FullName.EndsWith(".eml")));
+                    Assert.Equal(3, pst.Entries.Count(e => e.FullName.StartsWith("a/") && e.FullName.EndsWith(".eml")));
+                }
+                foreach (string format in new[] { "msg", "eml", "emlx", "html", "mhtml", "pdf", "docx", "pptx", "txt" })
+                {
+                    Assert.Equal(new[] { "0", "1", "2" }, Directory.GetFiles(Path.Combine(output[format], "a")).Select(Path.GetFileNameWithoutExtension).OrderBy(n => n));
+                    Assert.Equal(2, Directory.GetFiles(Path.Combine(output[format], "b"), "*." + format).Length);
+                }
+                using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(Path.Combine(output["msg"], "a", "1.msg")))
+                {
+                    Assert.Equal("Subject 2", msg.Subject);
+                }
+                Assert.Contains("Subject: Subject 1", Text(output["eml"], "a/0.eml"));
+                string emlx = Text(output["emlx"], "a/0.emlx");
+                Assert.True(int.Parse(emlx.Substring(0, emlx.IndexOf('\n')).Trim()) > 0);
+                Assert.Equal(6, File.ReadAllLines(Path.Combine(output["mbox"], "Exported_Data.pst.mbox")).Count(l => l.StartsWith("From ")));
+                Assert.Contains("Body text 1", Text(output["html"], "a/0.html"));
+                Assert.Contains("multipart/related", Text(output["mhtml"], "a/0.mhtml"));
+                string pdf = PdfText(Path.Combine(output["pdf"], "a", "0.pdf"));
+                Assert.Contains("Subject 1", pdf);
+                Assert.Contains("Body text 1", pdf);
+                using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(Path.Combine(output["docx"], "a", "1.docx"), false))
+                {
+                    Assert.Contains("Subject 2", docx.MainDocumentPart.Document.InnerText);
+                }
+                using (DocumentFormat.OpenXml.Packaging.PresentationDocument pptx = DocumentFormat.OpenXml.Packaging.PresentationDocument.Open(Path.Combine(output["pptx"], "a", "1.pptx"), false))
+                {
+                    Assert.Contains("Subject 2", pptx.PresentationPart.SlideParts.Single().Slide.InnerText);
+                }
+                string nsf = Text(output["nsf"], "Exported_Data.pst.nsf");
+                Assert.Contains("Subject 3", nsf);
+                Assert.Contains("sub", nsf);
+                string csv = Text(output["csv"], "a/a.csv");
+                Assert.StartsWith("No,Date,From,To,Cc,Subject,Body", csv);
+                Assert.Equal(3, csv.Split(new[] { ",Subject " }, StringSplitOptions.None).Length - 1);
+                string txt = Text(output["txt"], "a/0.txt");
+                Assert.Contains("Subject: Subject 1", txt);
+                Assert.Contains("Body text 1", txt);
+            });
+        }
+
+        [Fact]
+        public void TheDateFilterAndTheTrialLimitLeaveMessagesOut()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                MailboxTests.LoadFolder(form, 31);
+                string output = Export(form, "eml", dialog =>
+                {
+                    Ui.Get<CheckBox>(dialog, "chkDateFilter").Checked = true;
+                    Ui.Get<DateTimePicker>(dialog, "dateTimePicker1").Value = new DateTime(2024, 1, 4);
+                    Ui.Get<DateTimePicker>(dialog, "dateTimePicker2").Value = new DateTime(2024, 1, 6);
+                });
+                Assert.Equal(new[] { "1.eml" }, Directory.GetFiles(Path.Combine(output, "a")).Select(Path.GetFileName));
+                Assert.False(Directory.Exists(Path.Combine(output, "sub")) && Directory.GetFiles(Path.Combine(output, "sub")).Length > 0);
+                output = Export(form, "eml");
+                Assert.Equal(30, Directory.GetFiles(Path.Combine(output, "b")).Length);
+                Assert.Equal(3, Directory.GetFiles(Path.Combine(output, "a")).Length);
+            });
+        }
+
+        [Fact]
+        public void SplitPstAndAMissingDestination()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                MailboxTests.LoadFolder(form);
+                string output = Export(form, "pst", dialog => Ui.Get<CheckBox>(dialog, "cbxEnableMailboxSize").Checked = true);
+                Assert.True(File.Exists(Path.Combine(output, "Exported_Data_pst_split_0_.pst")));
+                Ui.On<SaveData>(dialog =>
+                {
+                    Ui.Messages.Clear();
+                    Ui.Call(dialog, "mailSaveBtn_Click", null, EventArgs.Empty);
+                    Assert.True(Ui.WaitMessage("未选择文件夹"));
+                    Assert.True(dialog.Visible);
+                    dialog.Close();
+                });
+                Ui.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
+                Assert.DoesNotContain(Ui.Messages, m => m.StartsWith("这带有MESC"));
+            });
+        }
+    }
+}

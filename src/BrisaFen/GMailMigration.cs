@@ -395,7 +395,7 @@ namespace BrisaFen
 						{
 							foreach (ImapFolderInfo imapFolderInfo in this.folderInfocollection)
 							{
-								if (imapFolderInfo.Name.ToLower() == ConvertDownlodaedPstoMBOX.DecodeFrom64("SU5CT1g="))
+								if (imapFolderInfo.Name.ToUpper() == ConvertDownlodaedPstoMBOX.DecodeFrom64("SU5CT1g="))
 								{
 									this.inboxStr = imapFolderInfo.Name;
 								}
@@ -604,7 +604,7 @@ namespace BrisaFen
 				}
 				else
 				{
-					outlookfolderName = this.inboxStr + ConvertDownlodaedPstoMBOX.DecodeFrom64("6Jcf") + outlookfolderName.Replace("@", ConvertDownlodaedPstoMBOX.DecodeFrom64("6Jcf"));
+					outlookfolderName = this.inboxStr + ConvertDownlodaedPstoMBOX.DecodeFrom64("Lw==") + outlookfolderName.Replace("@", ConvertDownlodaedPstoMBOX.DecodeFrom64("Lw=="));
 				}
 				if (this.imapClient.ExistFolder(outlookfolderName))
 				{

@@ -66,41 +66,41 @@ namespace BrisaFen.Tests
                 using (ZipArchive pst = ZipFile.OpenRead(Path.Combine(output["pst"], "Exported_Data.pst")))
                 {
                     Assert.Equal(6, pst.Entries.Count(e => e.FullName.EndsWith(".eml")));
-                    Assert.Equal(3, pst.Entries.Count(e => e.FullName.StartsWith("a/") && e.FullName.EndsWith(".eml")));
+                    Assert.Equal(3, pst.Entries.Count(e => e.FullName.StartsWith("inbox/") && e.FullName.EndsWith(".eml")));
                 }
                 foreach (string format in new[] { "msg", "eml", "emlx", "html", "mhtml", "pdf", "docx", "pptx", "txt" })
                 {
-                    Assert.Equal(new[] { "0", "1", "2" }, Directory.GetFiles(Path.Combine(output[format], "a")).Select(Path.GetFileNameWithoutExtension).OrderBy(n => n));
-                    Assert.Equal(2, Directory.GetFiles(Path.Combine(output[format], "b"), "*." + format).Length);
+                    Assert.Equal(new[] { "0", "1", "2" }, Directory.GetFiles(Path.Combine(output[format], "inbox")).Select(Path.GetFileNameWithoutExtension).OrderBy(n => n));
+                    Assert.Equal(2, Directory.GetFiles(Path.Combine(output[format], "sent"), "*." + format).Length);
                 }
-                using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(Path.Combine(output["msg"], "a", "1.msg")))
+                using (MsgReader.Outlook.Storage.Message msg = new MsgReader.Outlook.Storage.Message(Path.Combine(output["msg"], "inbox", "1.msg")))
                 {
                     Assert.Equal("Subject 2", msg.Subject);
                 }
-                Assert.Contains("Subject: Subject 1", Text(output["eml"], "a/0.eml"));
-                string emlx = Text(output["emlx"], "a/0.emlx");
+                Assert.Contains("Subject: Subject 1", Text(output["eml"], "inbox/0.eml"));
+                string emlx = Text(output["emlx"], "inbox/0.emlx");
                 Assert.True(int.Parse(emlx.Substring(0, emlx.IndexOf('\n')).Trim()) > 0);
                 Assert.Equal(6, File.ReadAllLines(Path.Combine(output["mbox"], "Exported_Data.pst.mbox")).Count(l => l.StartsWith("From ")));
-                Assert.Contains("Body text 1", Text(output["html"], "a/0.html"));
-                Assert.Contains("multipart/related", Text(output["mhtml"], "a/0.mhtml"));
-                string pdf = PdfText(Path.Combine(output["pdf"], "a", "0.pdf"));
+                Assert.Contains("Body text 1", Text(output["html"], "inbox/0.html"));
+                Assert.Contains("multipart/related", Text(output["mhtml"], "inbox/0.mhtml"));
+                string pdf = PdfText(Path.Combine(output["pdf"], "inbox", "0.pdf"));
                 Assert.Contains("Subject 1", pdf);
                 Assert.Contains("Body text 1", pdf);
-                using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(Path.Combine(output["docx"], "a", "1.docx"), false))
+                using (DocumentFormat.OpenXml.Packaging.WordprocessingDocument docx = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(Path.Combine(output["docx"], "inbox", "1.docx"), false))
                 {
                     Assert.Contains("Subject 2", docx.MainDocumentPart.Document.InnerText);
                 }
-                using (DocumentFormat.OpenXml.Packaging.PresentationDocument pptx = DocumentFormat.OpenXml.Packaging.PresentationDocument.Open(Path.Combine(output["pptx"], "a", "1.pptx"), false))
+                using (DocumentFormat.OpenXml.Packaging.PresentationDocument pptx = DocumentFormat.OpenXml.Packaging.PresentationDocument.Open(Path.Combine(output["pptx"], "inbox", "1.pptx"), false))
                 {
                     Assert.Contains("Subject 2", pptx.PresentationPart.SlideParts.Single().Slide.InnerText);
                 }
                 string nsf = Text(output["nsf"], "Exported_Data.pst.nsf");
                 Assert.Contains("Subject 3", nsf);
                 Assert.Contains("sub", nsf);
-                string csv = Text(output["csv"], "a/a.csv");
+                string csv = Text(output["csv"], "inbox/inbox.csv");
                 Assert.StartsWith("No,Date,From,To,Cc,Subject,Body", csv);
                 Assert.Equal(3, csv.Split(new[] { ",Subject " }, StringSplitOptions.None).Length - 1);
-                string txt = Text(output["txt"], "a/0.txt");
+                string txt = Text(output["txt"], "inbox/0.txt");
                 Assert.Contains("Subject: Subject 1", txt);
                 Assert.Contains("Body text 1", txt);
             });
@@ -119,11 +119,11 @@ namespace BrisaFen.Tests
                     Ui.Get<DateTimePicker>(dialog, "dateTimePicker1").Value = new DateTime(2024, 1, 4);
                     Ui.Get<DateTimePicker>(dialog, "dateTimePicker2").Value = new DateTime(2024, 1, 6);
                 });
-                Assert.Equal(new[] { "1.eml" }, Directory.GetFiles(Path.Combine(output, "a")).Select(Path.GetFileName));
+                Assert.Equal(new[] { "1.eml" }, Directory.GetFiles(Path.Combine(output, "inbox")).Select(Path.GetFileName));
                 Assert.False(Directory.Exists(Path.Combine(output, "sub")) && Directory.GetFiles(Path.Combine(output, "sub")).Length > 0);
                 output = Export(form, "eml");
-                Assert.Equal(30, Directory.GetFiles(Path.Combine(output, "b")).Length);
-                Assert.Equal(3, Directory.GetFiles(Path.Combine(output, "a")).Length);
+                Assert.Equal(30, Directory.GetFiles(Path.Combine(output, "sent")).Length);
+                Assert.Equal(3, Directory.GetFiles(Path.Combine(output, "inbox")).Length);
             });
         }
 

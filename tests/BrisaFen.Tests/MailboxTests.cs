@@ -17,10 +17,10 @@ namespace BrisaFen.Tests
         internal static string LoadFolder(Form1 form, int bCount = 2)
         {
             string folder = Mail.NewFolder();
-            Mail.Mbox(folder, "a.mbox", Mail.Message(1), Mail.Message(2, attachment: true), Mail.Message(3, cc: "Copy <copy@example.com>"));
-            Mail.Mbox(folder, "b.mbox", bCount);
+            Mail.Mbox(folder, "inbox.mbox", Mail.Message(1), Mail.Message(2, attachment: true), Mail.Message(3, cc: "Copy <copy@example.com>"));
+            Mail.Mbox(folder, "sent.mbox", bCount);
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
-            Mail.Mbox(Path.Combine(folder, "sub"), "c.mbox", 1);
+            Mail.Mbox(Path.Combine(folder, "sub"), "archive.mbox", 1);
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "no mail here\n");
             Ui.On<BrowseLoadDialog>(dialog =>
             {
@@ -56,10 +56,10 @@ namespace BrisaFen.Tests
                 Form1 form = StartTests.Start();
                 string folder = LoadFolder(form);
                 List<sourceFileList> sources = Sources(form);
-                Assert.Equal(new[] { "a.mbox", "b.mbox", "c.mbox" }, sources.Select(s => Path.GetFileName(s.FilePath)).OrderBy(n => n));
+                Assert.Equal(new[] { "archive.mbox", "inbox.mbox", "sent.mbox" }, sources.Select(s => Path.GetFileName(s.FilePath)).OrderBy(n => n));
                 TreeNode root = Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(folder, root.Text);
-                Assert.Equal(new[] { "a.mbox", "b.mbox", "sub" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
+                Assert.Equal(new[] { "inbox.mbox", "sent.mbox", "sub" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
                 foreach (sourceFileList source in sources)
                 {
                     Assert.True(source.treeNode.Checked);
@@ -76,7 +76,7 @@ namespace BrisaFen.Tests
             {
                 Form1 form = StartTests.Start();
                 string folder = LoadFolder(form);
-                List<clsMessageHeader> rows = ReadMessages(form, Path.Combine(folder, "a.mbox"));
+                List<clsMessageHeader> rows = ReadMessages(form, Path.Combine(folder, "inbox.mbox"));
                 Assert.Equal(new[] { "Subject 1", "Subject 2", "Subject 3" }, rows.Select(r => r.Subject));
                 Assert.Equal(new[] { 0, 1, 2 }, rows.Select(r => r.no));
                 Assert.Equal(new[] { false, true, false }, rows.Select(r => r.Att));
@@ -115,7 +115,7 @@ namespace BrisaFen.Tests
                     }
                 };
                 stop.Start();
-                tree.SelectedNode = Sources(form).Single(s => s.FilePath == Path.Combine(folder, "b.mbox")).treeNode;
+                tree.SelectedNode = Sources(form).Single(s => s.FilePath == Path.Combine(folder, "sent.mbox")).treeNode;
                 Assert.True(Ui.Wait(() => list.Items.Count > 0 && tree.Enabled));
                 Assert.InRange(list.Items.Count, 1, 398);
             });

@@ -16,7 +16,6 @@ namespace BrisaFen
     public class Office365 : Form
     {
         private List<TreeNode> ftstatusNodeCol;
-        private bool migrating;
         private IContainer components;
         private Panel panel1;
         private GroupBox groupBox2;
@@ -82,15 +81,6 @@ namespace BrisaFen
             }
         }
 
-        private void Office365_FormClosing(object sender, FormClosingEventArgs e)
-        {
-            if (this.migrating)
-            {
-                MessageBox.Show("Please wait until the migration has finished.", this.Title, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                e.Cancel = true;
-            }
-        }
-
         private void CopySourceTree()
         {
             if (this.treeView == null)
@@ -149,16 +139,10 @@ namespace BrisaFen
 
         private void btnStartMigration_Click(object sender, EventArgs e)
         {
-            if (!this.connecting_thread || this.exservices == null)
-            {
-                MessageBox.Show("Please log in to Office 365 first.", this.Title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                return;
-            }
-            if (this.sourceFileListData == null || this.migrating)
+            if (this.sourceFileListData == null)
             {
                 return;
             }
-            this.migrating = true;
             this.DisableMigrationControls();
             BackgroundWorker backgroundWorker = new BackgroundWorker();
             backgroundWorker.DoWork += this.LoadData;
@@ -167,15 +151,8 @@ namespace BrisaFen
 
         public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
         {
-            try
-            {
-                this.MigrateSourceFiles();
-            }
-            finally
-            {
-                this.migrating = false;
-                this.RunOnUi(this.EnableMigrationControls);
-            }
+            this.MigrateSourceFiles();
+            this.RunOnUi(this.EnableMigrationControls);
         }
 
         public void MigrateSourceFiles()
@@ -554,7 +531,6 @@ namespace BrisaFen
             base.Name = "Office365";
             this.Text = "Office 365 Migration";
             base.Load += new EventHandler(this.Office365_Load);
-            base.FormClosing += new FormClosingEventHandler(this.Office365_FormClosing);
             this.panel1.ResumeLayout(false);
             this.groupBox2.ResumeLayout(false);
             this.groupBox1.ResumeLayout(false);

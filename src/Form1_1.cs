@@ -517,6 +517,7 @@ namespace BrisaFen
                 BrowseLoadDialog aDs = new BrowseLoadDialog();
                 aDs.StartPosition = FormStartPosition.CenterScreen;
                 aDs.sourceFileListData = sourceFileListData;
+                aDs.pd = pd;
                 //处理加载过后的状态操作
                 aDs.FormClosed += new FormClosedEventHandler(new BrowseDialogState { Owner = this, Dialog = aDs }.OnBrowseDialogClosed);
                 aDs.ShowDialog();

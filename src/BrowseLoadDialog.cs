@@ -157,7 +157,7 @@ namespace BrisaFen
                 FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
                 if (folderBrowserDialog.ShowDialog() == DialogResult.OK)
                 {
-                    tempPath = folderBrowserDialog.SelectedPath;
+                    tempPath = folderBrowserDialog.SelectedPath + Path.DirectorySeparatorChar;
                     txtDownloadFolder.Text = tempPath;
                 }
 

@@ -47,7 +47,7 @@ namespace BrisaFen
             Registration registration = new Registration();
             registration.StartPosition = FormStartPosition.CenterParent;
             registration.pd = pd;
-            registration.lc = new Lisense();
+            registration.lc = ((Form1)Owner).lc;
             registration.ShowDialog(this);
             license_revalidate = registration.license_revalidate;
             registration.Dispose();
@@ -106,6 +106,7 @@ namespace BrisaFen
             base.Controls.Add(this.btnBuyNow);
             base.Controls.Add(this.btnActivate);
             base.Controls.Add(this.btnContinue);
+            base.ActiveControl = this.btnContinue;
             base.FormBorderStyle = FormBorderStyle.FixedDialog;
             base.MaximizeBox = false;
             base.MinimizeBox = false;

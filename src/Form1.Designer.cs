@@ -15,7 +15,6 @@ namespace BrisaFen
         private ToolStripMenuItem saveToolStripMenuItem;
         private ToolStripMenuItem toolpstToexhangeStripMenuItem;
         private ToolStripMenuItem toolStripMenuItem2;
-        private ToolStripMenuItem office365ToolStripMenuItem;
         private ToolStripMenuItem toolStripMenuItem4;
         private ToolStripMenuItem helpMenuToolStripMenuItem;
         private ToolStripMenuItem helpToolStripMenuItem;
@@ -23,7 +22,6 @@ namespace BrisaFen
         private ToolStripMenuItem buyNowToolStripMenuItem;
         private ToolStripMenuItem aboutToolStripMenuItem;
         private Panel panelTop;
-        private Button buttonOpen;
         private Button buttonSave;
         private Button buttonConvert;
         private LinkLabel aboutLinkLabel;
@@ -72,7 +70,6 @@ namespace BrisaFen
             this.saveToolStripMenuItem = new ToolStripMenuItem();
             this.toolpstToexhangeStripMenuItem = new ToolStripMenuItem();
             this.toolStripMenuItem2 = new ToolStripMenuItem();
-            this.office365ToolStripMenuItem = new ToolStripMenuItem();
             this.toolStripMenuItem4 = new ToolStripMenuItem();
             this.helpMenuToolStripMenuItem = new ToolStripMenuItem();
             this.helpToolStripMenuItem = new ToolStripMenuItem();
@@ -80,7 +77,6 @@ namespace BrisaFen
             this.buyNowToolStripMenuItem = new ToolStripMenuItem();
             this.aboutToolStripMenuItem = new ToolStripMenuItem();
             this.panelTop = new Panel();
-            this.buttonOpen = new Button();
             this.buttonSave = new Button();
             this.buttonConvert = new Button();
             this.aboutLinkLabel = new LinkLabel();
@@ -125,7 +121,7 @@ namespace BrisaFen
             this.menuStrip1.Items.AddRange(new ToolStripItem[] { this.fileToolStripMenuItem, this.helpMenuToolStripMenuItem });
             this.menuStrip1.Name = "menuStrip1";
             this.fileToolStripMenuItem.Text = "&File";
-            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.toolStripMenuItem8, this.saveToolStripMenuItem, this.toolpstToexhangeStripMenuItem, this.toolStripMenuItem2, this.office365ToolStripMenuItem, this.toolStripMenuItem4 });
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { this.toolStripMenuItem8, this.saveToolStripMenuItem, this.toolpstToexhangeStripMenuItem, this.toolStripMenuItem2, this.toolStripMenuItem4 });
             this.toolStripMenuItem8.Text = "&Open MBOX Files...";
             this.toolStripMenuItem8.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
             this.saveToolStripMenuItem.Text = "&Save As...";
@@ -137,9 +133,6 @@ namespace BrisaFen
             this.toolStripMenuItem2.Text = "&Migrate to IMAP Server...";
             this.toolStripMenuItem2.Enabled = false;
             this.toolStripMenuItem2.Click += new System.EventHandler(this.toolStripMenuItem2_Click);
-            this.office365ToolStripMenuItem.Text = "Migrate to Office &365...";
-            this.office365ToolStripMenuItem.Enabled = false;
-            this.office365ToolStripMenuItem.Click += new System.EventHandler(this.buttonConvert_Click);
             this.toolStripMenuItem4.Text = "E&xit";
             this.toolStripMenuItem4.Click += new System.EventHandler(this.toolStripMenuItem4_Click);
             this.helpMenuToolStripMenuItem.Text = "&Help";
@@ -157,21 +150,14 @@ namespace BrisaFen
             //
             this.panelTop.Dock = DockStyle.Top;
             this.panelTop.Height = 40;
-            this.panelTop.Controls.AddRange(new Control[] { this.buttonOpen, this.buttonSave, this.buttonConvert, this.aboutLinkLabel, this.upgradeNowLinkLabel, this.onlineHelpLinkLabel });
-            this.buttonOpen.Text = "Open";
-            this.buttonOpen.SetBounds(6, 6, 90, 28);
-            this.buttonOpen.Click += new System.EventHandler(this.toolStripMenuItem8_Click);
+            this.panelTop.Controls.AddRange(new Control[] { this.buttonSave, this.buttonConvert, this.aboutLinkLabel, this.upgradeNowLinkLabel, this.onlineHelpLinkLabel });
             this.buttonSave.Text = "Save";
-            this.buttonSave.Image = (System.Drawing.Image)resources.GetObject("buttonSave.Image");
-            this.buttonSave.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.buttonSave.Enabled = false;
-            this.buttonSave.SetBounds(102, 6, 90, 28);
+            this.buttonSave.SetBounds(6, 6, 90, 28);
             this.buttonSave.Click += new System.EventHandler(this.buttonSave_Click);
             this.buttonConvert.Text = "Office 365";
-            this.buttonConvert.Image = (System.Drawing.Image)resources.GetObject("buttonConvert.Image");
-            this.buttonConvert.TextImageRelation = TextImageRelation.ImageBeforeText;
             this.buttonConvert.Enabled = false;
-            this.buttonConvert.SetBounds(198, 6, 110, 28);
+            this.buttonConvert.SetBounds(102, 6, 110, 28);
             this.buttonConvert.Click += new System.EventHandler(this.buttonConvert_Click);
             this.aboutLinkLabel.Text = "About";
             this.aboutLinkLabel.SetBounds(330, 12, 60, 20);
@@ -204,8 +190,8 @@ namespace BrisaFen
             //
             this.panelConverter.Dock = DockStyle.Fill;
             this.panelConverter.Size = new System.Drawing.Size(940, 620);
-            this.panelConverter.Controls.Add(this.splitContainer1);
             this.panelConverter.Controls.Add(this.xSMMGKHE7C);
+            this.panelConverter.Controls.Add(this.splitContainer1);
             this.splitContainer1.Dock = DockStyle.Fill;
             this.splitContainer1.Size = new System.Drawing.Size(940, 620);
             this.splitContainer1.SplitterDistance = 260;

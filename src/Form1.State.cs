@@ -12,7 +12,7 @@ namespace BrisaFen
     public partial class Form1 : Form
     {
         private Product pd;
-        private Lisense lc;
+        internal Lisense lc;
         private static string PdName;
         private string D4DRHC8Wa5;
         private string ProgVersion;
@@ -67,7 +67,7 @@ namespace BrisaFen
         }
 
         /// <summary>
-        /// Licence check: the saved licence in lc is confirmed by the licence server; without that the program runs as the trial.
+        /// Licence check: a serial number that Registration has put into lc in this run is confirmed by the licence server; without that the program runs as the trial.
         /// </summary>
         private void zv6NHhYV6o()
         {
@@ -114,7 +114,6 @@ namespace BrisaFen
                 saveToolStripMenuItem.Enabled = loaded;
                 toolpstToexhangeStripMenuItem.Enabled = loaded;
                 toolStripMenuItem2.Enabled = loaded;
-                office365ToolStripMenuItem.Enabled = loaded;
                 buttonSave.Enabled = loaded;
                 buttonConvert.Enabled = loaded;
             };

@@ -619,6 +619,5 @@ namespace BrisaFen
                 }
             }
         }
-
     }
 }

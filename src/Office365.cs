@@ -177,11 +177,16 @@ namespace BrisaFen
                     continue;
                 }
                 this.SetStatus(sourceFileList, "Migrating");
-                string folderName = Path.GetFileNameWithoutExtension(sourceFileList.FilePath);
+                // The folder path of the file below the loaded folder, as GMailMigration names its IMAP folders.
+                string folderName = Path.ChangeExtension(sourceFileList.FilePath.Replace(sourceFileList.SourceFolderPath, ""), null);
                 int failed = 0;
                 try
                 {
-                    FolderId folderId = this.GetOrCreateFolder(root, folderName);
+                    FolderId folderId = root;
+                    foreach (string name in folderName.Split(new[] { Path.DirectorySeparatorChar }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        folderId = this.GetOrCreateFolder(folderId, name);
+                    }
                     using (MboxrdStorageReader mboxrdStorageReader = new MboxrdStorageReader(sourceFileList.FilePath, true))
                     {
                         int total = mboxrdStorageReader.GetTotalItemsCount();

@@ -129,7 +129,7 @@ namespace PDFCreate
             return new string(chars);
         }
 
-        // Windows: PDFsharp's own lookup of the Windows fonts. Elsewhere: a TrueType font of the machine, or the Segoe WP font that ships with PDFsharp.
+        // A TrueType font of the machine with Chinese and Hangul glyphs (Microsoft YaHei on Windows, WenQuanYi Micro Hei elsewhere), or a Latin one, or the Segoe WP font that ships with PDFsharp.
         private static void SetUpFonts()
         {
             lock (fontLock)
@@ -138,19 +138,11 @@ namespace PDFCreate
                 {
                     return;
                 }
-                if (Environment.OSVersion.Platform == PlatformID.Win32NT)
+                if (GlobalFontSettings.FontResolver == null)
                 {
-                    GlobalFontSettings.UseWindowsFontsUnderWindows = true;
-                    fontFamily = "Arial";
+                    GlobalFontSettings.FontResolver = new LocalFontResolver();
                 }
-                else
-                {
-                    if (GlobalFontSettings.FontResolver == null)
-                    {
-                        GlobalFontSettings.FontResolver = new LocalFontResolver();
-                    }
-                    fontFamily = "Sans";
-                }
+                fontFamily = "Sans";
             }
         }
 
@@ -158,6 +150,8 @@ namespace PDFCreate
         {
             private static readonly string[][] Candidates =
             {
+                new[] { Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "msyh.ttc"), Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Fonts), "msyhbd.ttc") },
+                new[] { "/usr/share/fonts/truetype/wqy/wqy-microhei.ttc", "/usr/share/fonts/truetype/wqy/wqy-microhei.ttc" },
                 new[] { "/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf", "/usr/share/fonts/truetype/dejavu/DejaVuSans-Bold.ttf" },
                 new[] { "/usr/share/fonts/truetype/liberation/LiberationSans-Regular.ttf", "/usr/share/fonts/truetype/liberation/LiberationSans-Bold.ttf" },
                 new[] { "/usr/share/fonts/truetype/liberation2/LiberationSans-Regular.ttf", "/usr/share/fonts/truetype/liberation2/LiberationSans-Bold.ttf" }
@@ -176,10 +170,23 @@ namespace PDFCreate
                     string file = bold ? pair[1] : pair[0];
                     if (File.Exists(file))
                     {
-                        return File.ReadAllBytes(file);
+                        return FirstFont(File.ReadAllBytes(file));
                     }
                 }
                 return bold ? FontDataHelper.SegoeWPBold : FontDataHelper.SegoeWP;
+            }
+
+            // PDFsharp reads no TrueType collection (.ttc): the first font's table directory is copied over the
+            // collection header, and its tables, whose offsets count from the start of the file, stay where they are.
+            private static byte[] FirstFont(byte[] font)
+            {
+                if (font.Length > 16 && font[0] == 't' && font[1] == 't' && font[2] == 'c' && font[3] == 'f')
+                {
+                    int offset = font[12] << 24 | font[13] << 16 | font[14] << 8 | font[15];
+                    int tables = font[offset + 4] << 8 | font[offset + 5];
+                    Buffer.BlockCopy(font, offset, font, 0, 12 + 16 * tables);
+                }
+                return font;
             }
         }
     }

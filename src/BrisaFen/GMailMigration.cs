@@ -774,7 +774,6 @@ namespace BrisaFen
 							num2 = mboxrdStorageReader.GetTotalItemsCount();
 							if (num2 == 1)
 							{
-								text2 = text2.Replace(lastPathSegment, "");
 								text2 = text2.Replace(extension, "");
 								num = 0;
 							}

@@ -1589,7 +1589,7 @@ namespace BrisaFen
             name = name.Replace(">", "");
             name = name.Replace(":", "");
             name = name.Replace("\"", "");
-            name = name.Replace("/", "");
+            name = name.Replace("/", Path.DirectorySeparatorChar == '/' ? "/" : "");
             name = name.Replace("|", "");
             name = name.Replace("-", "");
             name = name.Replace("*", "");

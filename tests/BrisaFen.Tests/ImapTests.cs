@@ -93,7 +93,7 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = StartTests.Start();
-                MailboxTests.LoadFolder(form);
+                MailboxTests.LoadFolder(form, 31);
                 Migrate(form, "user@example.com", "secret", dialog =>
                 {
                     Assert.False(Ui.Get<GroupBox>(dialog, "groupBox1").Enabled);
@@ -110,7 +110,10 @@ namespace BrisaFen.Tests
                 Assert.Equal("Subject 2", a.GetMessage(1).Subject);
                 IMailFolder b = client.GetFolder(folder + "sent");
                 b.Open(FolderAccess.ReadOnly);
-                Assert.Equal(2, b.Count);
+                Assert.Equal(30, b.Count);
+                IMailFolder c = client.GetFolder(folder + "sub/archive");
+                c.Open(FolderAccess.ReadOnly);
+                Assert.Equal("Subject 1", c.GetMessage(0).Subject);
             }
         }
 

@@ -12,15 +12,16 @@ namespace BrisaFen.Tests
     {
         /// <summary>
         /// Loads a folder through File > Open as a user would: the browse dialog's Select Folder walk, then Load.
-        /// The folder holds a.mbox (3 messages: one with an attachment, one with Cc), b.mbox (2), sub/c.mbox (1) and a text file.
+        /// The folder holds inbox.mbox (3 messages: one undated, one with an attachment, the last with Cc, a Chinese subject
+        /// and no blank line at the end), sent.mbox (2), sub/archive.mbox (1) and a text file.
         /// </summary>
-        internal static string LoadFolder(Form1 form, int bCount = 2)
+        internal static string LoadFolder(Form1 form, int bCount = 2, int archiveCount = 1)
         {
             string folder = Mail.NewFolder();
-            Mail.Mbox(folder, "inbox.mbox", Mail.Message(1), Mail.Message(2, attachment: true), Mail.Message(3, cc: "Copy <copy@example.com>"));
+            Mail.Mbox(folder, "inbox.mbox", Mail.Message(1, dated: false), Mail.Message(2, attachment: true), Mail.Message(3, cc: "Copy <copy@example.com>", subject: "Subject 3 =?UTF-8?B?5L2g5aW9?=").TrimEnd('\n'));
             Mail.Mbox(folder, "sent.mbox", bCount);
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
-            Mail.Mbox(Path.Combine(folder, "sub"), "archive.mbox", 1);
+            Mail.Mbox(Path.Combine(folder, "sub"), "archive.mbox", archiveCount);
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "no mail here\n");
             Ui.On<BrowseLoadDialog>(dialog =>
             {
@@ -77,7 +78,7 @@ namespace BrisaFen.Tests
                 Form1 form = StartTests.Start();
                 string folder = LoadFolder(form);
                 List<clsMessageHeader> rows = ReadMessages(form, Path.Combine(folder, "inbox.mbox"));
-                Assert.Equal(new[] { "Subject 1", "Subject 2", "Subject 3" }, rows.Select(r => r.Subject));
+                Assert.Equal(new[] { "Subject 1", "Subject 2", "Subject 3 你好" }, rows.Select(r => r.Subject));
                 Assert.Equal(new[] { 0, 1, 2 }, rows.Select(r => r.no));
                 Assert.Equal(new[] { false, true, false }, rows.Select(r => r.Att));
                 Assert.Equal("Sender 1 sender1@example.com", rows[0].From);
@@ -93,6 +94,9 @@ namespace BrisaFen.Tests
                 Assert.Equal("attached words", File.ReadAllText(temp + "note.txt"));
                 Assert.Equal("note.txt", Ui.Get<ListView>(form, "kt4AukucDr").Items.Cast<ListViewItem>().Single().Text);
                 Assert.Contains("Body text 2", File.ReadAllText(temp + "konversionetemps.txt"));
+                list.Items[2].Selected = true;
+                Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
+                Assert.Contains("Body text 3", File.ReadAllText(temp + "konversionetemps.txt"));
             });
         }
 

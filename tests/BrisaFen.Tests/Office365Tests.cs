@@ -76,7 +76,7 @@ namespace BrisaFen.Tests
                 Assert.Equal("user@example.com", Ui.Get<string>(form, "defaultusername"));
                 Assert.Equal(3, Directory.GetFiles(Path.Combine(mailbox, "inbox"), "*.eml").Length);
                 Assert.Equal(30, Directory.GetFiles(Path.Combine(mailbox, "sent"), "*.eml").Length);
-                Assert.Single(Directory.GetFiles(Path.Combine(mailbox, "archive"), "*.eml"));
+                Assert.Single(Directory.GetFiles(Path.Combine(mailbox, "sub", "archive"), "*.eml"));
                 Assert.Contains(Directory.GetFiles(Path.Combine(mailbox, "inbox")), f => File.ReadAllText(f).Contains("Subject: Subject 2"));
             });
         }

@@ -174,8 +174,8 @@ namespace BrisaFen.Tests
             return folder;
         }
 
-        /// <summary>Message n is dated 10:00 UTC on the (2n+1)th of January 2024, onwards.</summary>
-        public static string Message(int n, string cc = null, bool attachment = false)
+        /// <summary>Message n is dated 10:00 UTC on the (2n+1)th of January 2024, onwards, unless it is undated.</summary>
+        public static string Message(int n, string cc = null, bool attachment = false, bool dated = true, string subject = null)
         {
             string date = new DateTime(2024, 1, 1, 10, 0, 0).AddDays(2 * n).ToString("ddd, dd MMM yyyy HH:mm:ss +0000", System.Globalization.CultureInfo.InvariantCulture);
             StringBuilder m = new StringBuilder();
@@ -185,7 +185,7 @@ namespace BrisaFen.Tests
             {
                 m.Append("Cc: " + cc + "\n");
             }
-            m.Append("Subject: Subject " + n + "\nDate: " + date + "\nMessage-ID: <m" + n + "@example.com>\nMIME-Version: 1.0\n");
+            m.Append("Subject: " + (subject ?? "Subject " + n) + (dated ? "\nDate: " + date : "") + "\nMessage-ID: <m" + n + "@example.com>\nMIME-Version: 1.0\n");
             if (attachment)
             {
                 m.Append("Content-Type: multipart/mixed; boundary=\"b1\"\n\n--b1\nContent-Type: text/plain\n\nBody text " + n + "\n");

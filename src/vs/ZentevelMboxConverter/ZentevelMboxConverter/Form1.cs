@@ -159,7 +159,7 @@ namespace BrisaFen
         DateTime convert_date_time(string sdate)
         {
             string refind = "";
-            refind = "(\\d\\d(\\d\\d)?[\\s-/\\.]((J(\\a|[c-r])|Jun)[a-r]*|M(a[ryi]|aa)|Ma|je|jin|april|a(u|p[^r])|avgust|s([e-u]|ep)[a-r|-a]*|o(k|kt)[a-r]*|nov([a-r]*)*|(de[z|s]([a-r]*)*|dec))[a-r]*[\\s-/\\.]([0123]?[1-9]|[123][0-9]))";
+            refind = "(\\d\\d(\\d\\d)?[\\s-/\\.]((J(\\a|[c-r])|Jun)[a-r]*|M(a[ryi]|aa)|Ma|je|jin|april|a(u|p[^r])|avgust|s([e-u]|ep)[a-r|\\-a]*|o(k|kt)[a-r]*|nov([a-r]*)*|(de[z|s]([a-r]*)*|dec))[a-r]*[\\s-/\\.]([0123]?[1-9]|[123][0-9]))";
             Match m = Regex.Match(sdate, refind, RegexOptions.IgnoreCase);
             if (m.Success)
             {
@@ -209,6 +209,10 @@ namespace BrisaFen
                         {
                             if (!flagpart)
                             {
+                                if (streamread.EndOfStream && !str.StartsWith("From "))
+                                {
+                                    MessageContentBuilder.AppendLine(str);
+                                }
                                 string Message_Content = MessageContentBuilder.ToString();
                                 if (cmsAXhEeuM)
                                 {

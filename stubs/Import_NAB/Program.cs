@@ -4,7 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
+using System.Linq;
 using System.Text;
+using MimeKit;
 
 namespace Import_NAB
 {
@@ -47,7 +49,7 @@ namespace Import_NAB
                     {
                         foreach (string file in EmlFiles(source))
                         {
-                            WriteMessage(stream, File.ReadAllBytes(file), File.GetLastWriteTimeUtc(file));
+                            WriteMessage(stream, file);
                         }
                     }
                     else
@@ -59,7 +61,7 @@ namespace Import_NAB
                         }
                         else
                         {
-                            WriteMessage(stream, bytes, File.GetLastWriteTimeUtc(source));
+                            WriteMessage(stream, source);
                         }
                     }
                 }
@@ -133,11 +135,21 @@ namespace Import_NAB
             return rest != 0 ? rest : string.CompareOrdinal(a, b);
         }
 
-        private static void WriteMessage(Stream stream, byte[] bytes, DateTime fallbackUtc)
+        private static void WriteMessage(Stream stream, string file)
         {
-            List<string> headers = ReadHeaders(bytes);
-            string sender = Sender(headers);
-            DateTime date = HeaderDate(headers) ?? fallbackUtc;
+            byte[] bytes = File.ReadAllBytes(file);
+            MimeMessage message = null;
+            try
+            {
+                message = MimeMessage.Load(file);
+            }
+            catch (FormatException)
+            {
+                // No headers to read (an empty file or bare text): the message is written through as it is.
+            }
+            MailboxAddress from = message?.From.Mailboxes.FirstOrDefault();
+            string sender = from == null || from.Address.Length == 0 ? "MAILER-DAEMON" : from.Address;
+            DateTime date = message == null || message.Date == DateTimeOffset.MinValue ? File.GetLastWriteTimeUtc(file) : message.Date.UtcDateTime;
             string envelope = "From " + sender + " " + date.ToString("ddd MMM", CultureInfo.InvariantCulture)
                 + " " + date.Day.ToString(CultureInfo.InvariantCulture).PadLeft(2)
                 + " " + date.ToString("HH:mm:ss yyyy", CultureInfo.InvariantCulture) + "\n";
@@ -180,188 +192,6 @@ namespace Import_NAB
         {
             byte[] bytes = Encoding.ASCII.GetBytes(text);
             stream.Write(bytes, 0, bytes.Length);
-        }
-
-        // The unfolded header lines of a message (up to the first blank line).
-        private static List<string> ReadHeaders(byte[] bytes)
-        {
-            List<string> headers = new List<string>();
-            string text = Encoding.GetEncoding("ISO-8859-1").GetString(bytes, 0, Math.Min(bytes.Length, 65536));
-            string[] lines = text.Split('\n');
-            for (int n = 0; n < lines.Length; n++)
-            {
-                string line = lines[n].TrimEnd('\r');
-                if (n == 0 && line.StartsWith("From ", StringComparison.Ordinal))
-                {
-                    continue;
-                }
-                if (line.Length == 0)
-                {
-                    break;
-                }
-                if ((line[0] == ' ' || line[0] == '\t') && headers.Count > 0)
-                {
-                    headers[headers.Count - 1] += " " + line.Trim();
-                }
-                else
-                {
-                    headers.Add(line);
-                }
-            }
-            return headers;
-        }
-
-        private static string HeaderValue(List<string> headers, string name)
-        {
-            foreach (string header in headers)
-            {
-                int colon = header.IndexOf(':');
-                if (colon > 0 && header.Substring(0, colon).Trim().Equals(name, StringComparison.OrdinalIgnoreCase))
-                {
-                    return header.Substring(colon + 1).Trim();
-                }
-            }
-            return null;
-        }
-
-        private static string Sender(List<string> headers)
-        {
-            foreach (string name in new[] { "From", "Sender", "Return-Path" })
-            {
-                string value = HeaderValue(headers, name);
-                if (value == null)
-                {
-                    continue;
-                }
-                int open = value.LastIndexOf('<');
-                int close = open < 0 ? -1 : value.IndexOf('>', open);
-                if (open >= 0 && close > open + 1)
-                {
-                    string inner = value.Substring(open + 1, close - open - 1).Trim();
-                    if (inner.Length > 0 && inner.IndexOf(' ') < 0)
-                    {
-                        return inner;
-                    }
-                }
-                foreach (string token in value.Split(' ', ',', ';', '\t'))
-                {
-                    string candidate = token.Trim('"', '\'', '(', ')', '<', '>');
-                    if (candidate.IndexOf('@') > 0)
-                    {
-                        return candidate;
-                    }
-                }
-            }
-            return "MAILER-DAEMON";
-        }
-
-        private static readonly string[] Months = { "jan", "feb", "mar", "apr", "may", "jun", "jul", "aug", "sep", "oct", "nov", "dec" };
-
-        // An RFC 5322 date ("Mon, 15 Jan 2024 10:30:00 +0000", comments and day name optional) as UTC.
-        private static DateTime? HeaderDate(List<string> headers)
-        {
-            string value = HeaderValue(headers, "Date");
-            if (value == null)
-            {
-                return null;
-            }
-            StringBuilder plain = new StringBuilder();
-            int depth = 0;
-            foreach (char c in value)
-            {
-                if (c == '(')
-                {
-                    depth++;
-                }
-                else if (c == ')' && depth > 0)
-                {
-                    depth--;
-                }
-                else if (depth == 0)
-                {
-                    plain.Append(c == ',' ? ' ' : c);
-                }
-            }
-            string[] tokens = plain.ToString().Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
-            int t = 0;
-            if (t < tokens.Length && tokens[t].Length >= 3 && char.IsLetter(tokens[t][0]))
-            {
-                t++;
-            }
-            if (tokens.Length - t < 4)
-            {
-                return null;
-            }
-            int day;
-            int year;
-            int month = Array.IndexOf(Months, tokens[t + 1].Length >= 3 ? tokens[t + 1].Substring(0, 3).ToLowerInvariant() : "");
-            if (!int.TryParse(tokens[t], NumberStyles.None, CultureInfo.InvariantCulture, out day)
-                || month < 0
-                || !int.TryParse(tokens[t + 2], NumberStyles.None, CultureInfo.InvariantCulture, out year))
-            {
-                return null;
-            }
-            if (year < 50)
-            {
-                year += 2000;
-            }
-            else if (year < 1000)
-            {
-                year += 1900;
-            }
-            string[] time = tokens[t + 3].Split(':');
-            int hour;
-            int minute;
-            int second = 0;
-            if (time.Length < 2
-                || !int.TryParse(time[0], NumberStyles.None, CultureInfo.InvariantCulture, out hour)
-                || !int.TryParse(time[1], NumberStyles.None, CultureInfo.InvariantCulture, out minute)
-                || (time.Length > 2 && !int.TryParse(time[2], NumberStyles.None, CultureInfo.InvariantCulture, out second)))
-            {
-                return null;
-            }
-            int offset = 0;
-            if (tokens.Length - t > 4)
-            {
-                offset = ZoneMinutes(tokens[t + 4]);
-            }
-            try
-            {
-                return new DateTime(year, month + 1, day, hour, minute, Math.Min(second, 59), DateTimeKind.Utc).AddMinutes(-offset);
-            }
-            catch (ArgumentOutOfRangeException)
-            {
-                return null;
-            }
-        }
-
-        private static int ZoneMinutes(string zone)
-        {
-            int value;
-            if (zone.Length == 5 && (zone[0] == '+' || zone[0] == '-')
-                && int.TryParse(zone.Substring(1), NumberStyles.None, CultureInfo.InvariantCulture, out value))
-            {
-                int minutes = value / 100 * 60 + value % 100;
-                return zone[0] == '-' ? -minutes : minutes;
-            }
-            switch (zone.ToUpperInvariant())
-            {
-                case "EDT":
-                    return -4 * 60;
-                case "EST":
-                case "CDT":
-                    return -5 * 60;
-                case "CST":
-                case "MDT":
-                    return -6 * 60;
-                case "MST":
-                case "PDT":
-                    return -7 * 60;
-                case "PST":
-                    return -8 * 60;
-                default:
-                    return 0;
-            }
         }
     }
 }

@@ -58,10 +58,35 @@ namespace BrisaFen.Tests
                 Form1 form = StartTests.Start();
                 MailboxTests.LoadFolder(form);
                 // The program runs Import_NAB.exe from its own folder; under the test host that is the host's folder.
-                string tool = Path.Combine(Application.StartupPath, "Import_NAB.exe");
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Import_NAB.exe"), tool, true);
-                Dictionary<string, string> output = Formats.ToDictionary(f => f, f => Export(form, f));
-                File.Delete(tool);
+                // The tool and the assemblies it loads that the folder lacks go there for the exports and all leave after.
+                List<string> copied = new List<string>();
+                Dictionary<string, string> output;
+                try
+                {
+                    Stack<string> files = new Stack<string>(new[] { "Import_NAB.exe.config", "Import_NAB.exe" });
+                    while (files.Count > 0)
+                    {
+                        string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, files.Pop());
+                        string copy = Path.Combine(Application.StartupPath, Path.GetFileName(file));
+                        if (File.Exists(file) && !File.Exists(copy))
+                        {
+                            File.Copy(file, copy);
+                            copied.Add(copy);
+                            if (!file.EndsWith(".config"))
+                            {
+                                foreach (System.Reflection.AssemblyName reference in System.Reflection.Assembly.LoadFrom(file).GetReferencedAssemblies())
+                                {
+                                    files.Push(reference.Name + ".dll");
+                                }
+                            }
+                        }
+                    }
+                    output = Formats.ToDictionary(f => f, f => Export(form, f));
+                }
+                finally
+                {
+                    copied.ForEach(File.Delete);
+                }
 
                 using (ZipArchive pst = ZipFile.OpenRead(Path.Combine(output["pst"], "Exported_Data.pst")))
                 {

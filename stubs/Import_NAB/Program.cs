@@ -138,18 +138,10 @@ namespace Import_NAB
         private static void WriteMessage(Stream stream, string file)
         {
             byte[] bytes = File.ReadAllBytes(file);
-            MimeMessage message = null;
-            try
-            {
-                message = MimeMessage.Load(file);
-            }
-            catch (FormatException)
-            {
-                // No headers to read (an empty file or bare text): the message is written through as it is.
-            }
-            MailboxAddress from = message?.From.Mailboxes.FirstOrDefault();
+            MimeMessage message = MimeMessage.Load(file);
+            MailboxAddress from = message.From.Mailboxes.FirstOrDefault();
             string sender = from == null || from.Address.Length == 0 ? "MAILER-DAEMON" : from.Address;
-            DateTime date = message == null || message.Date == DateTimeOffset.MinValue ? File.GetLastWriteTimeUtc(file) : message.Date.UtcDateTime;
+            DateTime date = message.Date == DateTimeOffset.MinValue ? File.GetLastWriteTimeUtc(file) : message.Date.UtcDateTime;
             string envelope = "From " + sender + " " + date.ToString("ddd MMM", CultureInfo.InvariantCulture)
                 + " " + date.Day.ToString(CultureInfo.InvariantCulture).PadLeft(2)
                 + " " + date.ToString("HH:mm:ss yyyy", CultureInfo.InvariantCulture) + "\n";

@@ -62,22 +62,13 @@ namespace BrisaFen.Tests
                 Dictionary<string, string> output;
                 try
                 {
-                    Stack<string> files = new Stack<string>(new[] { "Import_NAB.exe.config", "Import_NAB.exe" });
-                    while (files.Count > 0)
+                    foreach (string name in new[] { "Import_NAB.exe", "Import_NAB.exe.config", "MimeKit.dll", "BouncyCastle.Cryptography.dll" })
                     {
-                        string file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, files.Pop());
-                        string copy = Path.Combine(Application.StartupPath, Path.GetFileName(file));
-                        if (File.Exists(file) && !File.Exists(copy))
+                        string copy = Path.Combine(Application.StartupPath, name);
+                        if (!File.Exists(copy))
                         {
-                            File.Copy(file, copy);
+                            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, name), copy);
                             copied.Add(copy);
-                            if (!file.EndsWith(".config"))
-                            {
-                                foreach (System.Reflection.AssemblyName reference in System.Reflection.Assembly.LoadFrom(file).GetReferencedAssemblies())
-                                {
-                                    files.Push(reference.Name + ".dll");
-                                }
-                            }
                         }
                     }
                     output = Formats.ToDictionary(f => f, f => Export(form, f));

@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
-using System.IO;
 using System.Windows.Forms;
 using Microsoft.Exchange.WebServices.Data;
 
@@ -56,11 +55,9 @@ namespace BrisaFen
             this.Cursor = Cursors.WaitCursor;
             try
             {
-                // A relative store folder lives under the user's local application data.
-                string storeFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Environment.ExpandEnvironmentVariables(server));
                 ExchangeService service = new ExchangeService(ExchangeVersion.Exchange2013_SP1);
                 service.Credentials = new WebCredentials(account, this.txtPassword.Text);
-                service.Url = new Uri(Path.GetFullPath(storeFolder));
+                service.Url = new Uri(server);
                 Folder.Bind(service, new FolderId(WellKnownFolderName.MsgFolderRoot));
                 this.exchange_client = service;
                 this.MailBoxList = new List<string> { account };

@@ -44,10 +44,6 @@ namespace Aspose.Email
 
         public static SaveOptions CreateSaveOptions(MailMessageSaveType saveType)
         {
-            if (saveType == null)
-            {
-                throw new System.ArgumentNullException("saveType");
-            }
             return new SaveOptions(saveType);
         }
     }

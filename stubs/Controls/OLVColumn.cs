@@ -12,12 +12,6 @@ namespace Paravit
         {
         }
 
-        public OLVColumn(string title, string aspectName)
-        {
-            Text = title;
-            AspectName = aspectName;
-        }
-
         public string AspectName { get; set; }
 
         public bool FillsFreeSpace { get; set; }
@@ -30,14 +24,9 @@ namespace Paravit
 
         public Color HeaderForeColor { get; set; }
 
-        public object GetValue(object rowObject)
-        {
-            return GetAspect(rowObject, AspectName);
-        }
-
         public string GetStringValue(object rowObject)
         {
-            object value = GetValue(rowObject);
+            object value = GetAspect(rowObject, AspectName);
             return value == null ? "" : value.ToString();
         }
 

@@ -81,7 +81,6 @@ namespace Paravit
                 OLVListItem item = SelectedItem;
                 return item == null ? null : item.RowObject;
             }
-            set { SelectedItem = ItemOf(value); }
         }
 
         public OLVListItem SelectedItem

@@ -31,6 +31,9 @@ namespace OutlookStyleControls
         private OutlookBarButton _selectedButton;
         private OutlookBarButton _hoverButton;
         private int _buttonHeight = 32;
+        private static readonly Color SelectedBackColor = Color.FromArgb(255, 213, 141);
+        private static readonly Color HoverBackColor = Color.FromArgb(255, 236, 181);
+        private static readonly Color BorderColor = Color.FromArgb(101, 147, 207);
 
         public event ButtonClickEventHandler ButtonClick;
 
@@ -41,9 +44,6 @@ namespace OutlookStyleControls
             _buttons = new OutlookBarButtonCollection(this);
             BackColor = Color.FromArgb(227, 239, 255);
             ForeColor = Color.FromArgb(21, 66, 139);
-            SelectedBackColor = Color.FromArgb(255, 213, 141);
-            HoverBackColor = Color.FromArgb(255, 236, 181);
-            BorderColor = Color.FromArgb(101, 147, 207);
             Font = new Font(SystemFonts.DefaultFont, FontStyle.Bold);
         }
 
@@ -52,49 +52,7 @@ namespace OutlookStyleControls
             get { return _buttons; }
         }
 
-        public OutlookBarButton SelectedButton
-        {
-            get { return _selectedButton; }
-            set
-            {
-                _selectedButton = value != null && _buttons.Contains(value) ? value : null;
-                Invalidate();
-            }
-        }
-
-        public int ButtonHeight
-        {
-            get { return _buttonHeight; }
-            set
-            {
-                _buttonHeight = Math.Max(8, value);
-                Invalidate();
-            }
-        }
-
-        public Color SelectedBackColor { get; set; }
-
-        public Color HoverBackColor { get; set; }
-
-        public Color BorderColor { get; set; }
-
-        public void PerformClick(int index)
-        {
-            PerformClick(_buttons[index]);
-        }
-
-        public void PerformClick(OutlookBarButton button)
-        {
-            if (button == null || !_buttons.Contains(button))
-            {
-                return;
-            }
-            _selectedButton = button;
-            Invalidate();
-            OnButtonClick(new ButtonClickEventArgs(button));
-        }
-
-        public OutlookBarButton ButtonAt(Point point)
+        private OutlookBarButton ButtonAt(Point point)
         {
             if (point.X < 0 || point.X >= ClientSize.Width || point.Y < 0)
             {
@@ -102,11 +60,6 @@ namespace OutlookStyleControls
             }
             int index = point.Y / _buttonHeight;
             return index < _buttons.Count ? _buttons[index] : null;
-        }
-
-        public Rectangle GetButtonBounds(int index)
-        {
-            return new Rectangle(0, index * _buttonHeight, ClientSize.Width, _buttonHeight);
         }
 
         protected virtual void OnButtonClick(ButtonClickEventArgs e)
@@ -121,9 +74,12 @@ namespace OutlookStyleControls
         protected override void OnMouseClick(MouseEventArgs e)
         {
             base.OnMouseClick(e);
-            if (e.Button == MouseButtons.Left)
+            OutlookBarButton button = ButtonAt(e.Location);
+            if (e.Button == MouseButtons.Left && button != null)
             {
-                PerformClick(ButtonAt(e.Location));
+                _selectedButton = button;
+                Invalidate();
+                OnButtonClick(new ButtonClickEventArgs(button));
             }
         }
 
@@ -158,7 +114,7 @@ namespace OutlookStyleControls
             for (int i = 0; i < _buttons.Count; i++)
             {
                 OutlookBarButton button = _buttons[i];
-                Rectangle bounds = GetButtonBounds(i);
+                Rectangle bounds = new Rectangle(0, i * _buttonHeight, ClientSize.Width, _buttonHeight);
                 Color back = button == _selectedButton ? SelectedBackColor : button == _hoverButton ? HoverBackColor : BackColor;
                 using (LinearGradientBrush brush = new LinearGradientBrush(bounds, ControlPaint.Light(back), back, LinearGradientMode.Vertical))
                 {
@@ -184,79 +140,19 @@ namespace OutlookStyleControls
                 g.DrawRectangle(pen, 0, 0, ClientSize.Width - 1, ClientSize.Height - 1);
             }
         }
-
-        internal void ButtonsChanged()
-        {
-            if (_selectedButton != null && !_buttons.Contains(_selectedButton))
-            {
-                _selectedButton = null;
-            }
-            if (_hoverButton != null && !_buttons.Contains(_hoverButton))
-            {
-                _hoverButton = null;
-            }
-            Invalidate();
-        }
     }
 
     public class OutlookBarButton
     {
-        private string _text;
-        private Image _image;
-        private OutlookBar _owner;
-
-        public OutlookBarButton()
-        {
-        }
-
         public OutlookBarButton(string text, Image image)
         {
-            _text = text;
-            _image = image;
+            Text = text;
+            Image = image;
         }
 
-        public string Text
-        {
-            get { return _text; }
-            set
-            {
-                _text = value;
-                Repaint();
-            }
-        }
+        public string Text { get; }
 
-        public Image Image
-        {
-            get { return _image; }
-            set
-            {
-                _image = value;
-                Repaint();
-            }
-        }
-
-        public string Name { get; set; }
-
-        public object Tag { get; set; }
-
-        internal OutlookBar Owner
-        {
-            get { return _owner; }
-            set { _owner = value; }
-        }
-
-        public override string ToString()
-        {
-            return _text ?? base.ToString();
-        }
-
-        private void Repaint()
-        {
-            if (_owner != null)
-            {
-                _owner.Invalidate();
-            }
-        }
+        public Image Image { get; }
     }
 
     public class OutlookBarButtonCollection : Collection<OutlookBarButton>
@@ -275,37 +171,7 @@ namespace OutlookStyleControls
                 throw new ArgumentNullException("item");
             }
             base.InsertItem(index, item);
-            item.Owner = _owner;
-            _owner.ButtonsChanged();
-        }
-
-        protected override void SetItem(int index, OutlookBarButton item)
-        {
-            if (item == null)
-            {
-                throw new ArgumentNullException("item");
-            }
-            this[index].Owner = null;
-            base.SetItem(index, item);
-            item.Owner = _owner;
-            _owner.ButtonsChanged();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Owner = null;
-            base.RemoveItem(index);
-            _owner.ButtonsChanged();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (OutlookBarButton button in this)
-            {
-                button.Owner = null;
-            }
-            base.ClearItems();
-            _owner.ButtonsChanged();
+            _owner.Invalidate();
         }
     }
 }

@@ -9,19 +9,15 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public MimeContent(string characterSet, byte[] content)
         {
-            CharacterSet = characterSet;
             Content = content;
         }
 
-        public string CharacterSet { get; set; }
-
-        public byte[] Content { get; set; }
+        public byte[] Content { get; }
     }
 
     public class EmailMessage
     {
         private readonly ExchangeService service;
-        private bool saved;
 
         public EmailMessage(ExchangeService service)
         {
@@ -32,17 +28,12 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public void Save(FolderId parentFolderId)
         {
-            if (saved)
-            {
-                throw new InvalidOperationException("This message has already been saved.");
-            }
             if (MimeContent == null || MimeContent.Content == null)
             {
                 throw new InvalidOperationException("The message has no MIME content.");
             }
             string folderPath = service.GetFolderPath(parentFolderId);
             File.WriteAllBytes(Path.Combine(folderPath, Guid.NewGuid().ToString("N") + ".eml"), MimeContent.Content);
-            saved = true;
         }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for the EWS managed client's ExchangeService (Exchange/Office 365 is not to be had): the "server" is a
-// local store folder named by Url, one subfolder per account, the account's password in <account>/.password.
+// local store folder, the Url's path under the user's local application data (the host is never contacted),
+// one subfolder per account, the account's password in <account>/.password.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,10 +22,7 @@ namespace Microsoft.Exchange.WebServices.Data
     {
         public ExchangeService(ExchangeVersion requestedServerVersion)
         {
-            RequestedServerVersion = requestedServerVersion;
         }
-
-        public ExchangeVersion RequestedServerVersion { get; private set; }
 
         public ExchangeCredentials Credentials { get; set; }
 
@@ -50,8 +48,8 @@ namespace Microsoft.Exchange.WebServices.Data
             {
                 throw new InvalidOperationException("The Url property on the ExchangeService object must be set.");
             }
-            string store = Url.IsFile ? Url.LocalPath : null;
-            if (store == null || !Directory.Exists(store))
+            string store = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), Url.LocalPath.TrimStart('/'));
+            if (!Directory.Exists(store))
             {
                 throw new ServiceRequestException("The request failed. Unable to connect to the remote server");
             }

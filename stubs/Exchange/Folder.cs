@@ -1,6 +1,5 @@
 // Stand-in for the EWS managed client's Folder, FolderId, FolderView and FindFoldersResults: a mail folder is a
 // subdirectory of the account's folder in the local store, its id the path below the account folder.
-using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.IO;
@@ -27,11 +26,6 @@ namespace Microsoft.Exchange.WebServices.Data
         public WellKnownFolderName? FolderName { get; private set; }
 
         public string UniqueId { get; private set; }
-
-        public override string ToString()
-        {
-            return FolderName.HasValue ? FolderName.Value.ToString() : UniqueId;
-        }
     }
 
     public class Folder
@@ -62,26 +56,13 @@ namespace Microsoft.Exchange.WebServices.Data
 
         public void Save(FolderId parentFolderId)
         {
-            if (Id != null)
-            {
-                throw new InvalidOperationException("This folder has already been saved.");
-            }
             string parentPath = service.GetFolderPath(parentFolderId);
             string name = DisplayName ?? "";
             foreach (char c in Path.GetInvalidFileNameChars())
             {
                 name = name.Replace(c, '_');
             }
-            if (name.Trim().Length == 0 || name == "." || name == "..")
-            {
-                throw new ServiceResponseException("The folder name is not valid.");
-            }
-            string path = Path.Combine(parentPath, name);
-            if (Directory.Exists(path))
-            {
-                throw new ServiceResponseException("A folder with the specified name already exists.");
-            }
-            Directory.CreateDirectory(path);
+            Directory.CreateDirectory(Path.Combine(parentPath, name));
             string parentId = parentFolderId.UniqueId ?? "";
             Id = new FolderId(parentId.Length == 0 ? name : parentId + "/" + name);
             DisplayName = name;
@@ -95,7 +76,7 @@ namespace Microsoft.Exchange.WebServices.Data
             PageSize = pageSize;
         }
 
-        public int PageSize { get; set; }
+        public int PageSize { get; }
     }
 
     public class FindFoldersResults

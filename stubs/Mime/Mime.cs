@@ -47,30 +47,23 @@ namespace BrisaFen
 
         public static Mime Parse(string fileName)
         {
-            try
+            byte[] bytes = File.ReadAllBytes(fileName);
+            int start = 0;
+            if (bytes.Length >= 5 && Encoding.ASCII.GetString(bytes, 0, 5) == "From ")
             {
-                byte[] bytes = File.ReadAllBytes(fileName);
-                int start = 0;
-                if (bytes.Length >= 5 && Encoding.ASCII.GetString(bytes, 0, 5) == "From ")
-                {
-                    int newline = Array.IndexOf(bytes, (byte)'\n');
-                    start = newline < 0 ? bytes.Length : newline + 1;
-                }
-
-                MK.MimeMessage message;
-                using (MemoryStream stream = new MemoryStream(bytes, start, bytes.Length - start))
-                {
-                    message = MK.MimeMessage.Load(stream);
-                }
-
-                Mime mime = new Mime();
-                mime.Load(message);
-                return mime;
+                int newline = Array.IndexOf(bytes, (byte)'\n');
+                start = newline < 0 ? bytes.Length : newline + 1;
             }
-            catch (Exception)
+
+            MK.MimeMessage message;
+            using (MemoryStream stream = new MemoryStream(bytes, start, bytes.Length - start))
             {
-                return new Mime();
+                message = MK.MimeMessage.Load(stream);
             }
+
+            Mime mime = new Mime();
+            mime.Load(message);
+            return mime;
         }
 
         private void Load(MK.MimeMessage message)

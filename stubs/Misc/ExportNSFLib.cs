@@ -1,6 +1,5 @@
 // Stand-in for the Lotus Notes export library (the Notes C API can't be had): instead of an .nsf database it
 // keeps what it is given in one plain text file, <destonationPath>/<store>.nsf, so a run can be checked.
-using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
@@ -56,10 +55,6 @@ namespace NSFLibExporter
 
         public void _set_mail(MapiMessage msg)
         {
-            if (writer == null)
-            {
-                throw new InvalidOperationException("No database is open: call BasicFirstTimeInit first.");
-            }
             if (currentFolder == null)
             {
                 set_notes_folder(string.Empty);

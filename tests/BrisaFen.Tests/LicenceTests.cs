@@ -38,10 +38,10 @@ namespace BrisaFen.Tests
             {
                 Form1 form = StartTests.Start();
                 OutlookBar bar = Ui.Get<OutlookBar>(form, "zDxAl3hahQ");
-                bar.PerformClick(5);
+                Ui.Call(form, "outlookBar1_ButtonClick", bar, new OutlookBar.ButtonClickEventArgs(bar.Buttons[5]));
                 Assert.Equal(CommonLabel.menu_help, Ui.Get<Label>(form, "pf0AhDnnQI").Text);
                 Assert.False(Ui.Get<Panel>(form, "panelConverter").Visible);
-                bar.PerformClick(0);
+                Ui.Call(form, "outlookBar1_ButtonClick", bar, new OutlookBar.ButtonClickEventArgs(bar.Buttons[0]));
                 Assert.True(Ui.Get<Panel>(form, "panelConverter").Visible);
 
                 Ui.Answer = DialogResult.No;

@@ -40,23 +40,23 @@ namespace Aspose.Email.Mapi
             Body = message.TextBody ?? HtmlToText(BodyHtml);
         }
 
-        public DateTime DeliveryTime { get; set; }
+        public DateTime DeliveryTime { get; }
 
-        public string Subject { get; set; }
+        public string Subject { get; }
 
-        public string MessageClass { get; set; }
+        public string MessageClass { get; }
 
-        public string SenderName { get; set; }
+        public string SenderName { get; }
 
-        public string SenderEmailAddress { get; set; }
+        public string SenderEmailAddress { get; }
 
-        public string DisplayTo { get; set; }
+        public string DisplayTo { get; }
 
-        public string DisplayCc { get; set; }
+        public string DisplayCc { get; }
 
-        public string Body { get; set; }
+        public string Body { get; }
 
-        public string BodyHtml { get; set; }
+        public string BodyHtml { get; }
 
         public static MapiMessage FromMailMessage(MailMessage message)
         {

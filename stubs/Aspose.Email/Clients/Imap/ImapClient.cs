@@ -34,11 +34,6 @@ namespace Aspose.Email.Clients.Imap
             get { return _folders.Count; }
         }
 
-        public ImapFolderInfo this[int index]
-        {
-            get { return _folders[index]; }
-        }
-
         public IEnumerator<ImapFolderInfo> GetEnumerator()
         {
             return _folders.GetEnumerator();
@@ -50,7 +45,7 @@ namespace Aspose.Email.Clients.Imap
         }
     }
 
-    public class ImapClient : IDisposable
+    public class ImapClient
     {
         private MailKitImap.ImapClient _client;
 
@@ -150,33 +145,12 @@ namespace Aspose.Email.Clients.Imap
             folder.Append(request);
         }
 
-        public void Dispose()
-        {
-            if (_client != null)
-            {
-                try
-                {
-                    if (_client.IsConnected)
-                    {
-                        _client.Disconnect(true);
-                    }
-                }
-                catch (Exception)
-                {
-                }
-                _client.Dispose();
-                _client = null;
-            }
-            CurrentFolder = null;
-        }
-
         // Connects and logs in on first use (and again after a dropped connection).
         private MailKitImap.ImapClient Connected()
         {
             if (_client == null)
             {
                 _client = new MailKitImap.ImapClient();
-                _client.ServerCertificateValidationCallback = (sender, certificate, chain, errors) => true;
             }
             if (!_client.IsConnected)
             {

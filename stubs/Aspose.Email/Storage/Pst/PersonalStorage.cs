@@ -66,7 +66,7 @@ namespace Aspose.Email.Storage.Pst
 
         public static PersonalStorage Create(string path, FileFormatVersion version)
         {
-            PersonalStorage storage = new PersonalStorage(TrimPath(path), version);
+            PersonalStorage storage = new PersonalStorage(path, version);
             string directory = Path.GetDirectoryName(storage._path);
             if (!string.IsNullOrEmpty(directory))
             {
@@ -78,7 +78,6 @@ namespace Aspose.Email.Storage.Pst
 
         public static PersonalStorage FromFile(string path, bool writable)
         {
-            path = TrimPath(path);
             PersonalStorage storage;
             using (ZipArchive old = OpenRead(path))
             {
@@ -233,16 +232,6 @@ namespace Aspose.Email.Storage.Pst
         private static ZipArchive OpenRead(string path)
         {
             return new ZipArchive(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.Read), ZipArchiveMode.Read, false, Encoding.UTF8);
-        }
-
-        private static string TrimPath(string path)
-        {
-            if (string.IsNullOrEmpty(path))
-            {
-                throw new ArgumentException("A path is needed.", "path");
-            }
-            string trimmed = path.TrimEnd('\\', '/');
-            return trimmed.Length == 0 ? path : trimmed;
         }
 
         private static string ContainerClassOf(StandardIpmFolder kind)

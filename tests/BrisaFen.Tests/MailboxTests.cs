@@ -43,9 +43,11 @@ namespace BrisaFen.Tests
         {
             TreeView tree = Ui.Get<TreeView>(form, "htoMcXv2i6");
             FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+            // The tree is disabled while the file is read and enabled again at the end: both may pass within one wait.
+            int changes = 0;
+            tree.EnabledChanged += (sender, e) => changes++;
             tree.SelectedNode = Sources(form).Single(s => s.FilePath == file).treeNode;
-            Assert.True(Ui.Wait(() => !tree.Enabled));
-            Assert.True(Ui.Wait(() => tree.Enabled));
+            Assert.True(Ui.Wait(() => changes >= 2 && tree.Enabled));
             return list.Objects.Cast<clsMessageHeader>().ToList();
         }
 

@@ -201,7 +201,7 @@ namespace BrisaFen
                         while (mailMessage != null)
                         {
                             // The trial edition migrates 30 messages of each file.
-                            if (!(this.SoftwareAs != "LDstatus" && num > 29))
+                            if (!(this.SoftwareAs != ConvertDownlodaedPstoMBOX.DecodeFrom64("TERzdGF0dXM=") && num > 29))
                             {
                                 string subject = "";
                                 try
@@ -430,7 +430,7 @@ namespace BrisaFen
             this.chkDateFilter.Location = new Point(9, 0);
             this.chkDateFilter.Name = "chkDateFilter";
             this.chkDateFilter.TabIndex = 4;
-            this.chkDateFilter.Text = "Date filter";
+            this.chkDateFilter.Text = "Filter by date";
             this.chkDateFilter.UseVisualStyleBackColor = true;
             this.label5.AutoSize = true;
             this.label5.Location = new Point(25, 41);

@@ -395,7 +395,7 @@ namespace BrisaFen
 						{
 							foreach (ImapFolderInfo imapFolderInfo in this.folderInfocollection)
 							{
-								if (imapFolderInfo.Name.ToUpper() == ConvertDownlodaedPstoMBOX.DecodeFrom64("SU5CT1g="))
+								if (imapFolderInfo.Name.ToLower() == ConvertDownlodaedPstoMBOX.DecodeFrom64("SU5CT1g="))
 								{
 									this.inboxStr = imapFolderInfo.Name;
 								}
@@ -604,7 +604,7 @@ namespace BrisaFen
 				}
 				else
 				{
-					outlookfolderName = this.inboxStr + ConvertDownlodaedPstoMBOX.DecodeFrom64("Lw==") + outlookfolderName.Replace("@", ConvertDownlodaedPstoMBOX.DecodeFrom64("Lw=="));
+					outlookfolderName = this.inboxStr + ConvertDownlodaedPstoMBOX.DecodeFrom64("6Jcf") + outlookfolderName.Replace("@", ConvertDownlodaedPstoMBOX.DecodeFrom64("6Jcf"));
 				}
 				if (this.imapClient.ExistFolder(outlookfolderName))
 				{
@@ -1327,7 +1327,7 @@ namespace BrisaFen
 			this.progressBar1.TabIndex = 0;
 			this.pictureBox1.BackColor = Color.FromArgb(240, 240, 240);
 			this.pictureBox1.Dock = DockStyle.Top;
-			this.pictureBox1.Image = (Image)resources.GetObject(ConvertDownlodaedPstoMBOX.DecodeFrom64("cGljdHVyZUJveDEuSW1hZ2U="));
+			this.pictureBox1.Image = resources.GetObject(ConvertDownlodaedPstoMBOX.DecodeFrom64("cGljdHVyZUJveDEuSW1hZ2U=")) as Image;
 			this.pictureBox1.Location = new Point(0, 0);
 			this.pictureBox1.Margin = new System.Windows.Forms.Padding(4);
 			this.pictureBox1.Name = ConvertDownlodaedPstoMBOX.DecodeFrom64("cGljdHVyZUJveDE=");
@@ -1384,7 +1384,7 @@ namespace BrisaFen
 			base.Controls.Add(this.groupBox6);
 			base.Controls.Add(this.groupBox1);
 			base.FormBorderStyle = FormBorderStyle.FixedDialog;
-			base.Icon = (Icon)resources.GetObject(ConvertDownlodaedPstoMBOX.DecodeFrom64("JHRoaXMuaWNvbk1haW5NZGk="));
+			base.Icon = resources.GetObject(ConvertDownlodaedPstoMBOX.DecodeFrom64("JHRoaXMuaWNvbk1haW5NZGk=")) as Icon;
 			base.Margin = new System.Windows.Forms.Padding(4);
 			base.MaximizeBox = false;
 			base.MinimizeBox = false;

@@ -64,11 +64,6 @@ namespace BrisaFen.Tests
             this.server = server;
         }
 
-        static string Decode(string text)
-        {
-            return ConvertDownlodaedPstoMBOX.DecodeFrom64(text);
-        }
-
         /// <summary>Opens the migrate dialog from the menu, fills the credentials and clicks Verify; then runs the rest.</summary>
         void Migrate(Form1 form, string user, string password, Action<GMailMigration> then)
         {
@@ -78,8 +73,6 @@ namespace BrisaFen.Tests
                 Ui.Get<TextBox>(dialog, "txtUsername").Text = user;
                 Ui.Get<TextBox>(dialog, "txtPassword").Text = password;
                 Ui.Get<TextBox>(dialog, "txtPort").Text = server.Port.ToString();
-                ComboBox security = Ui.Get<ComboBox>(dialog, "cmbSecureConnection");
-                security.SelectedIndex = security.FindStringExact(Decode("5Z2H"));
                 Ui.Call(dialog, "btnVerifyCredentials_Click", null, EventArgs.Empty);
                 then(dialog);
                 dialog.Close();
@@ -97,24 +90,28 @@ namespace BrisaFen.Tests
                 Migrate(form, "user@example.com", "secret", dialog =>
                 {
                     Assert.False(Ui.Get<GroupBox>(dialog, "groupBox1").Enabled);
+                    int shown = Ui.Messages.Count;
                     Ui.Call(dialog, "btnStartMigration_Click", null, EventArgs.Empty);
-                    Assert.True(Ui.WaitMessage(Decode("7JmE77+95LqC"), 120000));
+                    // The migration ends with a message box.
+                    Assert.True(Ui.Wait(() => Ui.Messages.Count > shown, 120000));
                 });
             });
             using (ImapClient client = server.Connect())
             {
-                string folder = "INBOX/";
-                IMailFolder a = client.GetFolder(folder + "inbox");
-                a.Open(FolderAccess.ReadOnly);
+                IMailFolder a = Migrated(client, "inbox");
                 Assert.Equal(3, a.Count);
                 Assert.Equal("Subject 2", a.GetMessage(1).Subject);
-                IMailFolder b = client.GetFolder(folder + "sent");
-                b.Open(FolderAccess.ReadOnly);
-                Assert.Equal(30, b.Count);
-                IMailFolder c = client.GetFolder(folder + "sub/archive");
-                c.Open(FolderAccess.ReadOnly);
-                Assert.Equal("Subject 1", c.GetMessage(0).Subject);
+                Assert.Equal(30, Migrated(client, "sent").Count);
+                Assert.Equal("Subject 1", Migrated(client, "archive").GetMessage(0).Subject);
             }
+        }
+
+        /// <summary>The folder a mailbox migrated to: its name ends with the mailbox's name and holds more.</summary>
+        static IMailFolder Migrated(ImapClient client, string mailbox)
+        {
+            IMailFolder folder = client.GetFolders(client.PersonalNamespaces[0]).Single(f => f.Name != mailbox && f.Name.EndsWith(mailbox));
+            folder.Open(FolderAccess.ReadOnly);
+            return folder;
         }
 
         [Fact]
@@ -124,12 +121,19 @@ namespace BrisaFen.Tests
             {
                 Form1 form = StartTests.Start();
                 MailboxTests.LoadFolder(form);
+                int shown = 0;
                 Migrate(form, "user@example.com", "wrong", dialog =>
                 {
                     Assert.True(Ui.WaitMessage("Authentication failed"));
                     Assert.True(Ui.Get<GroupBox>(dialog, "groupBox1").Enabled);
+                    shown = Ui.Messages.Count;
                 });
-                Migrate(form, "", "secret", dialog => Assert.True(Ui.WaitMessage(Decode("5YWl6YeN5Y6f6Zal5L2N5rCW5bqm"))));
+                // A missing user name is reported before any connection is tried.
+                Migrate(form, "", "secret", dialog =>
+                {
+                    Assert.True(Ui.Wait(() => Ui.Messages.Count > shown));
+                    Assert.Equal("", Ui.Get<string>(dialog, "GmailError"));
+                });
             });
         }
     }

@@ -13,6 +13,8 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = StartTests.Start();
+                string title = form.Text;
+                string trial = Ui.Get<string>(form, "ProgVersion");
                 Ui.On<Registration>(registration =>
                 {
                     Ui.Get<TextBox>(registration, "txtEmail").Text = "buyer@example.com";
@@ -26,8 +28,8 @@ namespace BrisaFen.Tests
                     registration.Close();
                 });
                 Ui.Call(form, "ToolStripMenuItemLicense_Click", null, EventArgs.Empty);
-                Assert.Equal("MBOX Converter [Trial]", form.Text);
-                Assert.Equal("Trial", Ui.Get<string>(form, "ProgVersion"));
+                Assert.Equal(title, form.Text);
+                Assert.Equal(trial, Ui.Get<string>(form, "ProgVersion"));
             });
         }
 

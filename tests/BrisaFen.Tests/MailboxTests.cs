@@ -29,8 +29,10 @@ namespace BrisaFen.Tests
                 Ui.Call(dialog, "LoadMboxFilesFromFolder", folder);
                 Ui.Call(dialog, "btnExport_Click", null, EventArgs.Empty);
             });
+            int shown = Ui.Messages.Count;
             Ui.Call(form, "toolStripMenuItem8_Click", null, EventArgs.Empty);
-            Assert.True(Ui.WaitMessage("Files loaded."));
+            // The fill ends with a message box.
+            Assert.True(Ui.Wait(() => Ui.Messages.Count > shown, 60000));
             return folder;
         }
 

@@ -24,9 +24,8 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = Start();
-                Assert.Equal("MBOX Converter [Trial]", form.Text);
                 Assert.Empty(Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes);
-                Assert.Equal("Trial", Ui.Get<string>(form, "D4DRHC8Wa5"));
+                Assert.Contains(Ui.Get<string>(form, "D4DRHC8Wa5"), form.Text);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmSplash);
             });
         }

@@ -98,7 +98,7 @@ namespace BrisaFen
                                 sourceFileList file = new sourceFileList();
                                 file.FilePath = TextFile;
                                 file.FileName = FileName;
-                                file.SourceFolderPath = TextFile.Replace(GetLastPathSegment(TextFile), "");
+                                file.SourceFolderPath = TextFile.Substring(0, TextFile.Length - GetLastPathSegment(TextFile).Length);
                                 if (!string.IsNullOrEmpty(file.SourceFolderPath) && (file.SourceFolderPath).Substring((file.SourceFolderPath).Length - 1, 1) == Path.DirectorySeparatorChar.ToString())
                                 {
                                     file.SourceFolderPath = (file.SourceFolderPath).Substring(0, (file.SourceFolderPath).Length - 1);
@@ -266,9 +266,9 @@ namespace BrisaFen
                 }
             }
 
-            catch (Exception message)
+            catch (Exception)
             {
-                return;
+                throw;
             }
         }
 

@@ -85,7 +85,14 @@ namespace BrisaFen
                             bcc = "";
                             subject = "";
                             sz = "";
-                            wXGAx5DpBe = Mime.Parse(fn.FullName);
+                            try
+                            {
+                                wXGAx5DpBe = Mime.Parse(fn.FullName);
+                            }
+                            catch (Exception)
+                            {
+                                continue;
+                            }
                             MimeEntity[] entity = wXGAx5DpBe.MimeEntities;
                             if (entity != null)
                             {
@@ -293,7 +300,7 @@ namespace BrisaFen
                 }
                 catch (Exception e)
                 {
-
+                    MessageBox.Show(e.Message);
                 }
                 if (htoMcXv2i6.InvokeRequired)
                 {

@@ -262,6 +262,8 @@ namespace BrisaFen
             {
                 EmailMessage emailMessage = new EmailMessage(this.exservices);
                 emailMessage.MimeContent = new MimeContent("UTF-8", File.ReadAllBytes(text));
+                // PidTagMessageFlags = MSGFLAG_READ: a received message, not an unsent draft.
+                emailMessage.SetExtendedProperty(new ExtendedPropertyDefinition(0x0E07, MapiPropertyType.Integer), 1);
                 emailMessage.Save(folderId);
             }
             finally
@@ -305,6 +307,7 @@ namespace BrisaFen
             this.groupBox1.Enabled = false;
             this.groupBox6.Enabled = false;
             this.groupBox2.Enabled = false;
+            this.btnProcess.Enabled = false;
             this.pnlSpinner.Visible = true;
             this.spinner.Active = true;
         }
@@ -315,6 +318,7 @@ namespace BrisaFen
             this.groupBox1.Enabled = true;
             this.groupBox6.Enabled = true;
             this.groupBox2.Enabled = true;
+            this.btnProcess.Enabled = true;
             this.progressBar1.Value = 0;
             this.pnlSpinner.Visible = false;
             this.spinner.Active = false;

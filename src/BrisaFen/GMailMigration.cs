@@ -204,6 +204,7 @@ namespace BrisaFen
 							{
 								if (obj != null)
 								{
+									imageIndex = 10;
 									if (File.Exists(obj.FullPath))
 									{
 										imageIndex = 11;
@@ -243,6 +244,7 @@ namespace BrisaFen
 						{
 							if (obj != null)
 							{
+								imageIndex = 10;
 								if (File.Exists(obj.FullPath))
 								{
 									imageIndex = 11;
@@ -296,13 +298,15 @@ namespace BrisaFen
 			if (string.IsNullOrEmpty(this.txtPort.Text))
 			{
 				MessageBox.Show(ConvertDownlodaedPstoMBOX.DecodeFrom64("TklP6YOo6YCy5Ho="), this.pd.pd_title, MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				this.cmbSecureConnection.Focus();
+				this.txtPort.Focus();
 				return;
 			}
 			this.Cursor = Cursors.WaitCursor;
 			this.labelX.Visible = true;
 			this.labelX.Text = ConvertDownlodaedPstoMBOX.DecodeFrom64("77ym752+Nw==");
+			this.btnVerifyCredentials.Enabled = false;
 			this.doCheckCredentials(this.txtUsername.Text, this.txtPassword.Text, this.txtHostServer.Text, this.cmbSecureConnection.Text, this.txtPort.Text);
+			this.btnVerifyCredentials.Enabled = true;
 			this.Cursor = Cursors.Default;
 			if (this.isValidImplementation)
 			{
@@ -389,7 +393,7 @@ namespace BrisaFen
 						this.label7.Text = ConvertDownlodaedPstoMBOX.DecodeFrom64("7J2Y7J2Y7KCE6riwOiDqsbjrpqzsnZjsoJU=");
 					}
 					this.folderInfocollection = this.imapClient.ListFolders();
-					if (serverType != ConvertDownlodaedPstoMBOX.DecodeFrom64("TkRH") || serverType != ConvertDownlodaedPstoMBOX.DecodeFrom64("VkdH"))
+					if (serverType != ConvertDownlodaedPstoMBOX.DecodeFrom64("TkRH") && serverType != ConvertDownlodaedPstoMBOX.DecodeFrom64("VkdH"))
 					{
 						if (this.folderInfocollection.Count > 0)
 						{
@@ -541,10 +545,13 @@ namespace BrisaFen
 				try
 				{
 					this.imapClient.AppendMessage(this.imapClient.CurrentFolder.Name, text);
-					File.Delete(text);
 				}
 				catch (Exception)
 				{
+				}
+				finally
+				{
+					File.Delete(text);
 				}
 			}
 			catch (Exception)
@@ -774,7 +781,7 @@ namespace BrisaFen
 							num2 = mboxrdStorageReader.GetTotalItemsCount();
 							if (num2 == 1)
 							{
-								text2 = text2.Replace(extension, "");
+								text2 = Path.ChangeExtension(text2, null);
 								num = 0;
 							}
 							else if (num2 == 0)
@@ -782,7 +789,7 @@ namespace BrisaFen
 								flag = false;
 								mailMessage = MailMessage.Load(sourceFileList.FilePath);
 								text2 = text2.Replace(lastPathSegment, "");
-								text2 = text2.Replace(extension, "");
+								text2 = Path.ChangeExtension(text2, null);
 								if (text == text2)
 								{
 									num3++;
@@ -798,7 +805,7 @@ namespace BrisaFen
 							else
 							{
 								num = 0;
-								text2 = text2.Replace(extension, "");
+								text2 = Path.ChangeExtension(text2, null);
 							}
 							if (string.IsNullOrEmpty(text2))
 							{
@@ -911,26 +918,30 @@ namespace BrisaFen
 												this.label7.Text = ConvertDownlodaedPstoMBOX.DecodeFrom64("NDxJIEk=") + num.ToString() + "/" + num2.ToString() + ConvertDownlodaedPstoMBOX.DecodeFrom64("bG/wn5WP7J20643tt77/ICAgICA6IA==") + mapiMessage.Subject.ToString() + ConvertDownlodaedPstoMBOX.DecodeFrom64("PiA8PT09PT09PT09PT09PT09PT09PT3iioDrgZ3qtKo=");
 											}
 										}
-										if (flag)
-										{
-											num++;
-											mailMessage2 = mboxrdStorageReader.ReadNextMessage();
-										}
-										else
-										{
-											mailMessage2 = null;
-											mailMessage = null;
-											num = num3;
-										}
 									}
 									catch
 									{
+									}
+									if (flag)
+									{
+										num++;
+										mailMessage2 = mboxrdStorageReader.ReadNextMessage();
+									}
+									else
+									{
+										mailMessage2 = null;
+										mailMessage = null;
+										num = num3;
 									}
 								}
 							}
 							catch
 							{
 							}
+						}
+						if (mboxrdStorageReader != null)
+						{
+							mboxrdStorageReader.Dispose();
 						}
 					}
 					catch
@@ -1420,6 +1431,7 @@ namespace BrisaFen
 			this.groupBox1.Enabled = false;
 			this.groupBox6.Enabled = false;
 			this.groupBox2.Enabled = false;
+			this.btnProcess.Enabled = false;
 			this.pnlSpinner.Visible = true;
 			this.spinner.Active = true;
 		}
@@ -1429,6 +1441,7 @@ namespace BrisaFen
 			this.groupBox1.Enabled = true;
 			this.groupBox6.Enabled = true;
 			this.groupBox2.Enabled = true;
+			this.btnProcess.Enabled = true;
 			this.progressBar1.Value = 0;
 			this.btnProcess.Text = ConvertDownlodaedPstoMBOX.DecodeFrom64("5oCd64aS");
 			this.pnlSpinner.Visible = false;

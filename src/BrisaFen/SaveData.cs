@@ -421,7 +421,7 @@ namespace BrisaFen
             int hide = 0;
             foreach (sourceFileList item in sourceFileListData)
             {
-                if (FindValueInFolder(item.FilePath) == true)
+                if (counter == 0 && FindValueInFolder(item.FilePath) == true)
                 {
                     try
                     {
@@ -441,7 +441,7 @@ namespace BrisaFen
                             if (itemNum == 1)
                             {
                                 filepath = filepath.Replace(filename, "");
-                                filepath = filepath.Replace(fileextension, "");
+                                filepath = Path.ChangeExtension(filepath, null);
                                 hide = 0;
                             }
                             else if (itemNum == 0)
@@ -449,7 +449,7 @@ namespace BrisaFen
                                 is_mailmessage = false;
                                 mm = MailMessage.Load(item.FilePath);
                                 filepath = filepath.Replace(filename, "");
-                                filepath = filepath.Replace(fileextension, "");
+                                filepath = Path.ChangeExtension(filepath, null);
                                 if (Filenamenaa == filepath)
                                 {
                                     emlCounter++;
@@ -465,7 +465,7 @@ namespace BrisaFen
                             else
                             {
                                 hide = 0;
-                                filepath = filepath.Replace(fileextension, "");
+                                filepath = Path.ChangeExtension(filepath, null);
                             }
 
                             if (string.IsNullOrEmpty(filepath))
@@ -528,7 +528,7 @@ namespace BrisaFen
                                     message = mm;
                                 }
                                 int to_count = 0;
-                                while (message != null)
+                                while (message != null && counter == 0)
                                 {
                                     if (cbxEnableMailboxSize.Checked)
                                     {
@@ -602,25 +602,29 @@ namespace BrisaFen
                                             }
                                         }
 
-                                        if (is_mailmessage)
-                                        {
-                                            hide = hide + 1;
-                                            message = mboxrdArchive.ReadNextMessage();
-                                        }
-                                        else
-                                        {
-                                            message = null; mm = null;
-                                            hide = emlCounter;
-                                        }
                                     }
                                     catch
                                     {
+                                    }
+                                    if (is_mailmessage)
+                                    {
+                                        hide = hide + 1;
+                                        message = mboxrdArchive.ReadNextMessage();
+                                    }
+                                    else
+                                    {
+                                        message = null; mm = null;
+                                        hide = emlCounter;
                                     }
                                 }
                             }
                             catch
                             {
                             }
+                        }
+                        if (mboxrdArchive != null)
+                        {
+                            mboxrdArchive.Dispose();
                         }
                     }
                     catch
@@ -650,7 +654,7 @@ namespace BrisaFen
                         int hide = 0;
                         foreach (sourceFileList item in sourceFileListData)
                         {
-                            if (FindValueInFolder(item.FilePath) == true)
+                            if (counter == 0 && FindValueInFolder(item.FilePath) == true)
                             {
                                 try
                                 {
@@ -670,7 +674,7 @@ namespace BrisaFen
                                         if (itemNum == 1)
                                         {
                                             filepath = filepath.Replace(filename, "");
-                                            filepath = filepath.Replace(fileextension, "");
+                                            filepath = Path.ChangeExtension(filepath, null);
                                             hide = 0;
                                         }
                                         else if (itemNum == 0)
@@ -678,7 +682,7 @@ namespace BrisaFen
                                             is_mailmessage = false;
                                             mm = MailMessage.Load(item.FilePath);
                                             filepath = filepath.Replace(filename, "");
-                                            filepath = filepath.Replace(fileextension, "");
+                                            filepath = Path.ChangeExtension(filepath, null);
                                             if (Filenamenaa == filepath)
                                             {
                                                 emlCounter++;
@@ -694,7 +698,7 @@ namespace BrisaFen
                                         else
                                         {
                                             hide = 0;
-                                            filepath = filepath.Replace(fileextension, "");
+                                            filepath = Path.ChangeExtension(filepath, null);
                                         }
 
                                         if (string.IsNullOrEmpty(filepath))
@@ -755,7 +759,7 @@ namespace BrisaFen
                                                 message = mm;
                                             }
                                             int to_count = 0;
-                                            while (message != null)
+                                            while (message != null && counter == 0)
                                             {
                                                 if (cbxEnableMailboxSize.Checked)
                                                 {
@@ -829,25 +833,29 @@ namespace BrisaFen
                                                         }
                                                     }
 
-                                                    if (is_mailmessage)
-                                                    {
-                                                        hide = hide + 1;
-                                                        message = mboxrdArchive.ReadNextMessage();
-                                                    }
-                                                    else
-                                                    {
-                                                        message = null; mm = null;
-                                                        hide = emlCounter;
-                                                    }
                                                 }
                                                 catch
                                                 {
+                                                }
+                                                if (is_mailmessage)
+                                                {
+                                                    hide = hide + 1;
+                                                    message = mboxrdArchive.ReadNextMessage();
+                                                }
+                                                else
+                                                {
+                                                    message = null; mm = null;
+                                                    hide = emlCounter;
                                                 }
                                             }
                                         }
                                         catch
                                         {
                                         }
+                                    }
+                                    if (mboxrdArchive != null)
+                                    {
+                                        mboxrdArchive.Dispose();
                                     }
                                 }
                                 catch
@@ -881,7 +889,7 @@ namespace BrisaFen
                 bool first_time = false;
                 foreach (sourceFileList item in sourceFileListData)
                 {
-                    if (FindValueInFolder(item.FilePath) == true)
+                    if (counter == 0 && FindValueInFolder(item.FilePath) == true)
                     {
                         try
                         {
@@ -902,7 +910,7 @@ namespace BrisaFen
                                 if (itemNum == 1)
                                 {
                                     filepath = filepath.Replace(filename, "");
-                                    filepath = filepath.Replace(fileextension, "");
+                                    filepath = Path.ChangeExtension(filepath, null);
                                     hide = 0;
                                     first_time = true;
                                 }
@@ -911,7 +919,7 @@ namespace BrisaFen
                                     is_mailmessage = false;
                                     mm = MailMessage.Load(item.FilePath);
                                     filepath = filepath.Replace(filename, "");
-                                    filepath = filepath.Replace(fileextension, "");
+                                    filepath = Path.ChangeExtension(filepath, null);
                                     if (Filenamenaa == filepath)
                                     {
                                         emlCounter++;
@@ -929,7 +937,7 @@ namespace BrisaFen
                                 else
                                 {
                                     hide = 0;
-                                    filepath = filepath.Replace(fileextension, "");
+                                    filepath = Path.ChangeExtension(filepath, null);
                                     first_time = true;
                                 }
 
@@ -1004,7 +1012,7 @@ namespace BrisaFen
                                     {
                                         message = mm;
                                     }
-                                    while (message != null)
+                                    while (message != null && counter == 0)
                                     {
                                         bool foldernamename = false;
 
@@ -1055,19 +1063,19 @@ namespace BrisaFen
                                                 }
                                             }
 
-                                            if (is_mailmessage)
-                                            {
-                                                hide = hide + 1;
-                                                message = mboxrdArchive.ReadNextMessage();
-                                            }
-                                            else
-                                            {
-                                                message = null; mm = null;
-                                                hide = emlCounter;
-                                            }
                                         }
                                         catch
                                         {
+                                        }
+                                        if (is_mailmessage)
+                                        {
+                                            hide = hide + 1;
+                                            message = mboxrdArchive.ReadNextMessage();
+                                        }
+                                        else
+                                        {
+                                            message = null; mm = null;
+                                            hide = emlCounter;
                                         }
                                     }
                                 }
@@ -1075,6 +1083,10 @@ namespace BrisaFen
                                 {
                                 }
                                 exp_csv.CSVClose();
+                            }
+                            if (mboxrdArchive != null)
+                            {
+                                mboxrdArchive.Dispose();
                             }
                         }
                         catch
@@ -1118,7 +1130,7 @@ namespace BrisaFen
 
             foreach (sourceFileList item in sourceFileListData)
             {
-                if (FindValueInFolder(item.FilePath) == true)
+                if (counter == 0 && FindValueInFolder(item.FilePath) == true)
                 {
                     try
                     {
@@ -1138,15 +1150,24 @@ namespace BrisaFen
                             if (itemNum == 1)
                             {
                                 filepath = filepath.Replace(filename, "");
-                                filepath = filepath.Replace(fileextension, "");
-                                hide = 0;
+                                filepath = Path.ChangeExtension(filepath, null);
+                                if (Filenamenaa == filepath)
+                                {
+                                    emlCounter++;
+                                }
+                                else
+                                {
+                                    Filenamenaa = filepath;
+                                    emlCounter = 1;
+                                }
+                                hide = emlCounter - 1;
                             }
                             else if (itemNum == 0)
                             {
                                 is_mailmessage = false;
                                 mm = MailMessage.Load(item.FilePath);
                                 filepath = filepath.Replace(filename, "");
-                                filepath = filepath.Replace(fileextension, "");
+                                filepath = Path.ChangeExtension(filepath, null);
                                 if (Filenamenaa == filepath)
                                 {
                                     emlCounter++;
@@ -1162,7 +1183,7 @@ namespace BrisaFen
                             else
                             {
                                 hide = 0;
-                                filepath = filepath.Replace(fileextension, "");
+                                filepath = Path.ChangeExtension(filepath, null);
                             }
 
                             if (string.IsNullOrEmpty(filepath))
@@ -1238,7 +1259,7 @@ namespace BrisaFen
                                 {
                                     message = mm;
                                 }
-                                while (message != null)
+                                while (message != null && counter == 0)
                                 {
                                     bool foldernamename = false;
 
@@ -1372,25 +1393,29 @@ namespace BrisaFen
                                             }
                                         }
 
-                                        if (is_mailmessage)
-                                        {
-                                            hide = hide + 1;
-                                            message = mboxrdArchive.ReadNextMessage();
-                                        }
-                                        else
-                                        {
-                                            message = null; mm = null;
-                                            hide = emlCounter;
-                                        }
                                     }
                                     catch
                                     {
+                                    }
+                                    if (is_mailmessage)
+                                    {
+                                        hide = hide + 1;
+                                        message = mboxrdArchive.ReadNextMessage();
+                                    }
+                                    else
+                                    {
+                                        message = null; mm = null;
+                                        hide = emlCounter;
                                     }
                                 }
                             }
                             catch
                             {
                             }
+                        }
+                        if (mboxrdArchive != null)
+                        {
+                            mboxrdArchive.Dispose();
                         }
                     }
                     catch
@@ -1399,7 +1424,7 @@ namespace BrisaFen
                 }
             }
 
-            if (mailFormat == "mbox")
+            if (mailFormat == "mbox" && counter == 0)
             {
                 if (lblMailNumber.InvokeRequired)
                 {
@@ -1667,6 +1692,7 @@ namespace BrisaFen
 
         public void CreatePST(string Path, string PSTStoreName)
         {
+            ReleaseStore();
             if (cbxEnableMailboxSize.Checked)
             {
                 PSTStoreName = nextdestinationPST;
@@ -1872,8 +1898,8 @@ namespace BrisaFen
             result = System.Text.RegularExpressions.Regex.Replace(result, "&rsaquo;", ">", RegexOptions.IgnoreCase);
             result = System.Text.RegularExpressions.Regex.Replace(result, "&trade;", "(tm)", RegexOptions.IgnoreCase);
             result = System.Text.RegularExpressions.Regex.Replace(result, "&frasl;", "/", RegexOptions.IgnoreCase);
-            result = System.Text.RegularExpressions.Regex.Replace(result, "<", "<", RegexOptions.IgnoreCase);
-            result = System.Text.RegularExpressions.Regex.Replace(result, ">", ">", RegexOptions.IgnoreCase);
+            result = System.Text.RegularExpressions.Regex.Replace(result, "&lt;", "<", RegexOptions.IgnoreCase);
+            result = System.Text.RegularExpressions.Regex.Replace(result, "&gt;", ">", RegexOptions.IgnoreCase);
             result = System.Text.RegularExpressions.Regex.Replace(result, "&copy;", "(c)", RegexOptions.IgnoreCase);
             result = System.Text.RegularExpressions.Regex.Replace(result, "&reg;", "(r)", RegexOptions.IgnoreCase);
 
@@ -1989,8 +2015,9 @@ namespace BrisaFen
                 F_Time = F_Time.Replace("\\", "");
                 F_Time = F_Time.Replace("/", "");
                 F_Time = F_Time.Replace("-", "");
+                F_Time = F_Time.Replace(" ", "");
 
-                fileStorePath = exportpath + Path.DirectorySeparatorChar + nextdestinationPST + F_Time;
+                fileStorePath = exportpath + Path.DirectorySeparatorChar + nextdestinationPST.Replace(".pst", F_Time + ".pst");
             }
             currentPstPath = fileStorePath;
             return fileStorePath;
@@ -2026,6 +2053,7 @@ namespace BrisaFen
 
         private void SaveData_FormClosing(object sender, FormClosingEventArgs e)
         {
+            counter = 1;
             try
             {
                 if (oThread != null)

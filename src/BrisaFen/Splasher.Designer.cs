@@ -6,7 +6,7 @@ namespace BrisaFen
 
     public class Shell32
     {
-        public const int MAX_PATH = 256;
+        public const int MAX_PATH = 260;
 
         [StructLayout(LayoutKind.Sequential)]
         public struct SHFILEINFO

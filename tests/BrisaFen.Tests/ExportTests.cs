@@ -137,6 +137,72 @@ namespace BrisaFen.Tests
         }
 
         [Fact]
+        public void ALockedFileSingleMessageMailboxesAndAFileWithoutExtensionLoseNoMessage()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                MailboxTests.LoadFolder(form, extra: folder =>
+                {
+                    Mail.Mbox(Path.Combine(folder, "sub"), "old.mbox", 1);
+                    Mail.Mbox(folder, "drafts", 2);
+                });
+                FileStream locked = null;
+                string output;
+                try
+                {
+                    output = Export(form, "eml", dialog =>
+                    {
+                        // The first message of an earlier export is open in another program.
+                        string inbox = Path.Combine(Ui.Get<string>(dialog, "exportpath"), "inbox");
+                        Directory.CreateDirectory(inbox);
+                        locked = new FileStream(Path.Combine(inbox, "0.eml"), FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+                    });
+                }
+                finally
+                {
+                    if (locked != null)
+                    {
+                        locked.Dispose();
+                    }
+                }
+                Assert.True(File.Exists(Path.Combine(output, "inbox", "1.eml")) && File.Exists(Path.Combine(output, "inbox", "2.eml")));
+                Assert.Equal(2, Directory.GetFiles(Path.Combine(output, "sub"), "*.eml", SearchOption.AllDirectories).Length);
+                Assert.Equal(2, Directory.GetFiles(Path.Combine(output, "drafts"), "*.eml").Length);
+            });
+        }
+
+        [Fact]
+        public void CancelStopsTheExport()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                MailboxTests.LoadFolder(form);
+                string destination = Mail.NewFolder() + Path.DirectorySeparatorChar;
+                Ui.On<SaveData>(dialog =>
+                {
+                    Ui.Get<FastObjectListView>(dialog, "fastObjectListView1").SelectedIndex = Array.IndexOf(Formats, "eml");
+                    Ui.Set(dialog, "exportpath", destination);
+                    // Cancel is pressed, and confirmed, as the first message's progress is shown.
+                    Label number = Ui.Get<Label>(dialog, "lblMailNumber");
+                    number.TextChanged += (sender, e) =>
+                    {
+                        if (dialog.Visible && number.Text.StartsWith("正在处理。。"))
+                        {
+                            Ui.Answer = DialogResult.Yes;
+                            Ui.Call(dialog, "btnCancel_Click", null, EventArgs.Empty);
+                        }
+                    };
+                    Ui.Call(dialog, "mailSaveBtn_Click", null, EventArgs.Empty);
+                });
+                Ui.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
+                Ui.Wait(() => false, 2000);
+                Assert.Single(Directory.GetFiles(destination, "*.eml", SearchOption.AllDirectories));
+            });
+        }
+
+        [Fact]
         public void SplitPstAndAMissingDestination()
         {
             Ui.Run(() =>

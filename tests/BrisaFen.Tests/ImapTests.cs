@@ -86,7 +86,7 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = StartTests.Start();
-                MailboxTests.LoadFolder(form, 31);
+                MailboxTests.LoadFolder(form, 31, extra: folder => Mail.Mbox(folder, "drafts", 2));
                 Migrate(form, "user@example.com", "secret", dialog =>
                 {
                     Assert.False(Ui.Get<GroupBox>(dialog, "groupBox1").Enabled);
@@ -103,6 +103,47 @@ namespace BrisaFen.Tests
                 Assert.Equal("Subject 2", a.GetMessage(1).Subject);
                 Assert.Equal(30, Migrated(client, "sent").Count);
                 Assert.Equal("Subject 1", Migrated(client, "archive").GetMessage(0).Subject);
+                Assert.Equal(2, Migrated(client, "drafts").Count);
+            }
+        }
+
+        [Fact]
+        public void ClosingTheWindowDuringAMigrationCopiesNoMessageTwice()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                string folder = Mail.NewFolder();
+                Mail.Mbox(folder, "closed.mbox", 20);
+                MailboxTests.Load(form, folder);
+                Migrate(form, "user@example.com", "secret", dialog =>
+                {
+                    // The window is closed as the first message's progress is shown.
+                    Label status = Ui.Get<Label>(dialog, "label7");
+                    status.TextChanged += (sender, e) =>
+                    {
+                        if (status.Text.Contains("Subject ") && dialog.Visible)
+                        {
+                            dialog.Close();
+                        }
+                    };
+                    Ui.Call(dialog, "btnStartMigration_Click", null, EventArgs.Empty);
+                    Assert.True(Ui.Wait(() => !dialog.Visible));
+                });
+            });
+            using (ImapClient client = server.Connect())
+            {
+                // The migration goes on to the mailbox's end, each message once.
+                IMailFolder closed = Migrated(client, "closed");
+                int count = -1;
+                DateTime end = DateTime.Now.AddSeconds(30);
+                while (DateTime.Now < end && closed.Count != count)
+                {
+                    count = closed.Count;
+                    System.Threading.Thread.Sleep(2000);
+                    client.NoOp();
+                }
+                Assert.Equal(20, closed.Count);
             }
         }
 

@@ -13,9 +13,9 @@ namespace BrisaFen.Tests
         /// <summary>
         /// Loads a folder through File > Open as a user would: the browse dialog's Select Folder walk, then Load.
         /// The folder holds inbox.mbox (3 messages: one undated, one with an attachment, the last with Cc, a Chinese subject
-        /// and no blank line at the end), sent.mbox (2), sub/archive.mbox (1) and a text file.
+        /// and no blank line at the end), sent.mbox (2), sub/archive.mbox (1), a text file and what <paramref name="extra"/> writes.
         /// </summary>
-        internal static string LoadFolder(Form1 form, int bCount = 2, int archiveCount = 1)
+        internal static string LoadFolder(Form1 form, int bCount = 2, int archiveCount = 1, Action<string> extra = null)
         {
             string folder = Mail.NewFolder();
             Mail.Mbox(folder, "inbox.mbox", Mail.Message(1, dated: false), Mail.Message(2, attachment: true), Mail.Message(3, cc: "Copy <copy@example.com>", subject: "Subject 3 =?UTF-8?B?5L2g5aW9?=").TrimEnd('\n'));
@@ -23,6 +23,16 @@ namespace BrisaFen.Tests
             Directory.CreateDirectory(Path.Combine(folder, "sub"));
             Mail.Mbox(Path.Combine(folder, "sub"), "archive.mbox", archiveCount);
             File.WriteAllText(Path.Combine(folder, "notes.txt"), "no mail here\n");
+            if (extra != null)
+            {
+                extra(folder);
+            }
+            Load(form, folder);
+            return folder;
+        }
+
+        internal static void Load(Form1 form, string folder)
+        {
             Ui.On<BrowseLoadDialog>(dialog =>
             {
                 Ui.Set(dialog, "SelectedFolder", folder);
@@ -33,7 +43,6 @@ namespace BrisaFen.Tests
             Ui.Call(form, "toolStripMenuItem8_Click", null, EventArgs.Empty);
             // The fill ends with a message box.
             Assert.True(Ui.Wait(() => Ui.Messages.Count > shown, 60000));
-            return folder;
         }
 
         internal static List<sourceFileList> Sources(Form1 form)
@@ -80,8 +89,13 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = StartTests.Start();
-                string folder = LoadFolder(form);
+                string folder = LoadFolder(form, extra: f => Mail.Mbox(f, "html.mbox", "From a@example.com Mon Jan 15 10:00:00 2024\nFrom: a@example.com\nSubject: Html\nContent-Type: text/html\n\n<p>Hello <b>there</b></p>\n"));
                 List<clsMessageHeader> rows = ReadMessages(form, Path.Combine(folder, "inbox.mbox"));
+                // The read closes the mailbox and keeps its messages in the temporary folder.
+                using (new FileStream(Path.Combine(folder, "inbox.mbox"), FileMode.Open, FileAccess.ReadWrite, FileShare.None))
+                {
+                }
+                Assert.All(rows, r => Assert.EndsWith("Proconvertertemp", Path.GetDirectoryName(r.cPath)));
                 Assert.Equal(new[] { "Subject 1", "Subject 2", "Subject 3 你好" }, rows.Select(r => r.Subject));
                 Assert.Equal(new[] { 0, 1, 2 }, rows.Select(r => r.no));
                 Assert.Equal(new[] { false, true, false }, rows.Select(r => r.Att));
@@ -101,6 +115,32 @@ namespace BrisaFen.Tests
                 list.Items[2].Selected = true;
                 Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
                 Assert.Contains("Body text 3", File.ReadAllText(temp + "konversionetemps.txt"));
+                // An html body is shown in the Internet zone, not the local machine's.
+                ReadMessages(form, Path.Combine(folder, "html.mbox"));
+                list.Items[0].Selected = true;
+                Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
+                string html = File.ReadAllText(temp + "konversionetemps.html");
+                Assert.StartsWith("<!-- saved from url=(0014)about:internet -->", html);
+                Assert.Contains("<b>there</b>", html);
+            });
+        }
+
+        [Fact]
+        public void AFileWithoutASourceFolderStillGetsItsNode()
+        {
+            Ui.Run(() =>
+            {
+                Form1 form = StartTests.Start();
+                string file = Mail.Mbox(Mail.NewFolder(), "root.mbox", 1);
+                Ui.On<BrowseLoadDialog>(dialog =>
+                {
+                    // As Select MBOX File lists a file at the file system's root: its source folder is empty.
+                    dialog.sourceFileListData.Add(new sourceFileList { FilePath = file, FileName = "root.mbox", SourceFolderPath = "" });
+                    Ui.Call(dialog, "btnExport_Click", null, EventArgs.Empty);
+                });
+                Ui.Call(form, "toolStripMenuItem8_Click", null, EventArgs.Empty);
+                Assert.True(Ui.Wait(() => Ui.Messages.Count > 0, 60000));
+                Assert.Equal("root.mbox", Sources(form).Single().treeNode.Text);
             });
         }
 

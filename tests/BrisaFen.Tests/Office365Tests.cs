@@ -78,6 +78,8 @@ namespace BrisaFen.Tests
                 Assert.Equal(30, Directory.GetFiles(Path.Combine(mailbox, "sent"), "*.eml").Length);
                 Assert.Single(Directory.GetFiles(Path.Combine(mailbox, "sub", "archive"), "*.eml"));
                 Assert.Contains(Directory.GetFiles(Path.Combine(mailbox, "inbox")), f => File.ReadAllText(f).Contains("Subject: Subject 2"));
+                // Received mail, not unsent drafts.
+                Assert.All(Directory.GetFiles(mailbox, "*.eml", SearchOption.AllDirectories), f => Assert.DoesNotContain("X-Unsent", File.ReadAllText(f)));
             });
         }
     }

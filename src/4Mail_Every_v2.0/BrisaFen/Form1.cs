@@ -107,7 +107,14 @@ namespace BrisaFen
                     fileCount = 11;
                     foreach (sourceFileList temp in sourceFileListData)
                     {
-                        AddParent(temp, htoMcXv2i6);
+                        try
+                        {
+                            AddParent(temp, htoMcXv2i6);
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, pd.pd_title);
+                        }
                     }
                 };
                 if (htoMcXv2i6.InvokeRequired)
@@ -213,13 +220,13 @@ namespace BrisaFen
                         }
                         MethodInvoker addNode = delegate()
                         {
-                            TreeNode[] s = curFsFolder.Nodes.Find(temppath, true);
+                            TreeNode[] s = (curFsFolder != null ? curFsFolder.Nodes : RootNode.Nodes).Find(temppath, true);
 
                             if (s.Length == 0)
                             {
                                 if (current_fsFolder_trno == null)
                                 {
-                                    current_fsFolder_trno = curFsFolder.Nodes.Add(temppath, folder, iconIndex, iconIndex);
+                                    current_fsFolder_trno = (curFsFolder != null ? curFsFolder.Nodes : RootNode.Nodes).Add(temppath, folder, iconIndex, iconIndex);
                                     current_fsFolder_trno.Checked = true;
                                     temp.treeNode = current_fsFolder_trno;
                                     temp.treeNodePath = current_fsFolder_trno.FullPath;
@@ -263,8 +270,9 @@ namespace BrisaFen
                     MessageBox.Show(Strings.StrDecrypt(35460), pd.pd_title);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, pd.pd_title);
             }
         }
         private void iterateDirectory(string folder)
@@ -347,6 +355,7 @@ namespace BrisaFen
             }
             catch (Exception)
             {
+                throw;
             }
         }
        public void PopulateTreeView(string directoryValue, TreeNode parentNode)
@@ -484,7 +493,14 @@ namespace BrisaFen
                         bccCutsName = "";
                         custEmail = "";
                         subject = "";
-                        wXGAx5DpBe = Mime.Parse(item);
+                        try
+                        {
+                            wXGAx5DpBe = Mime.Parse(item);
+                        }
+                        catch (Exception)
+                        {
+                            continue;
+                        }
                         MimeEntity[] em = wXGAx5DpBe.MimeEntities;
                         if (em != null)
                         {

@@ -180,6 +180,7 @@ namespace BrisaFen
         }
         private void readMessages(sourceFileList currentPstfile)
         {
+            StreamReader streamread = null;
             try
             {
 
@@ -187,7 +188,7 @@ namespace BrisaFen
                
                 if (File.Exists(currentPstfile.FilePath))
                 {
-                    StreamReader streamread = File.OpenText(currentPstfile.FilePath);
+                    streamread = File.OpenText(currentPstfile.FilePath);
 
                     string str;
                     bool flagpart = true;
@@ -219,7 +220,7 @@ namespace BrisaFen
                                     break;
                                 }
                                 string index_number = messageIndex.ToString("000000000");
-                                string temppstFilePath = TemppstFileFolderPath + index_number + ".eml";
+                                string temppstFilePath = Path.Combine(TemppstFileFolderPath, index_number + ".eml");
                                 File.WriteAllText(temppstFilePath, Message_Content);
 
 
@@ -442,6 +443,13 @@ namespace BrisaFen
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message);
+            }
+            finally
+            {
+                if (streamread != null)
+                {
+                    streamread.Close();
+                }
             }
 
         }
@@ -708,6 +716,7 @@ namespace BrisaFen
                         }
                         using (StreamWriter objStreamWriter = new StreamWriter(htmlfilepath, false, System.Text.Encoding.UTF8))
                         {
+                            objStreamWriter.Write("<!-- saved from url=(0014)about:internet -->\r\n");
                             objStreamWriter.Write(mime.BodyHtml.ToString());
                             objStreamWriter.Close();
                         }
@@ -745,7 +754,10 @@ namespace BrisaFen
                                 if (mms.Data != null)
                                 {
                                     byte[] s1 = mms.Data;
-                                    _WriteFindFileContent(htmlfilepath, s1);
+                                    using (FileStream f = new FileStream(htmlfilepath, FileMode.Append))
+                                    {
+                                        f.Write(s1, 0, s1.Length);
+                                    }
                                 }
 
                             }
@@ -761,8 +773,11 @@ namespace BrisaFen
                         }
                     }
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
+                    htmlfilepath = "";
+                    VG2AwaBe2G.Url = new Uri("about:blank");
+                    MessageBox.Show(ex.Message, pd.pd_title);
                 }
 
 

@@ -1149,18 +1149,10 @@ namespace BrisaFen
 
                             if (itemNum == 1)
                             {
-                                filepath = filepath.Replace(filename, "");
+                                // A folder of its own, as larger mailboxes get, so that the next one-message file does not overwrite its 0.eml.
+                                filepath = filepath.Replace(filename, Path.GetFileNameWithoutExtension(filename));
                                 filepath = Path.ChangeExtension(filepath, null);
-                                if (Filenamenaa == filepath)
-                                {
-                                    emlCounter++;
-                                }
-                                else
-                                {
-                                    Filenamenaa = filepath;
-                                    emlCounter = 1;
-                                }
-                                hide = emlCounter - 1;
+                                hide = 0;
                             }
                             else if (itemNum == 0)
                             {

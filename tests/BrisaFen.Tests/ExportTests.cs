@@ -178,7 +178,7 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = StartTests.Start();
-                MailboxTests.LoadFolder(form);
+                MailboxTests.LoadFolder(form, archiveCount: 3);
                 string destination = Mail.NewFolder() + Path.DirectorySeparatorChar;
                 Ui.On<SaveData>(dialog =>
                 {

@@ -199,6 +199,7 @@ namespace BrisaFen.Tests
                 Ui.Call(form, "saveToolStripMenuItem_Click", null, EventArgs.Empty);
                 Ui.Wait(() => false, 2000);
                 Assert.Single(Directory.GetFiles(destination, "*.eml", SearchOption.AllDirectories));
+                Assert.Equal(new[] { "sub" }, Directory.GetDirectories(destination).Select(Path.GetFileName));
             });
         }
 

@@ -22,6 +22,7 @@ namespace BrisaFen.Tests
         static readonly BlockingCollection<Action> work = new BlockingCollection<Action>();
         static readonly Dictionary<Type, Action<Form>> handlers = new Dictionary<Type, Action<Form>>();
         static System.Windows.Forms.Timer timer;
+        static Exception handlerError;
 
         /// <summary>Texts of the message boxes shown during the test, in order.</summary>
         public static readonly List<string> Messages = new List<string>();
@@ -54,6 +55,7 @@ namespace BrisaFen.Tests
                     Messages.Clear();
                 }
                 handlers.Clear();
+                handlerError = null;
                 Answer = DialogResult.OK;
                 if (timer == null)
                 {
@@ -72,6 +74,7 @@ namespace BrisaFen.Tests
                 }
                 finally
                 {
+                    error = handlerError ?? error;
                     timer.Stop();
                     foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
@@ -112,7 +115,19 @@ namespace BrisaFen.Tests
                 {
                     handlers.Remove(form.GetType());
                     Form shown = form;
-                    form.BeginInvoke((MethodInvoker)(() => action(shown)));
+                    // A failed check in the dialog closes it and fails the test, rather than leave the job waiting on it.
+                    form.BeginInvoke((MethodInvoker)(() =>
+                    {
+                        try
+                        {
+                            action(shown);
+                        }
+                        catch (Exception e)
+                        {
+                            handlerError = handlerError ?? e;
+                            shown.Close();
+                        }
+                    }));
                 }
             }
         }

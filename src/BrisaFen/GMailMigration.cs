@@ -775,7 +775,6 @@ namespace BrisaFen
 						MailMessage mailMessage = null;
 						if (File.Exists(sourceFileList.FilePath))
 						{
-							string extension = Path.GetExtension(sourceFileList.FilePath);
 							string lastPathSegment = this.GetLastPathSegment(sourceFileList.FilePath);
 							mboxrdStorageReader = new MboxrdStorageReader(sourceFileList.FilePath, true);
 							num2 = mboxrdStorageReader.GetTotalItemsCount();

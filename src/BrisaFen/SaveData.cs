@@ -432,7 +432,6 @@ namespace BrisaFen
                         is_mailmessage = true;
                         if (File.Exists(item.FilePath))
                         {
-                            string fileextension = Path.GetExtension(item.FilePath);
                             string filename = GetLastPathSegment(item.FilePath);
 
                             mboxrdArchive = new MboxrdStorageReader(item.FilePath, true);
@@ -665,7 +664,6 @@ namespace BrisaFen
                                     is_mailmessage = true;
                                     if (File.Exists(item.FilePath))
                                     {
-                                        string fileextension = Path.GetExtension(item.FilePath);
                                         string filename = GetLastPathSegment(item.FilePath);
 
                                         mboxrdArchive = new MboxrdStorageReader(item.FilePath, true);
@@ -901,7 +899,6 @@ namespace BrisaFen
                             is_mailmessage = true;
                             if (File.Exists(item.FilePath))
                             {
-                                string fileextension = Path.GetExtension(item.FilePath);
                                 string filename = GetLastPathSegment(item.FilePath);
 
                                 mboxrdArchive = new MboxrdStorageReader(item.FilePath, true);
@@ -1141,7 +1138,6 @@ namespace BrisaFen
                         is_mailmessage = true;
                         if (File.Exists(item.FilePath))
                         {
-                            string fileextension = Path.GetExtension(item.FilePath);
                             string filename = GetLastPathSegment(item.FilePath);
 
                             mboxrdArchive = new MboxrdStorageReader(item.FilePath, true);

@@ -220,13 +220,15 @@ namespace BrisaFen
                         }
                         MethodInvoker addNode = delegate()
                         {
-                            TreeNode[] s = (curFsFolder != null ? curFsFolder.Nodes : RootNode.Nodes).Find(temppath, true);
+                            // Without a source folder node the file's path starts at the top of the tree.
+                            TreeNodeCollection topNodes = curFsFolder != null ? curFsFolder.Nodes : RootNode.Nodes;
+                            TreeNode[] s = topNodes.Find(temppath, true);
 
                             if (s.Length == 0)
                             {
                                 if (current_fsFolder_trno == null)
                                 {
-                                    current_fsFolder_trno = (curFsFolder != null ? curFsFolder.Nodes : RootNode.Nodes).Add(temppath, folder, iconIndex, iconIndex);
+                                    current_fsFolder_trno = topNodes.Add(temppath, folder, iconIndex, iconIndex);
                                     current_fsFolder_trno.Checked = true;
                                     temp.treeNode = current_fsFolder_trno;
                                     temp.treeNodePath = current_fsFolder_trno.FullPath;

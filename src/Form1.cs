@@ -13,7 +13,6 @@ namespace BrisaFen
     {
         static Form1()
         {
-            X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
             PdName = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(29258);
         }
 
@@ -53,13 +52,7 @@ namespace BrisaFen
 
             static StaticHandlers()
             {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
                 Form1.StaticHandlers.Instance = new StaticHandlers();
-            }
-
-            public StaticHandlers()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
             }
 
             internal bool ValidateCertificate(object sender, System.Security.Cryptography.X509Certificates.X509Certificate certificate, System.Security.Cryptography.X509Certificates.X509Chain chain, System.Net.Security.SslPolicyErrors sslPolicyErrors)
@@ -86,11 +79,6 @@ namespace BrisaFen
 
             public Form1 Owner;
 
-            public EvaluationDialogState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void OnDialogClosed(object sender, FormClosedEventArgs args)
             {
                 if (Dialog.license_revalidate)
@@ -105,11 +93,6 @@ namespace BrisaFen
             public int ImageIndex;
 
             public Form1 Owner;
-
-            public SourceTreeLoader()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void LoadSourceNodes()
             {
@@ -139,11 +122,6 @@ namespace BrisaFen
 
             public TreeNode CurrentNode;
 
-            public RootNodeBuilder()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void FindOrAddRootNode()
             {
                 TreeNode[] found = Tree.Nodes.Find(Source.SourceFolderPath, true);
@@ -161,11 +139,6 @@ namespace BrisaFen
             public string NodeKey;
 
             public Form1.RootNodeBuilder Builder;
-
-            public ChildNodeKey()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
         }
 
         private sealed class ChildNodeBuilder
@@ -173,11 +146,6 @@ namespace BrisaFen
             public string NodeText;
 
             public Form1.ChildNodeKey Key;
-
-            public ChildNodeBuilder()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void FindOrAddChildNode()
             {
@@ -219,11 +187,6 @@ namespace BrisaFen
 
             public TreeNode RootNode;
 
-            public FolderTreeState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void ResetTree()
             {
                 Owner.htoMcXv2i6.Nodes.Clear();
@@ -248,11 +211,6 @@ namespace BrisaFen
 
             public Form1.FolderTreeState State;
 
-            public FolderFileNode()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void AddFileNode()
             {
                 TreeNode node = State.RootNode.Nodes.Add(File.Name, File.Name, 11, 11);
@@ -273,11 +231,6 @@ namespace BrisaFen
             public TreeNode ParentNode;
 
             public Form1 Owner;
-
-            public SubfolderState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
         }
 
         private sealed class SubfolderFileNode
@@ -285,11 +238,6 @@ namespace BrisaFen
             public FileInfo File;
 
             public Form1.SubfolderState State;
-
-            public SubfolderFileNode()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void AddFileNode()
             {
@@ -314,11 +262,6 @@ namespace BrisaFen
 
             public string FileName;
 
-            public ProgressState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void ResetProgress()
             {
                 Owner.aT2MjRDnOu.Value = 0;
@@ -338,11 +281,6 @@ namespace BrisaFen
             public MethodInvoker CountInvoker;
 
             public MethodInvoker FileInvoker;
-
-            public ProgressUpdater()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void PrepareProgress()
             {
@@ -380,11 +318,6 @@ namespace BrisaFen
 
             public Form1.ProgressUpdater Updater;
 
-            public HeaderAdder()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void AddHeader()
             {
                 Updater.State.Owner.aT2MjRDnOu.Value = Updater.State.Current;
@@ -399,11 +332,6 @@ namespace BrisaFen
             public int Current;
 
             public string FileName;
-
-            public MailboxProgressState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void ResetProgress()
             {
@@ -420,11 +348,6 @@ namespace BrisaFen
             public MethodInvoker CountInvoker;
 
             public MethodInvoker FileInvoker;
-
-            public MailboxProgressUpdater()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void PrepareProgress()
             {
@@ -462,11 +385,6 @@ namespace BrisaFen
 
             public Form1.MailboxProgressUpdater Updater;
 
-            public MailboxHeaderAdder()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void AddHeader()
             {
                 Updater.State.Owner.aT2MjRDnOu.Value = Updater.State.Current;
@@ -479,11 +397,6 @@ namespace BrisaFen
             public Form1 Owner;
 
             public BrowseLoadDialog Dialog;
-
-            public BrowseDialogState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void OnBrowseDialogClosed(object sender, FormClosedEventArgs args)
             {
@@ -522,11 +435,6 @@ namespace BrisaFen
 
             public TreeNode SelectedNode;
 
-            public LoadingState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void BeginLoading()
             {
                 Owner.htoMcXv2i6.Enabled = false;
@@ -561,11 +469,6 @@ namespace BrisaFen
 
             public MethodInvoker Invoker;
 
-            public HeaderCountUpdater()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
-
             internal void AddHeaderAndCount()
             {
                 ((ObjectListView)Owner.KroAIdmrvd).AddObject(Header);
@@ -579,11 +482,6 @@ namespace BrisaFen
             public LoginOffice365 LoginDialog;
 
             public Form1 Owner;
-
-            public LoginDialogState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void OnLoginClosed(object sender, FormClosedEventArgs args)
             {
@@ -605,11 +503,6 @@ namespace BrisaFen
             public Registration RegistrationDialog;
 
             public Form1 Owner;
-
-            public RegistrationDialogState()
-            {
-                X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-            }
 
             internal void OnRegistrationClosed(object sender, FormClosedEventArgs args)
             {

@@ -17,11 +17,6 @@ namespace BrisaFen
             Closed
         }
 
-        public IconReader()
-        {
-            X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-        }
-
         public static Icon GetFileIcon(string name, IconSize size, bool linkOverlay)
         {
             Shell32.SHFILEINFO fileInfo = default(Shell32.SHFILEINFO);

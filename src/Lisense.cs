@@ -141,10 +141,5 @@ namespace BrisaFen
                 offLineKey = value;
             }
         }
-
-        public Lisense()
-        {
-            X7AgIjYn6jvvU5PSO4.TMIHHydU65m3LyntA1.dPFCo5kzlTs3g();
-        }
     }
 }

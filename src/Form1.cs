@@ -13,13 +13,13 @@ namespace BrisaFen
     {
         static Form1()
         {
-            PdName = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(29258);
+            PdName = Strings.StrDecrypt(29258);
         }
 
         private void UpdateTitle()
         {
             PdName = pd.pd_title;
-            Text = Form1.PdName + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(33282) + D4DRHC8Wa5 + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(33292);
+            Text = Form1.PdName + Strings.StrDecrypt(33282) + D4DRHC8Wa5 + Strings.StrDecrypt(33292);
         }
 
         private void AssignTreeImageList()
@@ -218,10 +218,10 @@ namespace BrisaFen
                 folder_tree_node folderNode = new folder_tree_node();
                 folderNode.rootPath = State.Owner.fsFolderLocation;
                 folderNode.TreePath = node.FullPath;
-                folderNode.type = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35554);
+                folderNode.type = Strings.StrDecrypt(35554);
                 folderNode.currentNode = node;
                 State.Owner.FolderTreeList.Add(folderNode);
-                State.Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35570);
+                State.Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
                 State.Owner.guCM3Ct7NG.Refresh();
             }
         }
@@ -246,10 +246,10 @@ namespace BrisaFen
                 folder_tree_node folderNode = new folder_tree_node();
                 folderNode.rootPath = State.Owner.fsFolderLocation;
                 folderNode.TreePath = node.FullPath;
-                folderNode.type = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35554);
+                folderNode.type = Strings.StrDecrypt(35554);
                 folderNode.currentNode = node;
                 State.Owner.FolderTreeList.Add(folderNode);
-                State.Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35570);
+                State.Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
                 State.Owner.guCM3Ct7NG.Refresh();
             }
         }
@@ -298,7 +298,7 @@ namespace BrisaFen
 
             internal void ShowCount()
             {
-                State.Owner.pKbMveODdL.Text = State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString();
+                State.Owner.pKbMveODdL.Text = State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString();
                 State.Owner.aT2MjRDnOu.Value = State.Current;
             }
 
@@ -307,7 +307,7 @@ namespace BrisaFen
                 State.Owner.aT2MjRDnOu.Value = State.Current;
                 if (State.FileName != null)
                 {
-                    State.Owner.pKbMveODdL.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35672) + State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11430) + State.FileName.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11442);
+                    State.Owner.pKbMveODdL.Text = Strings.StrDecrypt(35672) + State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString() + Strings.StrDecrypt(11430) + State.FileName.ToString() + Strings.StrDecrypt(11442);
                 }
             }
         }
@@ -365,7 +365,7 @@ namespace BrisaFen
 
             internal void ShowCount()
             {
-                State.Owner.pKbMveODdL.Text = State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString();
+                State.Owner.pKbMveODdL.Text = State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString();
                 State.Owner.aT2MjRDnOu.Value = State.Current;
             }
 
@@ -374,7 +374,7 @@ namespace BrisaFen
                 State.Owner.aT2MjRDnOu.Value = State.Current;
                 if (State.FileName != null)
                 {
-                    State.Owner.pKbMveODdL.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(35672) + State.Current.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(74) + Total.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11430) + State.FileName.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(11442);
+                    State.Owner.pKbMveODdL.Text = Strings.StrDecrypt(35672) + State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString() + Strings.StrDecrypt(11430) + State.FileName.ToString() + Strings.StrDecrypt(11442);
                 }
             }
         }
@@ -418,7 +418,7 @@ namespace BrisaFen
                         catch
                         {
                         }
-                        Owner.pKbMveODdL.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(44816);
+                        Owner.pKbMveODdL.Text = Strings.StrDecrypt(44816);
                         Owner.pKbMveODdL.Visible = true;
                         Dialog = null;
                     }
@@ -444,7 +444,7 @@ namespace BrisaFen
                 Owner.xSMMGKHE7C.Visible = true;
                 Owner.y87MaK8nNm.Active = true;
                 ((ObjectListView)Owner.KroAIdmrvd).ClearObjects();
-                Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(41378);
+                Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(41378);
                 Owner.guCM3Ct7NG.Refresh();
             }
 
@@ -472,7 +472,7 @@ namespace BrisaFen
             internal void AddHeaderAndCount()
             {
                 ((ObjectListView)Owner.KroAIdmrvd).AddObject(Header);
-                Owner.guCM3Ct7NG.Text = YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(41600) + Count.ToString() + YIi5XnKYFHcVtUl4bR.fC6BwtQqhGmOfbNijH.iuG3QHyhFo(41634);
+                Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(41600) + Count.ToString() + Strings.StrDecrypt(41634);
                 Owner.guCM3Ct7NG.Refresh();
             }
         }

@@ -7,7 +7,7 @@ namespace BrisaFen
 {
     partial class Form1
     {
-        private System.ComponentModel.IContainer SRXA96EQtT;
+        private System.ComponentModel.IContainer components;
 
         private MenuStrip menuStrip1;
         private ToolStripMenuItem fileToolStripMenuItem;
@@ -27,42 +27,42 @@ namespace BrisaFen
         private LinkLabel aboutLinkLabel;
         private LinkLabel upgradeNowLinkLabel;
         private LinkLabel onlineHelpLinkLabel;
-        private OutlookBar zDxAl3hahQ;
-        private Label pf0AhDnnQI;
+        private OutlookBar outlookBar1;
+        private Label labelPageTitle;
         private Panel panelConverter;
         private SplitContainer splitContainer1;
         private SplitContainer splitContainer2;
-        private TreeView htoMcXv2i6;
-        private ImageList kqhMZllL9g;
+        private TreeView treeView1;
+        private ImageList imageListTree;
         private Label lblCurFolder;
-        private FastObjectListView KroAIdmrvd;
+        private FastObjectListView fastObjectListView1;
         private Panel panelPreview;
         private Label labelFrom;
         private Label labelSubject;
         private Label labelDate;
         private Label labelTo;
         private Label labelCc;
-        private Label owuMNPNWdS;
-        private Label fjhMSmQZd8;
-        private Label EC4MWqwONj;
-        private Label yCmM0CKFaY;
-        private Label JkhM7hHPl1;
-        private ListView kt4AukucDr;
+        private Label labelFromValue;
+        private Label labelSubjectValue;
+        private Label labelDateValue;
+        private Label labelToValue;
+        private Label labelCcValue;
+        private ListView lvAttachments;
         private ImageList ourSmallImageList;
         private ImageList ourLargeImageList;
-        private WebBrowser VG2AwaBe2G;
-        private Panel xSMMGKHE7C;
-        private LoadingCircle y87MaK8nNm;
-        private Label guCM3Ct7NG;
+        private WebBrowser webBrowser1;
+        private Panel panelLoading;
+        private LoadingCircle loadingCircle1;
+        private Label labelLoading;
         private Button button13;
-        private Label xeDMP2EB9U;
+        private Label labelPleaseWait;
         private StatusStrip statusStrip1;
-        private ToolStripStatusLabel pKbMveODdL;
-        private ToolStripProgressBar aT2MjRDnOu;
+        private ToolStripStatusLabel toolStripStatusLabel2;
+        private ToolStripProgressBar toolStripProgressBar1;
 
         private void InitializeComponent()
         {
-            this.SRXA96EQtT = new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Form1));
             this.menuStrip1 = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
@@ -82,38 +82,38 @@ namespace BrisaFen
             this.aboutLinkLabel = new LinkLabel();
             this.upgradeNowLinkLabel = new LinkLabel();
             this.onlineHelpLinkLabel = new LinkLabel();
-            this.zDxAl3hahQ = new OutlookBar();
-            this.pf0AhDnnQI = new Label();
+            this.outlookBar1 = new OutlookBar();
+            this.labelPageTitle = new Label();
             this.panelConverter = new Panel();
             this.splitContainer1 = new SplitContainer();
             this.splitContainer2 = new SplitContainer();
-            this.htoMcXv2i6 = new TreeView();
-            this.kqhMZllL9g = new ImageList(this.SRXA96EQtT);
+            this.treeView1 = new TreeView();
+            this.imageListTree = new ImageList(this.components);
             this.lblCurFolder = new Label();
-            this.KroAIdmrvd = new FastObjectListView();
+            this.fastObjectListView1 = new FastObjectListView();
             this.panelPreview = new Panel();
             this.labelFrom = new Label();
             this.labelSubject = new Label();
             this.labelDate = new Label();
             this.labelTo = new Label();
             this.labelCc = new Label();
-            this.owuMNPNWdS = new Label();
-            this.fjhMSmQZd8 = new Label();
-            this.EC4MWqwONj = new Label();
-            this.yCmM0CKFaY = new Label();
-            this.JkhM7hHPl1 = new Label();
-            this.kt4AukucDr = new ListView();
-            this.ourSmallImageList = new ImageList(this.SRXA96EQtT);
-            this.ourLargeImageList = new ImageList(this.SRXA96EQtT);
-            this.VG2AwaBe2G = new WebBrowser();
-            this.xSMMGKHE7C = new Panel();
-            this.y87MaK8nNm = new LoadingCircle();
-            this.guCM3Ct7NG = new Label();
+            this.labelFromValue = new Label();
+            this.labelSubjectValue = new Label();
+            this.labelDateValue = new Label();
+            this.labelToValue = new Label();
+            this.labelCcValue = new Label();
+            this.lvAttachments = new ListView();
+            this.ourSmallImageList = new ImageList(this.components);
+            this.ourLargeImageList = new ImageList(this.components);
+            this.webBrowser1 = new WebBrowser();
+            this.panelLoading = new Panel();
+            this.loadingCircle1 = new LoadingCircle();
+            this.labelLoading = new Label();
             this.button13 = new Button();
-            this.xeDMP2EB9U = new Label();
+            this.labelPleaseWait = new Label();
             this.statusStrip1 = new StatusStrip();
-            this.pKbMveODdL = new ToolStripStatusLabel();
-            this.aT2MjRDnOu = new ToolStripProgressBar();
+            this.toolStripStatusLabel2 = new ToolStripStatusLabel();
+            this.toolStripProgressBar1 = new ToolStripProgressBar();
             this.SuspendLayout();
             //
             // menuStrip1
@@ -169,45 +169,45 @@ namespace BrisaFen
             this.onlineHelpLinkLabel.SetBounds(490, 12, 90, 20);
             this.onlineHelpLinkLabel.Click += new System.EventHandler(this.onlineHelpLinkLabel_Click);
             //
-            // zDxAl3hahQ: the Outlook bar, one button a page
+            // outlookBar1: the Outlook bar, one button a page
             //
-            this.zDxAl3hahQ.Dock = DockStyle.Left;
-            this.zDxAl3hahQ.Width = 160;
-            this.zDxAl3hahQ.Name = "zDxAl3hahQ";
-            this.zDxAl3hahQ.Buttons.Add(new OutlookBarButton(CommonLabel.menu_home, null));
-            this.zDxAl3hahQ.Buttons.Add(new OutlookBarButton(CommonLabel.menu_dropdox_upload, null));
-            this.zDxAl3hahQ.Buttons.Add(new OutlookBarButton(CommonLabel.menu_box_upload, null));
-            this.zDxAl3hahQ.Buttons.Add(new OutlookBarButton(CommonLabel.menu_file_manager, null));
-            this.zDxAl3hahQ.Buttons.Add(new OutlookBarButton(CommonLabel.menu_status, null));
-            this.zDxAl3hahQ.Buttons.Add(new OutlookBarButton(CommonLabel.menu_help, null));
-            this.zDxAl3hahQ.ButtonClick += new OutlookBar.ButtonClickEventHandler(this.outlookBar1_ButtonClick);
-            this.pf0AhDnnQI.Dock = DockStyle.Top;
-            this.pf0AhDnnQI.Height = 28;
-            this.pf0AhDnnQI.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
-            this.pf0AhDnnQI.Text = CommonLabel.menu_home;
+            this.outlookBar1.Dock = DockStyle.Left;
+            this.outlookBar1.Width = 160;
+            this.outlookBar1.Name = "outlookBar1";
+            this.outlookBar1.Buttons.Add(new OutlookBarButton(CommonLabel.menu_home, null));
+            this.outlookBar1.Buttons.Add(new OutlookBarButton(CommonLabel.menu_dropdox_upload, null));
+            this.outlookBar1.Buttons.Add(new OutlookBarButton(CommonLabel.menu_box_upload, null));
+            this.outlookBar1.Buttons.Add(new OutlookBarButton(CommonLabel.menu_file_manager, null));
+            this.outlookBar1.Buttons.Add(new OutlookBarButton(CommonLabel.menu_status, null));
+            this.outlookBar1.Buttons.Add(new OutlookBarButton(CommonLabel.menu_help, null));
+            this.outlookBar1.ButtonClick += new OutlookBar.ButtonClickEventHandler(this.outlookBar1_ButtonClick);
+            this.labelPageTitle.Dock = DockStyle.Top;
+            this.labelPageTitle.Height = 28;
+            this.labelPageTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Bold);
+            this.labelPageTitle.Text = CommonLabel.menu_home;
             //
             // panelConverter: the converter page
             //
             this.panelConverter.Dock = DockStyle.Fill;
             this.panelConverter.Size = new System.Drawing.Size(940, 620);
-            this.panelConverter.Controls.Add(this.xSMMGKHE7C);
+            this.panelConverter.Controls.Add(this.panelLoading);
             this.panelConverter.Controls.Add(this.splitContainer1);
             this.splitContainer1.Dock = DockStyle.Fill;
             this.splitContainer1.Size = new System.Drawing.Size(940, 620);
             this.splitContainer1.SplitterDistance = 260;
             this.splitContainer1.FixedPanel = FixedPanel.Panel1;
-            this.splitContainer1.Panel1.Controls.Add(this.htoMcXv2i6);
+            this.splitContainer1.Panel1.Controls.Add(this.treeView1);
             this.splitContainer1.Panel1.Controls.Add(this.lblCurFolder);
             this.splitContainer1.Panel2.Controls.Add(this.splitContainer2);
-            this.htoMcXv2i6.Dock = DockStyle.Fill;
-            this.htoMcXv2i6.CheckBoxes = true;
-            this.htoMcXv2i6.HideSelection = false;
-            this.htoMcXv2i6.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
-            this.htoMcXv2i6.Name = "htoMcXv2i6";
-            this.htoMcXv2i6.AfterSelect += new TreeViewEventHandler(this.treeViewPST_AfterSelect_1);
-            this.htoMcXv2i6.AfterCheck += new TreeViewEventHandler(this.TreeView1_AfterSelect);
-            this.kqhMZllL9g.ImageStream = (ImageListStreamer)resources.GetObject("kqhMZllL9g.ImageStream");
-            this.kqhMZllL9g.TransparentColor = System.Drawing.Color.Transparent;
+            this.treeView1.Dock = DockStyle.Fill;
+            this.treeView1.CheckBoxes = true;
+            this.treeView1.HideSelection = false;
+            this.treeView1.PathSeparator = System.IO.Path.DirectorySeparatorChar.ToString();
+            this.treeView1.Name = "treeView1";
+            this.treeView1.AfterSelect += new TreeViewEventHandler(this.treeView1_AfterSelect);
+            this.treeView1.AfterCheck += new TreeViewEventHandler(this.treeView1_AfterCheck);
+            this.imageListTree.ImageStream = (ImageListStreamer)resources.GetObject("imageListTree.ImageStream");
+            this.imageListTree.TransparentColor = System.Drawing.Color.Transparent;
             this.lblCurFolder.Dock = DockStyle.Top;
             this.lblCurFolder.Text = "Source Files";
             this.splitContainer2.Dock = DockStyle.Fill;
@@ -215,76 +215,76 @@ namespace BrisaFen
             this.splitContainer2.Size = new System.Drawing.Size(676, 620);
             this.splitContainer2.SplitterDistance = 250;
             this.splitContainer2.FixedPanel = FixedPanel.Panel1;
-            this.splitContainer2.Panel1.Controls.Add(this.KroAIdmrvd);
-            this.splitContainer2.Panel2.Controls.Add(this.VG2AwaBe2G);
-            this.splitContainer2.Panel2.Controls.Add(this.kt4AukucDr);
+            this.splitContainer2.Panel1.Controls.Add(this.fastObjectListView1);
+            this.splitContainer2.Panel2.Controls.Add(this.webBrowser1);
+            this.splitContainer2.Panel2.Controls.Add(this.lvAttachments);
             this.splitContainer2.Panel2.Controls.Add(this.panelPreview);
-            this.KroAIdmrvd.Dock = DockStyle.Fill;
-            this.KroAIdmrvd.FullRowSelect = true;
-            this.KroAIdmrvd.GridLines = true;
-            this.KroAIdmrvd.HideSelection = false;
-            this.KroAIdmrvd.MultiSelect = false;
-            this.KroAIdmrvd.View = View.Details;
-            this.KroAIdmrvd.Name = "KroAIdmrvd";
-            this.KroAIdmrvd.MouseClick += new MouseEventHandler(this.Message_lsitview_MouseClick);
+            this.fastObjectListView1.Dock = DockStyle.Fill;
+            this.fastObjectListView1.FullRowSelect = true;
+            this.fastObjectListView1.GridLines = true;
+            this.fastObjectListView1.HideSelection = false;
+            this.fastObjectListView1.MultiSelect = false;
+            this.fastObjectListView1.View = View.Details;
+            this.fastObjectListView1.Name = "fastObjectListView1";
+            this.fastObjectListView1.MouseClick += new MouseEventHandler(this.fastObjectListView1_MouseClick);
             //
             // panelPreview: the headers of the selected message
             //
             this.panelPreview.Dock = DockStyle.Top;
             this.panelPreview.Height = 110;
-            this.panelPreview.Controls.AddRange(new Control[] { this.labelFrom, this.owuMNPNWdS, this.labelSubject, this.fjhMSmQZd8, this.labelDate, this.EC4MWqwONj, this.labelTo, this.yCmM0CKFaY, this.labelCc, this.JkhM7hHPl1 });
+            this.panelPreview.Controls.AddRange(new Control[] { this.labelFrom, this.labelFromValue, this.labelSubject, this.labelSubjectValue, this.labelDate, this.labelDateValue, this.labelTo, this.labelToValue, this.labelCc, this.labelCcValue });
             this.labelFrom.Text = "From :";
             this.labelFrom.SetBounds(4, 4, 60, 20);
-            this.owuMNPNWdS.SetBounds(66, 4, 600, 20);
+            this.labelFromValue.SetBounds(66, 4, 600, 20);
             this.labelSubject.Text = "Subject :";
             this.labelSubject.SetBounds(4, 24, 60, 20);
-            this.fjhMSmQZd8.SetBounds(66, 24, 600, 20);
+            this.labelSubjectValue.SetBounds(66, 24, 600, 20);
             this.labelDate.Text = "Date :";
             this.labelDate.SetBounds(4, 44, 60, 20);
-            this.EC4MWqwONj.SetBounds(66, 44, 600, 20);
+            this.labelDateValue.SetBounds(66, 44, 600, 20);
             this.labelTo.Text = "To :";
             this.labelTo.SetBounds(4, 64, 60, 20);
-            this.yCmM0CKFaY.SetBounds(66, 64, 600, 20);
+            this.labelToValue.SetBounds(66, 64, 600, 20);
             this.labelCc.Text = "Cc :";
             this.labelCc.SetBounds(4, 84, 60, 20);
-            this.JkhM7hHPl1.SetBounds(66, 84, 600, 20);
-            this.kt4AukucDr.Dock = DockStyle.Top;
-            this.kt4AukucDr.Height = 40;
-            this.kt4AukucDr.View = View.List;
-            this.kt4AukucDr.Name = "kt4AukucDr";
-            this.VG2AwaBe2G.Dock = DockStyle.Fill;
-            this.VG2AwaBe2G.Name = "VG2AwaBe2G";
+            this.labelCcValue.SetBounds(66, 84, 600, 20);
+            this.lvAttachments.Dock = DockStyle.Top;
+            this.lvAttachments.Height = 40;
+            this.lvAttachments.View = View.List;
+            this.lvAttachments.Name = "lvAttachments";
+            this.webBrowser1.Dock = DockStyle.Fill;
+            this.webBrowser1.Name = "webBrowser1";
             //
-            // xSMMGKHE7C: shown while the messages of a file load
+            // panelLoading: shown while the messages of a file load
             //
-            this.xSMMGKHE7C.Visible = false;
-            this.xSMMGKHE7C.BorderStyle = BorderStyle.FixedSingle;
-            this.xSMMGKHE7C.SetBounds(300, 160, 330, 80);
-            this.xSMMGKHE7C.Controls.AddRange(new Control[] { this.y87MaK8nNm, this.guCM3Ct7NG, this.button13, this.xeDMP2EB9U });
-            this.y87MaK8nNm.SetBounds(8, 8, 40, 40);
-            this.y87MaK8nNm.StylePreset = LoadingCircle.StylePresets.MacOSX;
-            this.y87MaK8nNm.Active = false;
-            this.guCM3Ct7NG.SetBounds(56, 8, 260, 20);
-            this.xeDMP2EB9U.SetBounds(56, 30, 170, 20);
-            this.xeDMP2EB9U.Text = "Please wait...";
-            this.xeDMP2EB9U.Visible = false;
+            this.panelLoading.Visible = false;
+            this.panelLoading.BorderStyle = BorderStyle.FixedSingle;
+            this.panelLoading.SetBounds(300, 160, 330, 80);
+            this.panelLoading.Controls.AddRange(new Control[] { this.loadingCircle1, this.labelLoading, this.button13, this.labelPleaseWait });
+            this.loadingCircle1.SetBounds(8, 8, 40, 40);
+            this.loadingCircle1.StylePreset = LoadingCircle.StylePresets.MacOSX;
+            this.loadingCircle1.Active = false;
+            this.labelLoading.SetBounds(56, 8, 260, 20);
+            this.labelPleaseWait.SetBounds(56, 30, 170, 20);
+            this.labelPleaseWait.Text = "Please wait...";
+            this.labelPleaseWait.Visible = false;
             this.button13.Text = "Stop";
             this.button13.SetBounds(240, 44, 80, 26);
             this.button13.Click += new System.EventHandler(this.button13_Click);
             //
             // statusStrip1
             //
-            this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.pKbMveODdL, this.aT2MjRDnOu });
-            this.pKbMveODdL.Spring = true;
-            this.pKbMveODdL.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.aT2MjRDnOu.Size = new System.Drawing.Size(200, 16);
+            this.statusStrip1.Items.AddRange(new ToolStripItem[] { this.toolStripStatusLabel2, this.toolStripProgressBar1 });
+            this.toolStripStatusLabel2.Spring = true;
+            this.toolStripStatusLabel2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.toolStripProgressBar1.Size = new System.Drawing.Size(200, 16);
             //
             // Form1
             //
             this.ClientSize = new System.Drawing.Size(1100, 700);
             this.Controls.Add(this.panelConverter);
-            this.Controls.Add(this.pf0AhDnnQI);
-            this.Controls.Add(this.zDxAl3hahQ);
+            this.Controls.Add(this.labelPageTitle);
+            this.Controls.Add(this.outlookBar1);
             this.Controls.Add(this.panelTop);
             this.Controls.Add(this.statusStrip1);
             this.Controls.Add(this.menuStrip1);

@@ -12,57 +12,57 @@ namespace BrisaFen
     {
         private void outlookBar1_ButtonClick(object sender, OutlookStyleControls.OutlookBar.ButtonClickEventArgs e)
         {
-            int btnIndex = zDxAl3hahQ.Buttons.IndexOf(e.SelectedButton);
+            int btnIndex = outlookBar1.Buttons.IndexOf(e.SelectedButton);
 
             switch (btnIndex)
             {
 
                 case 0:
                     {
-                        CX6RjUxj8W("MBOX Converter");
-                        pf0AhDnnQI.Text = CommonLabel.menu_home;
+                        ShowPage("MBOX Converter");
+                        labelPageTitle.Text = CommonLabel.menu_home;
                         break;
                     }
 
                 case 1:
                     {
-                        CX6RjUxj8W("Dropbox");
-                        pf0AhDnnQI.Text = CommonLabel.menu_dropdox_upload;
+                        ShowPage("Dropbox");
+                        labelPageTitle.Text = CommonLabel.menu_dropdox_upload;
                         break;
                     }
 
                 case 2:
                     {
-                        CX6RjUxj8W("Box");
-                        pf0AhDnnQI.Text = CommonLabel.menu_box_upload;
+                        ShowPage("Box");
+                        labelPageTitle.Text = CommonLabel.menu_box_upload;
                         break;
                     }
 
                 case 3:
                     {
-                        CX6RjUxj8W("File Manager");
-                        pf0AhDnnQI.Text = CommonLabel.menu_file_manager;
+                        ShowPage("File Manager");
+                        labelPageTitle.Text = CommonLabel.menu_file_manager;
                         break;
                     }
 
                 case 4:
                     {
-                        CX6RjUxj8W("Status");
-                        pf0AhDnnQI.Text = CommonLabel.menu_status;
+                        ShowPage("Status");
+                        labelPageTitle.Text = CommonLabel.menu_status;
                         break;
                     }
 
                 case 5:
                     {
-                        CX6RjUxj8W("Help");
-                        pf0AhDnnQI.Text = CommonLabel.menu_help;
+                        ShowPage("Help");
+                        labelPageTitle.Text = CommonLabel.menu_help;
                         break;
                     }
 
                 default:
                     {
-                        CX6RjUxj8W("MBOX Converter");
-                        pf0AhDnnQI.Text = CommonLabel.menu_home;
+                        ShowPage("MBOX Converter");
+                        labelPageTitle.Text = CommonLabel.menu_home;
                         break;
                     }
             }
@@ -72,64 +72,63 @@ namespace BrisaFen
         private void loadMessagesWorker_DoWork(object sender, DoWorkEventArgs args)
         {
             TreeNode treenode = null;
-            if (htoMcXv2i6.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                htoMcXv2i6.Invoke(new MethodInvoker(delegate {
-                    xeDMP2EB9U.Visible = true;
-                    guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails;
-                    guCM3Ct7NG.Refresh();
-                    xSMMGKHE7C.Visible = true;
-                    y87MaK8nNm.Active = true;
-                    htoMcXv2i6.Enabled = false;
-                    treenode = htoMcXv2i6.SelectedNode;
-                    KroAIdmrvd.ClearObjects();
+                treeView1.Invoke(new MethodInvoker(delegate {
+                    labelPleaseWait.Visible = true;
+                    labelLoading.Text = CommonLabel.application_processing_loadingemails;
+                    labelLoading.Refresh();
+                    panelLoading.Visible = true;
+                    loadingCircle1.Active = true;
+                    treeView1.Enabled = false;
+                    treenode = treeView1.SelectedNode;
+                    fastObjectListView1.ClearObjects();
                 }));                   
             }
             else
             {
-                xeDMP2EB9U.Visible = true;
-                guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails;
-                guCM3Ct7NG.Refresh();
-                xSMMGKHE7C.Visible = true;
-                y87MaK8nNm.Active = true;
-                htoMcXv2i6.Enabled = false;
-                treenode = htoMcXv2i6.SelectedNode;
-                KroAIdmrvd.ClearObjects();
+                labelPleaseWait.Visible = true;
+                labelLoading.Text = CommonLabel.application_processing_loadingemails;
+                labelLoading.Refresh();
+                panelLoading.Visible = true;
+                loadingCircle1.Active = true;
+                treeView1.Enabled = false;
+                treenode = treeView1.SelectedNode;
+                fastObjectListView1.ClearObjects();
             }
 
-            pPSRQNlJhj = null;
-            gu4RO7ilyQ = "";
+            selectedSourceFile = null;
 
             string valuepath = treenode.FullPath;
             foreach (sourceFileList pstfile in sourceFileListData)
             {
                 if (pstfile.treeNode == treenode)
                 {
-                    pPSRQNlJhj = pstfile;
+                    selectedSourceFile = pstfile;
                     break;
                 }
             }
 
-            if (pPSRQNlJhj != null)
+            if (selectedSourceFile != null)
             {
-                readMessages(pPSRQNlJhj);
+                readMessages(selectedSourceFile);
             }
 
-            if (htoMcXv2i6.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-               htoMcXv2i6.Invoke(new MethodInvoker(delegate
+               treeView1.Invoke(new MethodInvoker(delegate
                {
-                   xSMMGKHE7C.Visible = false;
-                   y87MaK8nNm.Active = false;
-                   htoMcXv2i6.Enabled = true;
-                   xeDMP2EB9U.Visible = false;
+                   panelLoading.Visible = false;
+                   loadingCircle1.Active = false;
+                   treeView1.Enabled = true;
+                   labelPleaseWait.Visible = false;
                }));
                 return;
             }
-            xSMMGKHE7C.Visible = false;
-            y87MaK8nNm.Active = false;
-            htoMcXv2i6.Enabled = true;
-            xeDMP2EB9U.Visible = false;
+            panelLoading.Visible = false;
+            loadingCircle1.Active = false;
+            treeView1.Enabled = true;
+            labelPleaseWait.Visible = false;
         }
 
         void DeleteTempfolder(string path)
@@ -184,7 +183,7 @@ namespace BrisaFen
             try
             {
 
-                cmsAXhEeuM = false;
+                stopLoading = false;
                
                 if (File.Exists(currentPstfile.FilePath))
                 {
@@ -215,7 +214,7 @@ namespace BrisaFen
                                     MessageContentBuilder.AppendLine(str);
                                 }
                                 string Message_Content = MessageContentBuilder.ToString();
-                                if (cmsAXhEeuM)
+                                if (stopLoading)
                                 {
                                     break;
                                 }
@@ -409,22 +408,22 @@ namespace BrisaFen
                                 messageHeader.szCc = _cc;
                                 messageHeader.cPath = temppstFilePath;
 
-                                if (KroAIdmrvd.InvokeRequired)
+                                if (fastObjectListView1.InvokeRequired)
                                 {
-                                    KroAIdmrvd.Invoke(new MethodInvoker(delegate {
-                                        KroAIdmrvd.AddObject(messageHeader);
-                                        guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails + " (" + messageIndex.ToString() + " emails)....";
-                                        guCM3Ct7NG.Refresh();
+                                    fastObjectListView1.Invoke(new MethodInvoker(delegate {
+                                        fastObjectListView1.AddObject(messageHeader);
+                                        labelLoading.Text = CommonLabel.application_processing_loadingemails + " (" + messageIndex.ToString() + " emails)....";
+                                        labelLoading.Refresh();
                                     }));
 
                                 }
                                 else
                                 {
-                                    KroAIdmrvd.AddObject(messageHeader);
-                                    guCM3Ct7NG.Text = CommonLabel.application_processing_loadingemails + " (" + messageIndex.ToString() + " emails)....";
-                                    guCM3Ct7NG.Refresh();
+                                    fastObjectListView1.AddObject(messageHeader);
+                                    labelLoading.Text = CommonLabel.application_processing_loadingemails + " (" + messageIndex.ToString() + " emails)....";
+                                    labelLoading.Refresh();
                                 }
-                                CvTRmQEvS6.Add(messageHeader);
+                                DataList.Add(messageHeader);
 
                                 MessageContentBuilder.Remove(0, MessageContentBuilder.Length);
                                 messageIndex++;
@@ -522,15 +521,14 @@ namespace BrisaFen
 
 
 
-        private void treeViewPST_AfterSelect_1(object sender, TreeViewEventArgs e)
+        private void treeView1_AfterSelect(object sender, TreeViewEventArgs e)
         {
             try
             {
-                TreeNode node = this.htoMcXv2i6.SelectedNode;
+                TreeNode node = this.treeView1.SelectedNode;
                 string valPath = "";
-                gu4RO7ilyQ = "";
                 valPath = node.FullPath;
-                qpBRk4aK7V = valPath;
+                selectedNodePath = valPath;
 
                 System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
                 bw.DoWork += new System.ComponentModel.DoWorkEventHandler(loadMessagesWorker_DoWork);
@@ -587,9 +585,9 @@ namespace BrisaFen
             return p;
         }
 
-        private void Message_lsitview_MouseClick(object sender, EventArgs e)
+        private void fastObjectListView1_MouseClick(object sender, EventArgs e)
         {
-            object item = KroAIdmrvd.SelectedObject;
+            object item = fastObjectListView1.SelectedObject;
             if (item == null)
             {
                 return;
@@ -616,13 +614,13 @@ namespace BrisaFen
                 
                 try
                 {
-                    owuMNPNWdS.Text = ObjItem.From;
-                    fjhMSmQZd8.Text = ObjItem.Subject;
-                    EC4MWqwONj.Text = ObjItem.Date;
-                    yCmM0CKFaY.Text = ObjItem.szTo;
-                    JkhM7hHPl1.Text = ObjItem.szCc;
+                    labelFromValue.Text = ObjItem.From;
+                    labelSubjectValue.Text = ObjItem.Subject;
+                    labelDateValue.Text = ObjItem.Date;
+                    labelToValue.Text = ObjItem.szTo;
+                    labelCcValue.Text = ObjItem.szCc;
 
-                    kt4AukucDr.Items.Clear();
+                    lvAttachments.Items.Clear();
 
                     int len = mime.Attachments.Length;
 
@@ -634,7 +632,7 @@ namespace BrisaFen
                           
                             strFileName = strFileName.Replace("\"", "");
 
-                            string temppath = TjCR2wlQgb + AttachmentFileName(strFileName);
+                            string temppath = tempPath + AttachmentFileName(strFileName);
                             try
                             {
                                 if (mime.Attachments[i].Data != null)
@@ -660,7 +658,7 @@ namespace BrisaFen
 
                             try
                             {
-                                kt4AukucDr.Items.Add(strFileName, lNfRhvYjiu.AddFileIcon(temppath));
+                                lvAttachments.Items.Add(strFileName, iconListManager.AddFileIcon(temppath));
                             }
                             catch (Exception)
                             {
@@ -673,7 +671,7 @@ namespace BrisaFen
                             string contentType_Name = mime.Attachments[i].ContentType_Name.ToString();
                             
                             contentType_Name = contentType_Name.Replace("\"", "");
-                            string temppath = TjCR2wlQgb + AttachmentFileName(contentType_Name);
+                            string temppath = tempPath + AttachmentFileName(contentType_Name);
                             try
                             {
                                 if (mime.Attachments[i].Data != null)
@@ -699,7 +697,7 @@ namespace BrisaFen
 
                             try
                             {
-                                kt4AukucDr.Items.Add(contentType_Name, lNfRhvYjiu.AddFileIcon(temppath));
+                                lvAttachments.Items.Add(contentType_Name, iconListManager.AddFileIcon(temppath));
                             }
                             catch (Exception) { }
                             continue;
@@ -709,7 +707,7 @@ namespace BrisaFen
                     if (mime.BodyHtml != null)
                     {
 
-                        htmlfilepath = TjCR2wlQgb + "konversionetemps.html";
+                        htmlfilepath = tempPath + "konversionetemps.html";
                         if (File.Exists(htmlfilepath))
                         {
                             File.Delete(htmlfilepath);
@@ -723,7 +721,7 @@ namespace BrisaFen
                     }
                     else if (mime.BodyText != null)
                     {
-                        htmlfilepath = TjCR2wlQgb + "konversionetemps.txt";
+                        htmlfilepath = tempPath + "konversionetemps.txt";
                         if (File.Exists(htmlfilepath))
                         {
                             File.Delete(htmlfilepath);
@@ -736,7 +734,7 @@ namespace BrisaFen
                     }
                     else
                     {
-                        htmlfilepath = TjCR2wlQgb + "konversionetemps.txt";
+                        htmlfilepath = tempPath + "konversionetemps.txt";
                         if (File.Exists(htmlfilepath))
                         {
                             File.Delete(htmlfilepath);
@@ -776,7 +774,7 @@ namespace BrisaFen
                 catch (Exception ex)
                 {
                     htmlfilepath = "";
-                    VG2AwaBe2G.Url = new Uri("about:blank");
+                    webBrowser1.Url = new Uri("about:blank");
                     MessageBox.Show(ex.Message, pd.pd_title);
                 }
 
@@ -786,7 +784,7 @@ namespace BrisaFen
                 {
                     if (File.Exists(htmlfilepath))
                     {
-                        VG2AwaBe2G.Url = new Uri(htmlfilepath);
+                        webBrowser1.Url = new Uri(htmlfilepath);
                     }
                 }
 
@@ -805,13 +803,13 @@ namespace BrisaFen
         {
             SaveData sd = new SaveData();
             sd.Owner = this;
-            sd.tempPath = TjCR2wlQgb;           
-            sd.treeView = htoMcXv2i6;
+            sd.tempPath = tempPath;           
+            sd.treeView = treeView1;
             sd.SoftwareAs = D4DRHC8Wa5;
-            sd.FolderList = AfHRn8sLfc;
+            sd.FolderList = FolderList;
             sd.pd = pd;
             sd.sourceFileListData = this.sourceFileListData;
-            sd.DestinationStoreName = Y3DRpxmHUJ;
+            sd.DestinationStoreName = DestinationStoreName;
             sd.StartPosition = FormStartPosition.CenterParent;
             sd.FormClosed += (xs, xe) => { };
             sd.ShowDialog();
@@ -888,7 +886,7 @@ namespace BrisaFen
 
         void buttonConvert_Click(object sender, EventArgs e)
         {
-            if (htoMcXv2i6.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
@@ -902,20 +900,20 @@ namespace BrisaFen
             }
             Office365 office365Conversions = new Office365();
             office365Conversions.Owner = this;
-            office365Conversions.tempPath = TjCR2wlQgb;            
-            office365Conversions.treeView = htoMcXv2i6;
+            office365Conversions.tempPath = tempPath;            
+            office365Conversions.treeView = treeView1;
             office365Conversions.SoftwareAs = D4DRHC8Wa5;
-            office365Conversions.SourceOLMPath = MWeAjLI2EI;
-            office365Conversions.FolderList = AfHRn8sLfc;
+            office365Conversions.SourceOLMPath = SourceOLMPath;
+            office365Conversions.FolderList = FolderList;
             office365Conversions.exservices = exchange_client;
             office365Conversions.connecting_thread = connecting_thread;
-            office365Conversions.MailBoxList = lltARV6RqE;
+            office365Conversions.MailBoxList = MailBoxList;
             office365Conversions.username = defaultusername;
             office365Conversions.usertype = usertype;
             office365Conversions.pd = pd;
             office365Conversions.Plan = lc.Plan;
             office365Conversions.sourceFileListData = this.sourceFileListData;
-            office365Conversions.DestinationStoreName = Y3DRpxmHUJ;
+            office365Conversions.DestinationStoreName = DestinationStoreName;
             office365Conversions.StartPosition = FormStartPosition.CenterParent;
             office365Conversions.FormClosed += (xs, xe) => { };
             office365Conversions.ShowDialog();
@@ -923,7 +921,7 @@ namespace BrisaFen
 
         void button13_Click(object sender, EventArgs e)
         {
-            this.cmsAXhEeuM = true;
+            this.stopLoading = true;
         }
 
         void OnFormClosing(object sender, FormClosingEventArgs e)
@@ -944,21 +942,21 @@ namespace BrisaFen
 
         void toolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            if (htoMcXv2i6.Nodes.Count == 0)
+            if (treeView1.Nodes.Count == 0)
             {
                 return;
             }
             GMailMigration gmm = new GMailMigration();
             gmm.Owner = this;
-            gmm.tempPath = TjCR2wlQgb;
-            gmm.treeView = htoMcXv2i6;
+            gmm.tempPath = tempPath;
+            gmm.treeView = treeView1;
             gmm.SoftwareAs = D4DRHC8Wa5;
-            gmm.SourceOLMPath = MWeAjLI2EI;
-            gmm.FolderList = AfHRn8sLfc;
+            gmm.SourceOLMPath = SourceOLMPath;
+            gmm.FolderList = FolderList;
             gmm.pd = pd;
             gmm.Plan = lc.Plan;
             gmm.sourceFileListData = this.sourceFileListData;
-            gmm.DestinationStoreName = Y3DRpxmHUJ;
+            gmm.DestinationStoreName = DestinationStoreName;
             gmm.StartPosition = FormStartPosition.CenterParent;
             gmm.FormClosed += (xs, xe) => { };
             gmm.ShowDialog();
@@ -980,9 +978,9 @@ namespace BrisaFen
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && SRXA96EQtT != null)
+            if (disposing && components != null)
             {
-                SRXA96EQtT.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

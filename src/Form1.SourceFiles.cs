@@ -56,7 +56,7 @@ namespace BrisaFen
         #region form load Eve
         private void Form1_Load(object sender, EventArgs e)
         {
-            htoMcXv2i6.Invoke((MethodInvoker)delegate()
+            treeView1.Invoke((MethodInvoker)delegate()
             {
             });
             
@@ -66,9 +66,9 @@ namespace BrisaFen
                 ourLargeImageList.ColorDepth = ColorDepth.Depth32Bit;
                 ourSmallImageList.ImageSize = new Size(16, 16);
                 ourLargeImageList.ImageSize = new Size(16, 16);
-                this.lNfRhvYjiu = new IconListManager(ourSmallImageList, ourLargeImageList);
-                kt4AukucDr.SmallImageList = ourSmallImageList;
-                kt4AukucDr.LargeImageList = ourLargeImageList;
+                this.iconListManager = new IconListManager(ourSmallImageList, ourLargeImageList);
+                lvAttachments.SmallImageList = ourSmallImageList;
+                lvAttachments.LargeImageList = ourLargeImageList;
             }
             catch
             {
@@ -109,7 +109,7 @@ namespace BrisaFen
                     {
                         try
                         {
-                            AddParent(temp, htoMcXv2i6);
+                            AddParent(temp, treeView1);
                         }
                         catch (Exception ex)
                         {
@@ -117,9 +117,9 @@ namespace BrisaFen
                         }
                     }
                 };
-                if (htoMcXv2i6.InvokeRequired)
+                if (treeView1.InvokeRequired)
                 {
-                    htoMcXv2i6.Invoke(addFiles);
+                    treeView1.Invoke(addFiles);
                 }
                 else
                 {
@@ -129,12 +129,12 @@ namespace BrisaFen
             catch (Exception) { }
             MethodInvoker finish = delegate()
             {
-                pKbMveODdL.Visible = false;
-                htoMcXv2i6.ExpandAll();
+                toolStripStatusLabel2.Visible = false;
+                treeView1.ExpandAll();
             };
-            if (htoMcXv2i6.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                htoMcXv2i6.Invoke(finish);
+                treeView1.Invoke(finish);
             }
             else
             {
@@ -168,9 +168,9 @@ namespace BrisaFen
                             curFsFolder = s[0];
                         }
                     };
-                    if (htoMcXv2i6.InvokeRequired)
+                    if (treeView1.InvokeRequired)
                     {
-                        htoMcXv2i6.Invoke(addRoot);
+                        treeView1.Invoke(addRoot);
                     }
                     else
                     {
@@ -247,9 +247,9 @@ namespace BrisaFen
                             }
                             current_fsFolder_trno.Expand();
                         };
-                        if (htoMcXv2i6.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            htoMcXv2i6.Invoke(addNode);
+                            treeView1.Invoke(addNode);
                         }
                         else
                         {
@@ -284,8 +284,8 @@ namespace BrisaFen
                 TreeNode rootNode = null;
                 MethodInvoker addRoot = delegate()
                 {
-                    htoMcXv2i6.Nodes.Clear();
-                    rootNode = htoMcXv2i6.Nodes.Add(folder);
+                    treeView1.Nodes.Clear();
+                    rootNode = treeView1.Nodes.Add(folder);
                     rootNode.Checked = true;
                 };
                 if (lblCurFolder.InvokeRequired)
@@ -308,7 +308,7 @@ namespace BrisaFen
                 foreach (FileInfo fil in info)
                 {
                     string temp = fil.Extension;
-                    if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && IsRawPST(fil.FullName))
+                    if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && IsMboxFile(fil.FullName))
                     {
                         MethodInvoker addFile = delegate()
                         {
@@ -320,8 +320,8 @@ namespace BrisaFen
                             z.type = Strings.StrDecrypt(35554);
                             z.currentNode = node;
                             FolderTreeList.Add(z);
-                            guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
-                            guCM3Ct7NG.Refresh();
+                            labelLoading.Text = Strings.StrDecrypt(35570);
+                            labelLoading.Refresh();
                         };
                         if (lblCurFolder.InvokeRequired)
                         {
@@ -342,9 +342,9 @@ namespace BrisaFen
                     if (rootNode != null)
                     {                            
                         rootNode.ExpandAll();
-                        htoMcXv2i6.SelectedNode = rootNode;
+                        treeView1.SelectedNode = rootNode;
                     }
-                    pKbMveODdL.Text = "";
+                    toolStripStatusLabel2.Text = "";
                 };
                 if (lblCurFolder.InvokeRequired)
                 {
@@ -393,7 +393,7 @@ namespace BrisaFen
                             {
                                 FileInfo fil = info[j];
                                 string temp = fil.Extension;
-                                if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && IsRawPST(fil.FullName))
+                                if (temp != Strings.StrDecrypt(11206) && temp != Strings.StrDecrypt(30242) && IsMboxFile(fil.FullName))
                                 {
                                     MethodInvoker addFile = delegate()
                                     {  
@@ -405,8 +405,8 @@ namespace BrisaFen
                                         z.type = Strings.StrDecrypt(35554);
                                         z.currentNode = node;
                                         FolderTreeList.Add(z);
-                                        guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
-                                        guCM3Ct7NG.Refresh();
+                                        labelLoading.Text = Strings.StrDecrypt(35570);
+                                        labelLoading.Refresh();
                                     };
                                     if (lblCurFolder.InvokeRequired)
                                     {
@@ -452,18 +452,18 @@ namespace BrisaFen
                 {
                     if (cnts > 99)
                     {
-                        aT2MjRDnOu.Maximum = cnts;
-                        aT2MjRDnOu.Value = 0;
+                        toolStripProgressBar1.Maximum = cnts;
+                        toolStripProgressBar1.Value = 0;
                     }
                     else
                     {
-                        aT2MjRDnOu.Maximum = 100;
-                        aT2MjRDnOu.Value = 0;
+                        toolStripProgressBar1.Maximum = 100;
+                        toolStripProgressBar1.Value = 0;
                     }
                 };
-                if (htoMcXv2i6.InvokeRequired)
+                if (treeView1.InvokeRequired)
                 {
-                    htoMcXv2i6.Invoke(initProgress);
+                    treeView1.Invoke(initProgress);
                 }
                 else
                 {
@@ -474,12 +474,12 @@ namespace BrisaFen
                     idx++;
                     MethodInvoker showProgress = delegate()
                     {
-                        pKbMveODdL.Text = idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString();
-                        aT2MjRDnOu.Value = idx;
+                        toolStripStatusLabel2.Text = idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString();
+                        toolStripProgressBar1.Value = idx;
                     };
-                    if (htoMcXv2i6.InvokeRequired)
+                    if (treeView1.InvokeRequired)
                     {
-                        htoMcXv2i6.Invoke(showProgress);
+                        treeView1.Invoke(showProgress);
                     }
                     else
                     {
@@ -497,13 +497,13 @@ namespace BrisaFen
                         subject = "";
                         try
                         {
-                            wXGAx5DpBe = Mime.Parse(item);
+                            mimedata = Mime.Parse(item);
                         }
                         catch (Exception)
                         {
                             continue;
                         }
-                        MimeEntity[] em = wXGAx5DpBe.MimeEntities;
+                        MimeEntity[] em = mimedata.MimeEntities;
                         if (em != null)
                         {
                             for (int i = 0, cnt = em.Length; i < cnt; i++)
@@ -609,16 +609,16 @@ namespace BrisaFen
                                     subject = em[i].Subject;
                                 }
                             }
-                            custEmail = wXGAx5DpBe.MainEntity.Date.ToString();
+                            custEmail = mimedata.MainEntity.Date.ToString();
                         }
                         try
                         {
-                            int count = wXGAx5DpBe.Attachments.Length;
+                            int count = mimedata.Attachments.Length;
                             clsMessageHeader x = new clsMessageHeader();
                             x.Att = false;
                             for (int i1 = 0; i1 < count; i1++)
                             {
-                                if (wXGAx5DpBe.Attachments[i1].ContentDisposition_FileName != null)
+                                if (mimedata.Attachments[i1].ContentDisposition_FileName != null)
                                 {
                                     x.Att = true;
                                 }
@@ -627,35 +627,35 @@ namespace BrisaFen
                             x.Date = custEmail.ToString();
                             x.From = fromCustName;
                             x.cPath = item;
-                            x.mimedata = wXGAx5DpBe;
+                            x.mimedata = mimedata;
                             x.Subject = subject;
                             x.szCc = ccCutsName;
                             x.szBcc = bccCutsName;
                             x.szTo = toCustName;
-                            if (KroAIdmrvd.InvokeRequired)
+                            if (fastObjectListView1.InvokeRequired)
                             {
-                                KroAIdmrvd.Invoke(new MethodInvoker(delegate()
+                                fastObjectListView1.Invoke(new MethodInvoker(delegate()
                                 {   
-                                    aT2MjRDnOu.Value = idx;
-                                    KroAIdmrvd.AddObject(x);
+                                    toolStripProgressBar1.Value = idx;
+                                    fastObjectListView1.AddObject(x);
                                 }));
                             }
                             else
                             {
-                                aT2MjRDnOu.Value = idx;
-                                KroAIdmrvd.AddObject(x);
+                                toolStripProgressBar1.Value = idx;
+                                fastObjectListView1.AddObject(x);
                             }
-                            CvTRmQEvS6.Add(x);
+                            DataList.Add(x);
                             MethodInvoker showSubject = delegate()
                             {
                                 if (subject != null)
                                 {
-                                    pKbMveODdL.Text = Strings.StrDecrypt(35672) + idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString() + Strings.StrDecrypt(11430) + subject.ToString() + Strings.StrDecrypt(11442);
+                                    toolStripStatusLabel2.Text = Strings.StrDecrypt(35672) + idx.ToString() + Strings.StrDecrypt(74) + cnts.ToString() + Strings.StrDecrypt(11430) + subject.ToString() + Strings.StrDecrypt(11442);
                                 }
                             };
-                            if (htoMcXv2i6.InvokeRequired)
+                            if (treeView1.InvokeRequired)
                             {
-                                htoMcXv2i6.Invoke(showSubject);
+                                treeView1.Invoke(showSubject);
                             }
                             else
                             {
@@ -670,13 +670,13 @@ namespace BrisaFen
             catch (Exception) { }
             MethodInvoker resetProgress = delegate()
             {
-                aT2MjRDnOu.Value = 0;
+                toolStripProgressBar1.Value = 0;
                 if (subject != null)
-                    pKbMveODdL.Text = "";
+                    toolStripStatusLabel2.Text = "";
             };
-            if (htoMcXv2i6.InvokeRequired)
+            if (treeView1.InvokeRequired)
             {
-                htoMcXv2i6.Invoke(resetProgress);
+                treeView1.Invoke(resetProgress);
             }
             else
             {

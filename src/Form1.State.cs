@@ -16,27 +16,24 @@ namespace BrisaFen
         private static string PdName;
         private string D4DRHC8Wa5;
         private string ProgVersion;
-        private string TjCR2wlQgb;
+        private string tempPath;
         private string TempFolderPath;
-        private string MWeAjLI2EI;
-        private string Y3DRpxmHUJ;
-        private List<clsFolderList> AfHRn8sLfc;
+        private string SourceOLMPath;
+        private string DestinationStoreName;
+        private List<clsFolderList> FolderList;
         private List<sourceFileList> sourceFileListData;
         private List<folder_tree_node> FolderTreeList;
         private string fsFolderLocation;
         private bool subFolder;
         private List<string> EMLFileList;
-        private List<clsMessageHeader> CvTRmQEvS6;
-        private Mime wXGAx5DpBe;
-        private IconListManager lNfRhvYjiu;
-        private sourceFileList pPSRQNlJhj;
-        private string gu4RO7ilyQ;
-        private string qpBRk4aK7V;
-        private bool cmsAXhEeuM;
-        private bool AQbAvmpspI;
-        private bool Qr8RoRiwbh;
+        private List<clsMessageHeader> DataList;
+        private Mime mimedata;
+        private IconListManager iconListManager;
+        private sourceFileList selectedSourceFile;
+        private string selectedNodePath;
+        private bool stopLoading;
         private ExchangeService exchange_client;
-        private List<string> lltARV6RqE;
+        private List<string> MailBoxList;
         private string usertype;
         private string defaultusername;
         private bool connecting_thread;
@@ -54,13 +51,13 @@ namespace BrisaFen
             pd.pd_about_url = "https://www.example.com/mbox-converter";
             lc = new Lisense();
             sourceFileListData = new List<sourceFileList>();
-            AfHRn8sLfc = new List<clsFolderList>();
+            FolderList = new List<clsFolderList>();
             FolderTreeList = new List<folder_tree_node>();
             EMLFileList = new List<string>();
-            CvTRmQEvS6 = new List<clsMessageHeader>();
-            lltARV6RqE = new List<string>();
-            TjCR2wlQgb = Path.Combine(Path.GetTempPath(), "BrisaFen") + Path.DirectorySeparatorChar;
-            Directory.CreateDirectory(TjCR2wlQgb);
+            DataList = new List<clsMessageHeader>();
+            MailBoxList = new List<string>();
+            tempPath = Path.Combine(Path.GetTempPath(), "BrisaFen") + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(tempPath);
             AssignTreeImageList();
             AX_Init();
             zv6NHhYV6o();
@@ -96,8 +93,8 @@ namespace BrisaFen
                 column.AspectName = columns[i, 0];
                 column.Text = columns[i, 1];
                 column.Width = int.Parse(columns[i, 2]);
-                KroAIdmrvd.AllColumns.Add(column);
-                KroAIdmrvd.Columns.Add(column);
+                fastObjectListView1.AllColumns.Add(column);
+                fastObjectListView1.Columns.Add(column);
             }
         }
 
@@ -130,7 +127,7 @@ namespace BrisaFen
         /// <summary>
         /// Shows the page of that name; only the converter has a page here.
         /// </summary>
-        private void CX6RjUxj8W(string page)
+        private void ShowPage(string page)
         {
             panelConverter.Visible = page == CommonLabel.menu_home;
         }

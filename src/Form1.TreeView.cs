@@ -33,48 +33,48 @@ namespace BrisaFen
                 try
                 {
                     System.IO.FileInfo[] allfile = filedir.GetFiles();
-                    if (htoMcXv2i6.InvokeRequired)
+                    if (treeView1.InvokeRequired)
                     {
                         MethodInvoker F = delegate
                         {
                             if (allfile.Length > 99)
                             {
-                                aT2MjRDnOu.Maximum = allfile.Length;
-                                aT2MjRDnOu.Value = 0;
+                                toolStripProgressBar1.Maximum = allfile.Length;
+                                toolStripProgressBar1.Value = 0;
                             }
                             else
                             {
-                                aT2MjRDnOu.Maximum = 100;
-                                aT2MjRDnOu.Value = 0;
+                                toolStripProgressBar1.Maximum = 100;
+                                toolStripProgressBar1.Value = 0;
                             }
                         };
-                        htoMcXv2i6.Invoke(F);
+                        treeView1.Invoke(F);
                     }
                     else if (allfile.Length > 99)
                     {
-                        aT2MjRDnOu.Maximum = allfile.Length;
-                        aT2MjRDnOu.Value = 0;
+                        toolStripProgressBar1.Maximum = allfile.Length;
+                        toolStripProgressBar1.Value = 0;
                     }
                     else
                     {
-                        aT2MjRDnOu.Maximum = 100;
-                        aT2MjRDnOu.Value = 0;
+                        toolStripProgressBar1.Maximum = 100;
+                        toolStripProgressBar1.Value = 0;
                     }
                     foreach (FileInfo fn in allfile)
                     {
                         iLoop = iLoop + 1;
-                        if (htoMcXv2i6.InvokeRequired)
+                        if (treeView1.InvokeRequired)
                         {
-                            htoMcXv2i6.Invoke((MethodInvoker)delegate
+                            treeView1.Invoke((MethodInvoker)delegate
                             {
-                                pKbMveODdL.Text = iLoop.ToString() + "/" + allfile.Length.ToString();
-                                aT2MjRDnOu.Value = iLoop;
+                                toolStripStatusLabel2.Text = iLoop.ToString() + "/" + allfile.Length.ToString();
+                                toolStripProgressBar1.Value = iLoop;
                             });
                         }
                         else
                         {
-                            pKbMveODdL.Text = iLoop.ToString() + "/" + allfile.Length.ToString();
-                            aT2MjRDnOu.Value = iLoop;
+                            toolStripStatusLabel2.Text = iLoop.ToString() + "/" + allfile.Length.ToString();
+                            toolStripProgressBar1.Value = iLoop;
                         }
                         string ext = fn.Extension;
                         if (ext == ".eml" || ext == ".EML")
@@ -87,13 +87,13 @@ namespace BrisaFen
                             sz = "";
                             try
                             {
-                                wXGAx5DpBe = Mime.Parse(fn.FullName);
+                                mimedata = Mime.Parse(fn.FullName);
                             }
                             catch (Exception)
                             {
                                 continue;
                             }
-                            MimeEntity[] entity = wXGAx5DpBe.MimeEntities;
+                            MimeEntity[] entity = mimedata.MimeEntities;
                             if (entity != null)
                             {
                                 int mimei;
@@ -233,17 +233,17 @@ namespace BrisaFen
                                         subject = entity[mimei].Subject;
                                     }
                                 }
-                                DateTime aDate = wXGAx5DpBe.MainEntity.Date;
-                                sz = wXGAx5DpBe.MainEntity.Date.ToString();
+                                DateTime aDate = mimedata.MainEntity.Date;
+                                sz = mimedata.MainEntity.Date.ToString();
                             }
                             try
                             {
                                 clsMessageHeader aMsgM = new clsMessageHeader();
-                                int iLog = wXGAx5DpBe.Attachments.Length;
+                                int iLog = mimedata.Attachments.Length;
                                 aMsgM.Att = false;
                                 for (int x = 0; x < iLog; x++)
                                 {
-                                    if (wXGAx5DpBe.Attachments[x].ContentDisposition_FileName != null)
+                                    if (mimedata.Attachments[x].ContentDisposition_FileName != null)
                                     {
                                         aMsgM.Att = true;
                                     }
@@ -252,32 +252,32 @@ namespace BrisaFen
                                 aMsgM.Date = sz.ToString();
                                 aMsgM.From = from;
                                 aMsgM.cPath = fn.FullName;
-                                aMsgM.mimedata = wXGAx5DpBe;
+                                aMsgM.mimedata = mimedata;
                                 aMsgM.Subject = subject;
                                 aMsgM.szCc = cc;
                                 aMsgM.szBcc = bcc;
                                 aMsgM.szTo = to;
-                                if (KroAIdmrvd.InvokeRequired)
+                                if (fastObjectListView1.InvokeRequired)
                                 {
-                                    KroAIdmrvd.Invoke((MethodInvoker)delegate
+                                    fastObjectListView1.Invoke((MethodInvoker)delegate
                                     {
-                                        aT2MjRDnOu.Value = iLoop;
-                                        KroAIdmrvd.AddObject(aMsgM);
+                                        toolStripProgressBar1.Value = iLoop;
+                                        fastObjectListView1.AddObject(aMsgM);
                                     });
                                 }
                                 else
                                 {
-                                    aT2MjRDnOu.Value = iLoop;
-                                    KroAIdmrvd.AddObject(aMsgM);
+                                    toolStripProgressBar1.Value = iLoop;
+                                    fastObjectListView1.AddObject(aMsgM);
                                 }
-                                CvTRmQEvS6.Add(aMsgM);
-                                if (htoMcXv2i6.InvokeRequired)
+                                DataList.Add(aMsgM);
+                                if (treeView1.InvokeRequired)
                                 {
-                                    htoMcXv2i6.Invoke((MethodInvoker)delegate
+                                    treeView1.Invoke((MethodInvoker)delegate
                                     {
                                         if (subject != null)
                                         {
-                                            pKbMveODdL.Text = "正在加载第 " + iLoop.ToString() + "/" + allfile.Length.ToString() + " 封邮件 " + subject.ToString() + " 成功...";
+                                            toolStripStatusLabel2.Text = "正在加载第 " + iLoop.ToString() + "/" + allfile.Length.ToString() + " 封邮件 " + subject.ToString() + " 成功...";
                                         }
                                     });
                                 }
@@ -286,7 +286,7 @@ namespace BrisaFen
                                     if (subject != null)
                                     {
                                         //获取正在读取第几封邮件
-                                        pKbMveODdL.Text = "正在加载第 " + iLoop.ToString() + "/" + allfile.Length.ToString() + " 封邮件 " + subject.ToString() + " 成功...";
+                                        toolStripStatusLabel2.Text = "正在加载第 " + iLoop.ToString() + "/" + allfile.Length.ToString() + " 封邮件 " + subject.ToString() + " 成功...";
                                     }
 
                                 }
@@ -302,16 +302,16 @@ namespace BrisaFen
                 {
                     MessageBox.Show(e.Message);
                 }
-                if (htoMcXv2i6.InvokeRequired)
+                if (treeView1.InvokeRequired)
                 {
-                    htoMcXv2i6.Invoke((MethodInvoker)delegate
+                    treeView1.Invoke((MethodInvoker)delegate
                     {
-                        aT2MjRDnOu.Value = 0;
+                        toolStripProgressBar1.Value = 0;
                     });
                 }
                 else
                 {
-                    aT2MjRDnOu.Value = 0;
+                    toolStripProgressBar1.Value = 0;
                 }
             }
             catch (Exception e1)
@@ -319,7 +319,7 @@ namespace BrisaFen
             }
 
         }
-        private bool IsRawPST(string fileName)
+        private bool IsMboxFile(string fileName)
         {
             try
             {
@@ -535,9 +535,9 @@ namespace BrisaFen
             }
 
         }
-        private void TreeView1_AfterSelect(object sender, TreeViewEventArgs e)
+        private void treeView1_AfterCheck(object sender, TreeViewEventArgs e)
         {
-            htoMcXv2i6.Invoke((MethodInvoker)(BeginTreeUpdate));
+            treeView1.Invoke((MethodInvoker)(BeginTreeUpdate));
             if (e.Node.Checked)
             {
                 checkChildNodeSelection(e.Node, true);
@@ -546,19 +546,19 @@ namespace BrisaFen
             {
                 checkChildNodeSelection(e.Node, false);
             }
-            htoMcXv2i6.Invoke((MethodInvoker)(EndTreeUpdate));
+            treeView1.Invoke((MethodInvoker)(EndTreeUpdate));
             
         }
         private void LoadDataToTreeViewC(string spath)
         {
-            if (htoMcXv2i6.Nodes.Count == 0) { return; }
-            htoMcXv2i6.Nodes.Clear();
+            if (treeView1.Nodes.Count == 0) { return; }
+            treeView1.Nodes.Clear();
             foreach (sourceFileList atf in sourceFileListData)
             {
-                AfHRn8sLfc = atf.FolderList;
+                FolderList = atf.FolderList;
                 var imageid = 10;
-                TreeNode tn = htoMcXv2i6.Nodes.Add(atf.FilePath, atf.FilePath, imageid, imageid);
-                foreach (clsFolderList folderL in AfHRn8sLfc)
+                TreeNode tn = treeView1.Nodes.Add(atf.FilePath, atf.FilePath, imageid, imageid);
+                foreach (clsFolderList folderL in FolderList)
                 {
                     if (spath == "0")
                     {

@@ -24,17 +24,17 @@ namespace BrisaFen
 
         private void AssignTreeImageList()
         {
-            htoMcXv2i6.ImageList = kqhMZllL9g;
+            treeView1.ImageList = imageListTree;
         }
 
         private void BeginTreeUpdate()
         {
-            htoMcXv2i6.BeginUpdate();
+            treeView1.BeginUpdate();
         }
 
         private void EndTreeUpdate()
         {
-            htoMcXv2i6.EndUpdate();
+            treeView1.EndUpdate();
         }
 
         [Serializable]
@@ -99,14 +99,14 @@ namespace BrisaFen
                 ImageIndex = 11;
                 foreach (sourceFileList source in Owner.sourceFileListData)
                 {
-                    Owner.AddParent(source, Owner.htoMcXv2i6);
+                    Owner.AddParent(source, Owner.treeView1);
                 }
             }
 
             internal void HideStatusAndExpand()
             {
-                Owner.pKbMveODdL.Visible = false;
-                Owner.htoMcXv2i6.ExpandAll();
+                Owner.toolStripStatusLabel2.Visible = false;
+                Owner.treeView1.ExpandAll();
             }
         }
 
@@ -189,8 +189,8 @@ namespace BrisaFen
 
             internal void ResetTree()
             {
-                Owner.htoMcXv2i6.Nodes.Clear();
-                RootNode = Owner.htoMcXv2i6.Nodes.Add(RootText);
+                Owner.treeView1.Nodes.Clear();
+                RootNode = Owner.treeView1.Nodes.Add(RootText);
                 RootNode.Checked = true;
             }
 
@@ -199,9 +199,9 @@ namespace BrisaFen
                 if (RootNode != null)
                 {
                     RootNode.ExpandAll();
-                    Owner.htoMcXv2i6.SelectedNode = RootNode;
+                    Owner.treeView1.SelectedNode = RootNode;
                 }
-                Owner.pKbMveODdL.Text = "";
+                Owner.toolStripStatusLabel2.Text = "";
             }
         }
 
@@ -221,8 +221,8 @@ namespace BrisaFen
                 folderNode.type = Strings.StrDecrypt(35554);
                 folderNode.currentNode = node;
                 State.Owner.FolderTreeList.Add(folderNode);
-                State.Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
-                State.Owner.guCM3Ct7NG.Refresh();
+                State.Owner.labelLoading.Text = Strings.StrDecrypt(35570);
+                State.Owner.labelLoading.Refresh();
             }
         }
 
@@ -249,8 +249,8 @@ namespace BrisaFen
                 folderNode.type = Strings.StrDecrypt(35554);
                 folderNode.currentNode = node;
                 State.Owner.FolderTreeList.Add(folderNode);
-                State.Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(35570);
-                State.Owner.guCM3Ct7NG.Refresh();
+                State.Owner.labelLoading.Text = Strings.StrDecrypt(35570);
+                State.Owner.labelLoading.Refresh();
             }
         }
 
@@ -264,10 +264,10 @@ namespace BrisaFen
 
             internal void ResetProgress()
             {
-                Owner.aT2MjRDnOu.Value = 0;
+                Owner.toolStripProgressBar1.Value = 0;
                 if (FileName != null)
                 {
-                    Owner.pKbMveODdL.Text = "";
+                    Owner.toolStripStatusLabel2.Text = "";
                 }
             }
         }
@@ -286,28 +286,28 @@ namespace BrisaFen
             {
                 if (Total > 99)
                 {
-                    ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
-                    State.Owner.aT2MjRDnOu.Maximum = Total;
-                    State.Owner.aT2MjRDnOu.Value = 0;
+                    ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                    State.Owner.toolStripProgressBar1.Maximum = Total;
+                    State.Owner.toolStripProgressBar1.Value = 0;
                     return;
                 }
-                ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
-                State.Owner.aT2MjRDnOu.Maximum = 100;
-                State.Owner.aT2MjRDnOu.Value = 0;
+                ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                State.Owner.toolStripProgressBar1.Maximum = 100;
+                State.Owner.toolStripProgressBar1.Value = 0;
             }
 
             internal void ShowCount()
             {
-                State.Owner.pKbMveODdL.Text = State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString();
-                State.Owner.aT2MjRDnOu.Value = State.Current;
+                State.Owner.toolStripStatusLabel2.Text = State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString();
+                State.Owner.toolStripProgressBar1.Value = State.Current;
             }
 
             internal void ShowFileProgress()
             {
-                State.Owner.aT2MjRDnOu.Value = State.Current;
+                State.Owner.toolStripProgressBar1.Value = State.Current;
                 if (State.FileName != null)
                 {
-                    State.Owner.pKbMveODdL.Text = Strings.StrDecrypt(35672) + State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString() + Strings.StrDecrypt(11430) + State.FileName.ToString() + Strings.StrDecrypt(11442);
+                    State.Owner.toolStripStatusLabel2.Text = Strings.StrDecrypt(35672) + State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString() + Strings.StrDecrypt(11430) + State.FileName.ToString() + Strings.StrDecrypt(11442);
                 }
             }
         }
@@ -320,8 +320,8 @@ namespace BrisaFen
 
             internal void AddHeader()
             {
-                Updater.State.Owner.aT2MjRDnOu.Value = Updater.State.Current;
-                ((ObjectListView)Updater.State.Owner.KroAIdmrvd).AddObject(Header);
+                Updater.State.Owner.toolStripProgressBar1.Value = Updater.State.Current;
+                ((ObjectListView)Updater.State.Owner.fastObjectListView1).AddObject(Header);
             }
         }
 
@@ -335,7 +335,7 @@ namespace BrisaFen
 
             internal void ResetProgress()
             {
-                Owner.aT2MjRDnOu.Value = 0;
+                Owner.toolStripProgressBar1.Value = 0;
             }
         }
 
@@ -353,28 +353,28 @@ namespace BrisaFen
             {
                 if (Total > 99)
                 {
-                    ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
-                    State.Owner.aT2MjRDnOu.Maximum = Total;
-                    State.Owner.aT2MjRDnOu.Value = 0;
+                    ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                    State.Owner.toolStripProgressBar1.Maximum = Total;
+                    State.Owner.toolStripProgressBar1.Value = 0;
                     return;
                 }
-                ((ObjectListView)State.Owner.KroAIdmrvd).ClearObjects();
-                State.Owner.aT2MjRDnOu.Maximum = 100;
-                State.Owner.aT2MjRDnOu.Value = 0;
+                ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                State.Owner.toolStripProgressBar1.Maximum = 100;
+                State.Owner.toolStripProgressBar1.Value = 0;
             }
 
             internal void ShowCount()
             {
-                State.Owner.pKbMveODdL.Text = State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString();
-                State.Owner.aT2MjRDnOu.Value = State.Current;
+                State.Owner.toolStripStatusLabel2.Text = State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString();
+                State.Owner.toolStripProgressBar1.Value = State.Current;
             }
 
             internal void ShowFileProgress()
             {
-                State.Owner.aT2MjRDnOu.Value = State.Current;
+                State.Owner.toolStripProgressBar1.Value = State.Current;
                 if (State.FileName != null)
                 {
-                    State.Owner.pKbMveODdL.Text = Strings.StrDecrypt(35672) + State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString() + Strings.StrDecrypt(11430) + State.FileName.ToString() + Strings.StrDecrypt(11442);
+                    State.Owner.toolStripStatusLabel2.Text = Strings.StrDecrypt(35672) + State.Current.ToString() + Strings.StrDecrypt(74) + Total.ToString() + Strings.StrDecrypt(11430) + State.FileName.ToString() + Strings.StrDecrypt(11442);
                 }
             }
         }
@@ -387,8 +387,8 @@ namespace BrisaFen
 
             internal void AddHeader()
             {
-                Updater.State.Owner.aT2MjRDnOu.Value = Updater.State.Current;
-                ((ObjectListView)Updater.State.Owner.KroAIdmrvd).AddObject(Header);
+                Updater.State.Owner.toolStripProgressBar1.Value = Updater.State.Current;
+                ((ObjectListView)Updater.State.Owner.fastObjectListView1).AddObject(Header);
             }
         }
 
@@ -402,13 +402,11 @@ namespace BrisaFen
             {
                 if (Dialog != null && !Dialog.CancelProcess)
                 {
-                    Owner.TjCR2wlQgb = Dialog.tempPath;
-                    Owner.AQbAvmpspI = false;
+                    Owner.tempPath = Dialog.tempPath;
                     Owner.sourceFileListData = Dialog.sourceFileListData;
-                    Owner.htoMcXv2i6.Nodes.Clear();
+                    Owner.treeView1.Nodes.Clear();
                     try
                     {
-                        Owner.Qr8RoRiwbh = false;
                         try
                         {
                             System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
@@ -418,8 +416,8 @@ namespace BrisaFen
                         catch
                         {
                         }
-                        Owner.pKbMveODdL.Text = Strings.StrDecrypt(44816);
-                        Owner.pKbMveODdL.Visible = true;
+                        Owner.toolStripStatusLabel2.Text = Strings.StrDecrypt(44816);
+                        Owner.toolStripStatusLabel2.Visible = true;
                         Dialog = null;
                     }
                     catch
@@ -437,25 +435,25 @@ namespace BrisaFen
 
             internal void BeginLoading()
             {
-                Owner.htoMcXv2i6.Enabled = false;
-                Owner.xeDMP2EB9U.Visible = true;
-                Owner.pKbMveODdL.Visible = true;
-                SelectedNode = Owner.htoMcXv2i6.SelectedNode;
-                Owner.xSMMGKHE7C.Visible = true;
-                Owner.y87MaK8nNm.Active = true;
-                ((ObjectListView)Owner.KroAIdmrvd).ClearObjects();
-                Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(41378);
-                Owner.guCM3Ct7NG.Refresh();
+                Owner.treeView1.Enabled = false;
+                Owner.labelPleaseWait.Visible = true;
+                Owner.toolStripStatusLabel2.Visible = true;
+                SelectedNode = Owner.treeView1.SelectedNode;
+                Owner.panelLoading.Visible = true;
+                Owner.loadingCircle1.Active = true;
+                ((ObjectListView)Owner.fastObjectListView1).ClearObjects();
+                Owner.labelLoading.Text = Strings.StrDecrypt(41378);
+                Owner.labelLoading.Refresh();
             }
 
             internal void EndLoading()
             {
-                Owner.xSMMGKHE7C.Visible = false;
-                Owner.y87MaK8nNm.Active = false;
-                Owner.htoMcXv2i6.Enabled = true;
-                Owner.pKbMveODdL.Visible = false;
-                Owner.aT2MjRDnOu.Value = 0;
-                Owner.xeDMP2EB9U.Visible = false;
+                Owner.panelLoading.Visible = false;
+                Owner.loadingCircle1.Active = false;
+                Owner.treeView1.Enabled = true;
+                Owner.toolStripStatusLabel2.Visible = false;
+                Owner.toolStripProgressBar1.Value = 0;
+                Owner.labelPleaseWait.Visible = false;
             }
         }
 
@@ -471,9 +469,9 @@ namespace BrisaFen
 
             internal void AddHeaderAndCount()
             {
-                ((ObjectListView)Owner.KroAIdmrvd).AddObject(Header);
-                Owner.guCM3Ct7NG.Text = Strings.StrDecrypt(41600) + Count.ToString() + Strings.StrDecrypt(41634);
-                Owner.guCM3Ct7NG.Refresh();
+                ((ObjectListView)Owner.fastObjectListView1).AddObject(Header);
+                Owner.labelLoading.Text = Strings.StrDecrypt(41600) + Count.ToString() + Strings.StrDecrypt(41634);
+                Owner.labelLoading.Refresh();
             }
         }
 
@@ -488,11 +486,11 @@ namespace BrisaFen
                 if (LoginDialog != null)
                 {
                     Owner.exchange_client = LoginDialog.exchange_client;
-                    Owner.lltARV6RqE = LoginDialog.MailBoxList;
+                    Owner.MailBoxList = LoginDialog.MailBoxList;
                     Owner.usertype = LoginDialog.usertype;
                     Owner.defaultusername = LoginDialog.username;
                     Owner.connecting_thread = LoginDialog.connecting_thread;
-                    Owner.lltARV6RqE = LoginDialog.MailBoxList;
+                    Owner.MailBoxList = LoginDialog.MailBoxList;
                 }
                 LoginDialog = null;
             }

@@ -39,9 +39,9 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = StartTests.Start();
-                OutlookBar bar = Ui.Get<OutlookBar>(form, "zDxAl3hahQ");
+                OutlookBar bar = Ui.Get<OutlookBar>(form, "outlookBar1");
                 Ui.Call(form, "outlookBar1_ButtonClick", bar, new OutlookBar.ButtonClickEventArgs(bar.Buttons[5]));
-                Assert.Equal(CommonLabel.menu_help, Ui.Get<Label>(form, "pf0AhDnnQI").Text);
+                Assert.Equal(CommonLabel.menu_help, Ui.Get<Label>(form, "labelPageTitle").Text);
                 Assert.False(Ui.Get<Panel>(form, "panelConverter").Visible);
                 Ui.Call(form, "outlookBar1_ButtonClick", bar, new OutlookBar.ButtonClickEventArgs(bar.Buttons[0]));
                 Assert.True(Ui.Get<Panel>(form, "panelConverter").Visible);

@@ -52,8 +52,8 @@ namespace BrisaFen.Tests
 
         static List<clsMessageHeader> ReadMessages(Form1 form, string file)
         {
-            TreeView tree = Ui.Get<TreeView>(form, "htoMcXv2i6");
-            FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+            TreeView tree = Ui.Get<TreeView>(form, "treeView1");
+            FastObjectListView list = Ui.Get<FastObjectListView>(form, "fastObjectListView1");
             // The tree is disabled while the file is read and enabled again at the end: both may pass within one wait.
             int changes = 0;
             tree.EnabledChanged += (sender, e) => changes++;
@@ -71,7 +71,7 @@ namespace BrisaFen.Tests
                 string folder = LoadFolder(form);
                 List<sourceFileList> sources = Sources(form);
                 Assert.Equal(new[] { "archive.mbox", "inbox.mbox", "sent.mbox" }, sources.Select(s => Path.GetFileName(s.FilePath)).OrderBy(n => n));
-                TreeNode root = Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes.Cast<TreeNode>().Single();
+                TreeNode root = Ui.Get<TreeView>(form, "treeView1").Nodes.Cast<TreeNode>().Single();
                 Assert.Equal(folder, root.Text);
                 Assert.Equal(new[] { "inbox.mbox", "sent.mbox", "sub" }, root.Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(n => n));
                 foreach (sourceFileList source in sources)
@@ -104,21 +104,21 @@ namespace BrisaFen.Tests
                 Assert.Contains("copy@example.com", rows[2].szCc);
                 Assert.Equal(new DateTime(2024, 1, 5, 10, 0, 0, DateTimeKind.Utc).ToLocalTime().ToString(), rows[1].Date);
 
-                FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+                FastObjectListView list = Ui.Get<FastObjectListView>(form, "fastObjectListView1");
                 list.Items[1].Selected = true;
-                Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
-                string temp = Ui.Get<string>(form, "TjCR2wlQgb");
-                Assert.Equal("Subject 2", Ui.Get<Label>(form, "fjhMSmQZd8").Text);
+                Ui.Call(form, "fastObjectListView1_MouseClick", list, EventArgs.Empty);
+                string temp = Ui.Get<string>(form, "tempPath");
+                Assert.Equal("Subject 2", Ui.Get<Label>(form, "labelSubjectValue").Text);
                 Assert.Equal("attached words", File.ReadAllText(temp + "note.txt"));
-                Assert.Equal("note.txt", Ui.Get<ListView>(form, "kt4AukucDr").Items.Cast<ListViewItem>().Single().Text);
+                Assert.Equal("note.txt", Ui.Get<ListView>(form, "lvAttachments").Items.Cast<ListViewItem>().Single().Text);
                 Assert.Contains("Body text 2", File.ReadAllText(temp + "konversionetemps.txt"));
                 list.Items[2].Selected = true;
-                Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
+                Ui.Call(form, "fastObjectListView1_MouseClick", list, EventArgs.Empty);
                 Assert.Contains("Body text 3", File.ReadAllText(temp + "konversionetemps.txt"));
                 // An html body is shown in the Internet zone, not the local machine's.
                 ReadMessages(form, Path.Combine(folder, "html.mbox"));
                 list.Items[0].Selected = true;
-                Ui.Call(form, "Message_lsitview_MouseClick", list, EventArgs.Empty);
+                Ui.Call(form, "fastObjectListView1_MouseClick", list, EventArgs.Empty);
                 string html = File.ReadAllText(temp + "konversionetemps.html");
                 Assert.StartsWith("<!-- saved from url=(0014)about:internet -->", html);
                 Assert.Contains("<b>there</b>", html);
@@ -151,8 +151,8 @@ namespace BrisaFen.Tests
             {
                 Form1 form = StartTests.Start();
                 string folder = LoadFolder(form, 400);
-                TreeView tree = Ui.Get<TreeView>(form, "htoMcXv2i6");
-                FastObjectListView list = Ui.Get<FastObjectListView>(form, "KroAIdmrvd");
+                TreeView tree = Ui.Get<TreeView>(form, "treeView1");
+                FastObjectListView list = Ui.Get<FastObjectListView>(form, "fastObjectListView1");
                 Timer stop = new Timer { Interval = 10 };
                 stop.Tick += (s, e) =>
                 {

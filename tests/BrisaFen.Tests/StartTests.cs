@@ -24,7 +24,7 @@ namespace BrisaFen.Tests
             Ui.Run(() =>
             {
                 Form1 form = Start();
-                Assert.Empty(Ui.Get<TreeView>(form, "htoMcXv2i6").Nodes);
+                Assert.Empty(Ui.Get<TreeView>(form, "treeView1").Nodes);
                 Assert.Contains(Ui.Get<string>(form, "D4DRHC8Wa5"), form.Text);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is frmSplash);
             });

@@ -5,7 +5,6 @@ using System.IO;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using MRG.Controls.UI;
-using Paravit;
 
 namespace BrisaFen
 {
@@ -157,18 +156,14 @@ namespace BrisaFen
                         Key.Builder.CurrentNode = Key.Builder.RootNode.Nodes.Add(Key.NodeKey, NodeText, Key.Builder.ImageIndex, Key.Builder.ImageIndex);
                         Key.Builder.CurrentNode.Checked = true;
                         Key.Builder.Source.treeNode = Key.Builder.CurrentNode;
-                        sourceFileList source = Key.Builder.Source;
-                        TreeNode treeNode = Key.Builder.CurrentNode;
-                        source.treeNodePath = treeNode.FullPath;
+                        Key.Builder.Source.treeNodePath = Key.Builder.CurrentNode.FullPath;
                     }
                     else
                     {
                         Key.Builder.CurrentNode = Key.Builder.CurrentNode.Nodes.Add(Key.NodeKey, NodeText, Key.Builder.ImageIndex, Key.Builder.ImageIndex);
                         Key.Builder.CurrentNode.Checked = true;
                         Key.Builder.Source.treeNode = Key.Builder.CurrentNode;
-                        sourceFileList sourceFileList = Key.Builder.Source;
-                        TreeNode treeNode = Key.Builder.CurrentNode;
-                        sourceFileList.treeNodePath = treeNode.FullPath;
+                        Key.Builder.Source.treeNodePath = Key.Builder.CurrentNode.FullPath;
                     }
                 }
                 else
@@ -286,12 +281,12 @@ namespace BrisaFen
             {
                 if (Total > 99)
                 {
-                    ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                    State.Owner.fastObjectListView1.ClearObjects();
                     State.Owner.toolStripProgressBar1.Maximum = Total;
                     State.Owner.toolStripProgressBar1.Value = 0;
                     return;
                 }
-                ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                State.Owner.fastObjectListView1.ClearObjects();
                 State.Owner.toolStripProgressBar1.Maximum = 100;
                 State.Owner.toolStripProgressBar1.Value = 0;
             }
@@ -321,7 +316,7 @@ namespace BrisaFen
             internal void AddHeader()
             {
                 Updater.State.Owner.toolStripProgressBar1.Value = Updater.State.Current;
-                ((ObjectListView)Updater.State.Owner.fastObjectListView1).AddObject(Header);
+                Updater.State.Owner.fastObjectListView1.AddObject(Header);
             }
         }
 
@@ -353,12 +348,12 @@ namespace BrisaFen
             {
                 if (Total > 99)
                 {
-                    ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                    State.Owner.fastObjectListView1.ClearObjects();
                     State.Owner.toolStripProgressBar1.Maximum = Total;
                     State.Owner.toolStripProgressBar1.Value = 0;
                     return;
                 }
-                ((ObjectListView)State.Owner.fastObjectListView1).ClearObjects();
+                State.Owner.fastObjectListView1.ClearObjects();
                 State.Owner.toolStripProgressBar1.Maximum = 100;
                 State.Owner.toolStripProgressBar1.Value = 0;
             }
@@ -388,7 +383,7 @@ namespace BrisaFen
             internal void AddHeader()
             {
                 Updater.State.Owner.toolStripProgressBar1.Value = Updater.State.Current;
-                ((ObjectListView)Updater.State.Owner.fastObjectListView1).AddObject(Header);
+                Updater.State.Owner.fastObjectListView1.AddObject(Header);
             }
         }
 
@@ -441,7 +436,7 @@ namespace BrisaFen
                 SelectedNode = Owner.treeView1.SelectedNode;
                 Owner.panelLoading.Visible = true;
                 Owner.loadingCircle1.Active = true;
-                ((ObjectListView)Owner.fastObjectListView1).ClearObjects();
+                Owner.fastObjectListView1.ClearObjects();
                 Owner.labelLoading.Text = Strings.StrDecrypt(41378);
                 Owner.labelLoading.Refresh();
             }
@@ -469,7 +464,7 @@ namespace BrisaFen
 
             internal void AddHeaderAndCount()
             {
-                ((ObjectListView)Owner.fastObjectListView1).AddObject(Header);
+                Owner.fastObjectListView1.AddObject(Header);
                 Owner.labelLoading.Text = Strings.StrDecrypt(41600) + Count.ToString() + Strings.StrDecrypt(41634);
                 Owner.labelLoading.Refresh();
             }

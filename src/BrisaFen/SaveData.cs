@@ -52,7 +52,7 @@ namespace BrisaFen
         Point startPoint = new Point(0, 0);
         List<TreeNode> PreLoadnode = new List<TreeNode>();
         List<ExportDataOption> logsAll = new List<ExportDataOption>();
-        OjIJT6vXF30SFmTM3H.nIKcXLcJdYmg5G7sdD libtun;
+        MsgConverter libtun;
         long filesize;
 
         public TreeView treeView { get; set; }
@@ -1111,8 +1111,8 @@ namespace BrisaFen
 
             try
             {
-                libtun = new OjIJT6vXF30SFmTM3H.nIKcXLcJdYmg5G7sdD();
-                libtun.WHy07ZAlXX();
+                libtun = new MsgConverter();
+                libtun.Initialize();
             }
             catch
             {
@@ -1333,7 +1333,7 @@ namespace BrisaFen
 
                                                             if (File.Exists(pathname123))
                                                             {
-                                                                libtun.Vxt0SHQW85(pathname123, mailFormat, finalfile);
+                                                                libtun.Convert(pathname123, mailFormat, finalfile);
                                                             }
                                                         }
                                                     }
@@ -1354,7 +1354,7 @@ namespace BrisaFen
 
                                                             if (File.Exists(pathname123))
                                                             {
-                                                                libtun.Vxt0SHQW85(pathname123, mailFormat, finalfile);
+                                                                libtun.Convert(pathname123, mailFormat, finalfile);
                                                             }
                                                         }
                                                     }

@@ -98,8 +98,7 @@ namespace BrisaFen
 		{
 			this.GMiteratetreenodemethod(ConvertDownlodaedPstoMBOX.DecodeFrom64("TkRG+sST+Q=="));
 			this.trv_DestinationToView.ExpandAll();
-			int num = this.cmbSecureConnection.FindString(ConvertDownlodaedPstoMBOX.DecodeFrom64("5piO"));
-			this.cmbSecureConnection.SelectedIndex = num;
+			this.cmbSecureConnection.SelectedIndex = this.cmbSecureConnection.FindString(ConvertDownlodaedPstoMBOX.DecodeFrom64("5piO"));
 			if (this.trv_DestinationToView.Nodes != null && this.trv_DestinationToView.Nodes.Count > 0)
 			{
 				this.trv_DestinationToView.ExpandAll();
@@ -112,80 +111,80 @@ namespace BrisaFen
 		}
 		private int setImageIndex(string doctype, string nodeText)
 		{
-			int num = 0;
+			int imageIndex = 0;
 			if (doctype == this.ProductName)
 			{
-				num = 0;
+				imageIndex = 0;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5rGC") || doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5bOH"))
 			{
-				num = 3;
+				imageIndex = 3;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("TlNG") || doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("TkRG"))
 			{
-				num = 10;
+				imageIndex = 10;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("TlNGLnhtbA=="))
 			{
-				num = 9;
+				imageIndex = 9;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("LnBzdA=="))
 			{
-				num = 7;
+				imageIndex = 7;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("NTI5NINWQVMz67KnVlctR1JlZXTrrLXUuD0="))
 			{
-				num = 5;
+				imageIndex = 5;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("6KiI6Kmx"))
 			{
-				num = 10;
+				imageIndex = 10;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5pel6K6w"))
 			{
-				num = 4;
+				imageIndex = 4;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("TWVs") || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("77uj6Kqt4py5")) || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("5Y+X5L+h")))
 			{
-				num = 2;
+				imageIndex = 2;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5pyJ5ot8") || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("8J+tlQ==")) || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("4oyu")))
 			{
-				num = 1;
+				imageIndex = 1;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("6YCB") || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("8J+gnw==")) || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("6YCB5L+h")))
 			{
-				num = 8;
+				imageIndex = 8;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5ouJ6KWf") || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("8J+TpQ==")) || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("6LKh5bi4")))
 			{
-				num = 6;
+				imageIndex = 6;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("TkRG+sST+Q=="))
 			{
-				num = 10;
+				imageIndex = 10;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5YWl6YeN6KaW5YqD55+k6YKu5Lu24YKU4YeV4YeF4Yef4Y6Q4Y+M4Y+Z4Y+Q4Y+E4YKC4YeT4Y6Y4ZOA4Y+U4YeL4YeN4YSA4Y6N4Y6T4Y6U4Y6g4Y635YKI4YeU4YeL4Y6T4YeN77ydIDog") || doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("VHlwZUEx") || doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("VHlwZUEy") || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("VHlwZUEz")) || nodeText.Contains(ConvertDownlodaedPstoMBOX.DecodeFrom64("VHlwZUE0")))
 			{
-				num = 9;
+				imageIndex = 9;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5Z+5"))
 			{
-				num = 10;
+				imageIndex = 10;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("NTI5NINVUkU6"))
 			{
-				num = 10;
+				imageIndex = 10;
 			}
 			else if (doctype == ConvertDownlodaedPstoMBOX.DecodeFrom64("5oCd64aS"))
 			{
-				num = 10;
+				imageIndex = 10;
 			}
 			else
 			{
-				num = 10;
+				imageIndex = 10;
 			}
-			return num;
+			return imageIndex;
 		}
 		private void iterateTree(TreeNode tvNode, TreeNode Node)
 		{
@@ -198,24 +197,24 @@ namespace BrisaFen
 					TreeNode treeNode = null;
 					if (count > 0)
 					{
-						foreach (TreeNode obj in tvNode.Nodes)
+						foreach (TreeNode sourceNode in tvNode.Nodes)
 						{
 							try
 							{
-								if (obj != null)
+								if (sourceNode != null)
 								{
 									imageIndex = 10;
-									if (File.Exists(obj.FullPath))
+									if (File.Exists(sourceNode.FullPath))
 									{
 										imageIndex = 11;
 									}
-									if (Directory.Exists(obj.FullPath))
+									if (Directory.Exists(sourceNode.FullPath))
 									{
 										imageIndex = 0;
 									}
-									treeNode = Node.Nodes.Add(obj.Text, obj.Text, imageIndex, imageIndex);
+									treeNode = Node.Nodes.Add(sourceNode.Text, sourceNode.Text, imageIndex, imageIndex);
 									this.ftstatusNodeCol.Add(treeNode);
-									this.iterateTree(obj, treeNode);
+									this.iterateTree(sourceNode, treeNode);
 								}
 							}
 							catch
@@ -238,24 +237,24 @@ namespace BrisaFen
 				TreeNode treeNode = null;
 				if (count > 0)
 				{
-					foreach (TreeNode obj in this.treeView.Nodes)
+					foreach (TreeNode sourceNode in this.treeView.Nodes)
 					{
 						try
 						{
-							if (obj != null)
+							if (sourceNode != null)
 							{
 								imageIndex = 10;
-								if (File.Exists(obj.FullPath))
+								if (File.Exists(sourceNode.FullPath))
 								{
 									imageIndex = 11;
 								}
-								if (Directory.Exists(obj.FullPath))
+								if (Directory.Exists(sourceNode.FullPath))
 								{
 									imageIndex = 0;
 								}
-								treeNode = this.trv_DestinationToView.Nodes.Add(obj.Text, obj.Text, imageIndex, imageIndex);
+								treeNode = this.trv_DestinationToView.Nodes.Add(sourceNode.Text, sourceNode.Text, imageIndex, imageIndex);
 								this.ftstatusNodeCol.Add(treeNode);
-								this.iterateTree(obj, treeNode);
+								this.iterateTree(sourceNode, treeNode);
 								treeNode.Checked = true;
 							}
 						}
@@ -360,27 +359,27 @@ namespace BrisaFen
 				this.imapClient.Port = int.Parse(portNumber);
 				if (stringIndexer == ConvertDownlodaedPstoMBOX.DecodeFrom64("5piO"))
 				{
-					this.imapClient.SecurityOptions = (SecurityOptions)256;
+					this.imapClient.SecurityOptions = SecurityOptions.Auto;
 				}
 				else if (stringIndexer == ConvertDownlodaedPstoMBOX.DecodeFrom64("5Z2H"))
 				{
-					this.imapClient.SecurityOptions = (SecurityOptions)0;
+					this.imapClient.SecurityOptions = SecurityOptions.None;
 				}
 				else if (stringIndexer == ConvertDownlodaedPstoMBOX.DecodeFrom64("U3RBUlRUTFM="))
 				{
-					this.imapClient.SecurityOptions = (SecurityOptions)4;
+					this.imapClient.SecurityOptions = SecurityOptions.StartTls;
 				}
 				else if (stringIndexer == ConvertDownlodaedPstoMBOX.DecodeFrom64("U1NM"))
 				{
-					this.imapClient.SecurityOptions = (SecurityOptions)1;
+					this.imapClient.SecurityOptions = SecurityOptions.SslOnConnect;
 				}
 				else if (stringIndexer == ConvertDownlodaedPstoMBOX.DecodeFrom64("VExT"))
 				{
-					this.imapClient.SecurityOptions = (SecurityOptions)2;
+					this.imapClient.SecurityOptions = SecurityOptions.TlsOnConnect;
 				}
 				else
 				{
-					this.imapClient.SecurityOptions = (SecurityOptions)256;
+					this.imapClient.SecurityOptions = SecurityOptions.Auto;
 				}
 				try
 				{
@@ -499,9 +498,8 @@ namespace BrisaFen
 			{
 				return false;
 			}
-			foreach (object obj in RootNode.Nodes)
+			foreach (TreeNode treeNode in RootNode.Nodes)
 			{
-				TreeNode treeNode = (TreeNode)obj;
 				treeNode.Checked = checkstatus;
 				if (this.CheckforAllTreeCheckedStatus(treeNode, checkstatus))
 				{
@@ -540,18 +538,18 @@ namespace BrisaFen
 		{
 			try
 			{
-				string text = this.tempPath + ConvertDownlodaedPstoMBOX.DecodeFrom64("Lw==") + this.GetFormNumber() + ConvertDownlodaedPstoMBOX.DecodeFrom64("LmV5ag==");
-				psMessage.Save(text, SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlFormat));
+				string emlPath = this.tempPath + ConvertDownlodaedPstoMBOX.DecodeFrom64("Lw==") + this.GetFormNumber() + ConvertDownlodaedPstoMBOX.DecodeFrom64("LmV5ag==");
+				psMessage.Save(emlPath, SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlFormat));
 				try
 				{
-					this.imapClient.AppendMessage(this.imapClient.CurrentFolder.Name, text);
+					this.imapClient.AppendMessage(this.imapClient.CurrentFolder.Name, emlPath);
 				}
 				catch (Exception)
 				{
 				}
 				finally
 				{
-					File.Delete(text);
+					File.Delete(emlPath);
 				}
 			}
 			catch (Exception)
@@ -560,33 +558,33 @@ namespace BrisaFen
 		}
 		public string GetFormNumber()
 		{
-			byte[] array = Guid.NewGuid().ToByteArray();
-			uint num = BitConverter.ToUInt32(array, 0) ^ BitConverter.ToUInt32(array, 4) ^ BitConverter.ToUInt32(array, 8) ^ BitConverter.ToUInt32(array, 12);
-			return num.ToString(ConvertDownlodaedPstoMBOX.DecodeFrom64("OTk5OTk5OTk5OTk="));
+			byte[] bytes = Guid.NewGuid().ToByteArray();
+			uint number = BitConverter.ToUInt32(bytes, 0) ^ BitConverter.ToUInt32(bytes, 4) ^ BitConverter.ToUInt32(bytes, 8) ^ BitConverter.ToUInt32(bytes, 12);
+			return number.ToString(ConvertDownlodaedPstoMBOX.DecodeFrom64("OTk5OTk5OTk5OTk="));
 		}
 		private void CreateServerFolders(string treepath)
 		{
-			string[] array = treepath.Split(new char[]
+			string[] folders = treepath.Split(new char[]
 			{
 				Path.DirectorySeparatorChar
 			});
-			string text = "";
-			foreach (string text2 in array)
+			string folderPath = "";
+			foreach (string folder in folders)
 			{
-				if (!string.IsNullOrEmpty(text2))
+				if (!string.IsNullOrEmpty(folder))
 				{
-					text += text2;
+					folderPath += folder;
 					try
 					{
-						if (!this.imapClient.ExistFolder(text))
+						if (!this.imapClient.ExistFolder(folderPath))
 						{
-							this.imapClient.CreateFolder(text);
+							this.imapClient.CreateFolder(folderPath);
 						}
 					}
 					catch
 					{
 					}
-					text += "/";
+					folderPath += "/";
 				}
 			}
 		}
@@ -707,11 +705,11 @@ namespace BrisaFen
 				{
 					try
 					{
-						foreach (string folderPath2 in Directory.GetDirectories(folderPath))
+						foreach (string subFolder in Directory.GetDirectories(folderPath))
 						{
 							try
 							{
-								GMailMigration.EraseDirectory(folderPath2, recursive);
+								GMailMigration.EraseDirectory(subFolder, recursive);
 							}
 							catch
 							{

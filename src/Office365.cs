@@ -87,22 +87,22 @@ namespace BrisaFen
             {
                 return;
             }
-            foreach (TreeNode obj in this.treeView.Nodes)
+            foreach (TreeNode sourceNode in this.treeView.Nodes)
             {
-                TreeNode treeNode = this.trv_DestinationToView.Nodes.Add(obj.Text, obj.Text);
+                TreeNode treeNode = this.trv_DestinationToView.Nodes.Add(sourceNode.Text, sourceNode.Text);
                 this.ftstatusNodeCol.Add(treeNode);
-                this.iterateTree(obj, treeNode);
+                this.iterateTree(sourceNode, treeNode);
                 treeNode.Checked = true;
             }
         }
 
         private void iterateTree(TreeNode tvNode, TreeNode Node)
         {
-            foreach (TreeNode obj in tvNode.Nodes)
+            foreach (TreeNode sourceNode in tvNode.Nodes)
             {
-                TreeNode treeNode = Node.Nodes.Add(obj.Text, obj.Text);
+                TreeNode treeNode = Node.Nodes.Add(sourceNode.Text, sourceNode.Text);
                 this.ftstatusNodeCol.Add(treeNode);
-                this.iterateTree(obj, treeNode);
+                this.iterateTree(sourceNode, treeNode);
             }
         }
 
@@ -256,27 +256,27 @@ namespace BrisaFen
         {
             string folder = string.IsNullOrEmpty(this.tempPath) ? Path.GetTempPath() : this.tempPath;
             Directory.CreateDirectory(folder);
-            string text = Path.Combine(folder, this.GetFormNumber() + ".eml");
-            mapiMessage.Save(text, SaveOptions.DefaultEml);
+            string emlPath = Path.Combine(folder, this.GetFormNumber() + ".eml");
+            mapiMessage.Save(emlPath, SaveOptions.DefaultEml);
             try
             {
                 EmailMessage emailMessage = new EmailMessage(this.exservices);
-                emailMessage.MimeContent = new MimeContent("UTF-8", File.ReadAllBytes(text));
+                emailMessage.MimeContent = new MimeContent("UTF-8", File.ReadAllBytes(emlPath));
                 // PidTagMessageFlags = MSGFLAG_READ: a received message, not an unsent draft.
                 emailMessage.SetExtendedProperty(new ExtendedPropertyDefinition(0x0E07, MapiPropertyType.Integer), 1);
                 emailMessage.Save(folderId);
             }
             finally
             {
-                File.Delete(text);
+                File.Delete(emlPath);
             }
         }
 
         public string GetFormNumber()
         {
-            byte[] array = Guid.NewGuid().ToByteArray();
-            uint num = BitConverter.ToUInt32(array, 0) ^ BitConverter.ToUInt32(array, 4) ^ BitConverter.ToUInt32(array, 8) ^ BitConverter.ToUInt32(array, 12);
-            return num.ToString();
+            byte[] bytes = Guid.NewGuid().ToByteArray();
+            uint number = BitConverter.ToUInt32(bytes, 0) ^ BitConverter.ToUInt32(bytes, 4) ^ BitConverter.ToUInt32(bytes, 8) ^ BitConverter.ToUInt32(bytes, 12);
+            return number.ToString();
         }
 
         private bool wasReceivedWithinDateRange(DateTime date, DateTime startDate, DateTime endDate)

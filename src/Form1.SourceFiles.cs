@@ -99,12 +99,10 @@ namespace BrisaFen
         private void backgroundWorker2_DoWork(object sender, DoWorkEventArgs e)
         {
             ButtonOps();
-            int fileCount = 0;
             try
             {
                 MethodInvoker addFiles = delegate()
                 {
-                    fileCount = 11;
                     foreach (sourceFileList temp in sourceFileListData)
                     {
                         try
